@@ -9,69 +9,32 @@ using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
 using Rallato.Chart;
-using Rallato.Chart.CDSNotes;
 using Rallato.Chart.DisplaySetup;
 using Rallato.Chart.Engine2D;
-using Rallato.Chart.Layout;
-using Rallato.Chart.NodeItems;
-using Rallato.Chart.ODControls;
-using Rallato.Chart.PerioChart;
-using Rallato.Chart.Presenter;
-using Rallato.Chart.Print;
-using Rallato.Chart.ProcSearch;
 using Rallato.Chart.SelectForms;
 using Rallato.Common;
-using Rallato.Constants;
 using Rallato.Controls;
 using Rallato.Controls.ClinicalNotes;
 using Rallato.Controls.Notation;
 using Rallato.Controls.ProgressNotes;
 using Rallato.Controls.Tx;
-using Rallato.Controls.TxPresenter;
 using Rallato.Customizer;
-using Rallato.Interfaces.Account;
-using Rallato.Interfaces.Service;
 using Rallato.PORep;
 using Rallato.POAssist;
 using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Dentition;
 using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.Procedures;
-using Rallato.POAssist.Progress.ReferralInfo;
-using Rallato.POAssist.Progress.Tooth;
 using Rallato.POAssist.Progress.TxCases;
-using Rallato.Plugin.Interfaces.Chart;
 using Rallato.Shared;
-using Rallato.Shared.Common;
-using Rallato.Shared.Common.Constants;
-using Rallato.Shared.Common.EventArgs;
-using Rallato.Shared.Dtxlink;
-using Rallato.Shared.Enumerations;
 using Rallato.Shared.Forms;
 using Rallato.Shared.Legacy;
 using Rallato.Shared.Nondb;
-using Rallato.Shared.Objects.Arch;
-using Rallato.Shared.Objects.CurrentCultureInfo;
-using Rallato.Shared.Objects.CurrentPatient;
-using Rallato.Shared.Objects.PortalLOAs;
-using Rallato.Shared.Objects.Report;
 using Rallato.Strings;
 using Guru;
-using HSPS.Interfaces.Service;
 using Img.Control;
-using Img.Image.RallatoImage;
+using static Img.Image.RallatoImage;
 using RallatoImage = Img.Image.RallatoImage;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
-using Persist;
-using Rallato.Shared.Common.Cache;
-using Rallato.Shared.Common.Extensions;
-using Rallato.Shared.ThreadUtils;
-using Rallato.Shared.Common.Customization;
-using Rallato.Shared.Common.CDS;
-using AlertType = Rallato.Shared.Common.Constants.AlertType;
-using Rallato.Shared.Common.Clinical;
-using Rallato.Shared.Common.Query;
 
 namespace Rallato.Chart
 {
@@ -1213,7 +1176,7 @@ namespace Rallato.Chart
 					{
 						return;
 					}
-					SetupChartDisplayForm.Launch();
+					SetupChartDisplayForm.Launch(new DisplayThemeManager());
 					break;
 
 				case "SetupImageMenuItem":

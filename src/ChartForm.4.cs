@@ -9,23 +9,19 @@ using Rallato.Controls.Notation;
 using Rallato.Controls.Tx;
 using Rallato.Controls.ClinicalNotes;
 using Rallato.POAssist;
-using Rallato.POAssist.Procedure;
 using Rallato.POAssist.Progress;
 using Rallato.PORep;
 using Rallato.PORep.Notation;
 using Rallato.Shared;
 using Rallato.Customizer;
 using Rallato.Controls.ProgressNotes;
-using Rallato.Shared.Config;
 using Rallato.Shared.Forms;
 using Rallato.Shared.Legacy;
 using Rallato.Shared.Nondb;
 using Rallato.Shared.Nondb.MemoryMap;
 using Rallato.Strings;
 using Guru;
-using Rallato.Shared.Nondb.Hub;
 using Infragistics.Win.UltraWinToolbars;
-using ModuleFlavors = Pelnero.Tracing.ModuleFlavor;
 using Img.Image;
 
 

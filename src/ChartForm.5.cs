@@ -11,7 +11,6 @@ using Rallato.Customizer;
 using Rallato.Strings;
 using Rallato.Controls;
 using Rallato.Controls.Tx;
-using Rallato.Controls.TxPresenter;
 using Rallato.Controls.Notation;
 using Rallato.Controls.ProcButtons;
 using Rallato.Controls.ProcCodeList;

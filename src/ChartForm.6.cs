@@ -5,11 +5,8 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Infragistics.Win;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.Misc;
 
 using Rallato.Strings;
@@ -17,30 +14,19 @@ using Rallato.Shared.Nondb;
 using Rallato.Common;
 using Rallato.POAssist;
 using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.ImageAssist;
 using Rallato.POAssist.Progress.Mouth;
 using Rallato.Shared;
-using Rallato.POAssist.Paint;
 using Rallato.Controls.ClinicalNotes;
 using Rallato.Controls;
 using Rallato.Controls.ProgressNotes;
-using Rallato.POAssist.HtmlNotes;
 using Rallato.Controls.Tx;
 using Rallato.Shared.Legacy;
 using Rallato.Shared.Forms;
 using Rallato.PORep;
-using Rallato.POAssist.Perio;
-using Rallato.POAssist.Progress.Notations;
-using Rallato.POAssist.Progress.Chart.Surfaces;
 using Rallato.Customizer;
 using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Enhanced;
 using Rallato.Chart.SelectForms;
-using Rallato.POAssist.TxAssist;
-using Guru.Speech.TTSRecog.NonClers;
 using Pelnero.Tracing;
-using ImgControls;
-using Rallato.Controls.TxPresenter;
 
 namespace Rallato.Chart
 {

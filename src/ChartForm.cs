@@ -11,8 +11,6 @@ using System.Runtime.InteropServices;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTree;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinDock;
 
 using Pelnero.Tracing;
@@ -32,7 +30,6 @@ using Rallato.Controls.ProcButtons;
 using Rallato.Controls.ProcCodeList;
 using Rallato.Controls.Notation;
 using Rallato.Controls.Tx;
-using Rallato.Controls.TxPresenter;
 
 using Rallato.Customizer;
 using Rallato.Strings;

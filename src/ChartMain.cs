@@ -2,7 +2,6 @@ using Pelnero.Tracing;
 using Rallato.Chart;
 using Rallato.Common;
 using Rallato.Shared.Legacy;
-using Rallato.Shared.Legacy.VisualEnhancements;
 using Rallato.Shared.Nondb;
 using Rallato.Shared.Nondb.Security;
 using Rallato.Splash;

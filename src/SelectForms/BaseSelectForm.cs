@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Rallato.Shared;
 using Rallato.Common;
 using Rallato.Shared.Nondb;
-using BRIVINO.Interfaces;
 
 namespace Rallato.Chart.SelectForms
 {

@@ -7,8 +7,8 @@ using Rallato.POAssist;
 using Rallato.POAssist.Progress.Items;
 using Rallato.PORep;
 using Rallato.Strings;
+using Rallato.Chart.EditForms;
 
-using Rallato.POAssist.Progress.Notes;
 using Rallato.POAssist.Progress;
 using Infragistics.Win.Misc;
 namespace Rallato.Chart.SelectForms {

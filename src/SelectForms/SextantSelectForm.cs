@@ -8,7 +8,6 @@ using Infragistics.Win.Misc;
 
 using Rallato.Controls;
 using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Helpers;
 using Rallato.PORep;
 using Rallato.Strings;
 using Rallato.Customizer;

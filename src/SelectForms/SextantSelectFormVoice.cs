@@ -2,7 +2,6 @@ using System;
 
 using BRIVINO.Interfaces.Voice;
 using Rallato.POAssist;
-using Rallato.Chart.ChartForms;
 
 namespace Rallato.Chart.SelectForms
 {

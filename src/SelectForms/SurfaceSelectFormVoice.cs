@@ -1,8 +1,6 @@
 using System;
-using Rallato.Shared.Treatment;
 using Rallato.Shared;
 using Rallato.Controls;
-using PatientData;
 using BRIVINO.Interfaces.Voice;
 using System.Windows.Forms;
 

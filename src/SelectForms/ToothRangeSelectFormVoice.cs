@@ -2,14 +2,10 @@
 
 using System;
 using Rallato.Shared.Nondb;
-using BRIVINO.Interfaces.Operation;
 using Rallato.POAssist;
-using Rallato.POAssist.Sterilizer;
 using Rallato.Shared;
 
-using BRIVINO.Interfaces;
 using BRIVINO.Interfaces.Voice;
-using BRIVINO.Interfaces.Style;
 
 #endregion
 

@@ -1,0 +1,10 @@
+namespace Rallato.Chart
+{
+	partial class ChartForm
+	{
+		private void InitializeComponent()
+		{
+			throw new System.NotImplementedException("Start");
+		}
+	}
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using BRIVINO.Interfaces.Voice;
+using Img.Control;
+using Img.Image;
+using Infragistics.Win;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using Pelnero.SingleInstance;
+using Pelnero.Tracing;
+using Rallato.Chart.DisplaySetup;
+using Rallato.Chart.Engine2D;
+using Rallato.Common;
+using Rallato.Common.Interfaces.Settings;
+using Rallato.Controls;
+using Rallato.Controls.ClinicalNotes;
+using Rallato.Controls.Notation;
+using Rallato.Controls.ProcButtons;
+using Rallato.Controls.ProcCodeList;
+using Rallato.Controls.ProgressNotes;
+using Rallato.Controls.ToothSelectTextBox;
+using Rallato.Controls.Tx;
+using Rallato.Customizer;
+using Rallato.Customizer.ThemeManager;
+using Rallato.POAssist;
+using Rallato.POAssist.CNSupport;
+using Rallato.POAssist.Progress;
+using Rallato.POAssist.Progress.Items;
+using Rallato.POAssist.Progress.Mouth;
+using Rallato.POAssist.Progress.TxCases;
+using Rallato.PORep;
+using Rallato.PORep.Notation;
+using Rallato.PORep.Progress;
+using Rallato.Persist;
+using Rallato.Shared;
+using Rallato.Shared.Forms;
+using Rallato.Shared.Nondb;
+using Rallato.Shared.Nondb.MemoryMap;
+using Rallato.Shared.Nondb.Security;
+using Rallato.Shared.Settings.Chart;
+using Rallato.Splash;
+using Rallato.Strings;
+
+namespace Rallato.Shared.Legacy
+{
+	public static class Password
+	{
+		public static string GetLoggedUserId() { throw new NotImplementedException(); }
+		public static bool CheckRights(EPermission permission) { throw new NotImplementedException(); }
+
+		public enum EPermission
+		{
+			DOREMOTEREFERRAL,
+			USEIMAGING,
+			ATPATIENTAPPT,
+			EDITCHARTNOTATIONS,
+			CHARTOPTIONS,
+			GenMisc_MoreInformation,
+			GenMisc_Images,
+			GenMisc_ClinicalNotes,
+			GenMisc_ChartSystem,
+			TxPlan,
+			ModifyImportPatientInfo,
+			PatientCharting,
+			ChatChartModule,
+			CreateEditTreatment,
+			DeleteClinical,
+			UpdateClinicalPostTreatmentNote,
+			DeleteEstimate
+		}
+	}
+
+	public static class LegacyFuncs
+	{
+		public static void UpdateDdePatient(Form form, int patientId, string name) { throw new NotImplementedException(); }
+		public static void PopupPatientAlert(IntPtr hWnd, int patientId, EPatientAlertDisplayAreas area) { throw new NotImplementedException(); }
+		public static void LaunchClinicalRecord(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
+		public static void ReferralRecapReport(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
+		public static void ReferralSlipReport(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
+		public static bool DisplayMedAlerts(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
+		public static void PrintQuickLabel(IntPtr hWnd, int patientId, EPelneroModule module) { throw new NotImplementedException(); }
+		public static void CreateRecallDisplay(IntPtr hWnd, int guarantorId) { throw new NotImplementedException(); }
+		public static bool SetupPatientAlert(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
+		public static void UpdateLastVisitDate(int patientId) { throw new NotImplementedException(); }
+	}
+
+	public enum EPatientAlertDisplayAreas
+	{
+		PatientChartForm,
+		GeneralChart,
+		Rx
+	}
+
+	public static class RallatoLauncherFuncs
+	{
+		public static bool IsPatientEducationInstalled() { throw new NotImplementedException(); }
+		public static bool LaunchPelneroApp(string exeName, string args) { throw new NotImplementedException(); }
+		public static void LaunchPelneroLink() { throw new NotImplementedException(); }
+		public static void LaunchPatientEducation(string exeName, string args) { throw new NotImplementedException(); }
+	}
+
+	public static class DxWebFuncs
+	{
+		public static void LaunchSendReferralViaDxWebDlg(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
+	}
+
+	public static class EmailFuncs
+	{
+		public static void SendPatientEMail(IntPtr hWnd, int patientId, string providerId, EPelneroModule module, EPatientAlertDisplayAreas area) { throw new NotImplementedException(); }
+	}
+
+	public static class ReferralFuncs
+	{
+		public static void LaunchPatientNameReferralDlg(int patientId) { throw new NotImplementedException(); }
+	}
+}
