@@ -66,9 +66,4 @@ namespace Rallato.Controls.ClinicalNotes
 		}
 	}
 
-	public class ClinicalNotesVoice
-	{
-		public void ActivateCurVocab() { throw new NotImplementedException(); }
-		public CommandList GetSubVocab() { throw new NotImplementedException(); }
-	}
 }

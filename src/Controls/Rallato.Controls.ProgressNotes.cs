@@ -72,8 +72,4 @@ namespace Rallato.Controls.ProgressNotes
 		}
 	}
 
-	public class ProgressNotesVoice
-	{
-		public CommandList GetSubVocab() { throw new NotImplementedException(); }
-	}
 }

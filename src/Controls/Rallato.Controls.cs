@@ -50,14 +50,6 @@ using Rallato.Strings;
 
 namespace Rallato.Controls
 {
-	public static class RallatoMessageBox
-	{
-		public static DialogResult Show(string text) { throw new NotImplementedException(); }
-		public static DialogResult Show(string text, string caption) { throw new NotImplementedException(); }
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { throw new NotImplementedException(); }
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { throw new NotImplementedException(); }
-		public static void InjectVoiceProvider(IVoiceProvider provider) { throw new NotImplementedException(); }
-	}
 
 	public delegate void ProcessProcedures(object sender, string[] adaCodes);
 
@@ -154,10 +146,4 @@ namespace Rallato.Controls
 		}
 	}
 
-	public class RallatoImageList
-	{
-		public RallatoImageList() { }
-		public void Load(ResourceManager rm, Color transparent) { throw new NotImplementedException(); }
-		public System.Drawing.Image this[int index] { get { throw new NotImplementedException(); } }
-	}
 }

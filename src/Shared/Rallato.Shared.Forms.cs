@@ -49,27 +49,6 @@ using Rallato.Strings;
 
 namespace Rallato.Shared.Forms
 {
-	public static class SelectProviderForm
-	{
-		public static EProvSelectResult Launch(Provider[] current, out Provider[] selected, UsersFilter filter) { throw new NotImplementedException(); }
-		public static void Launch(ref Provider provider) { throw new NotImplementedException(); }
-
-		public enum EProvSelectResult
-		{
-			CancelledClosed,
-			SelectionMade
-		}
-	}
-
-	public static class SelectPatientForm
-	{
-		public static void Launch(IWin32Window owner, ref Patient patient, ref bool wasSelected, string userId, EPelneroModule module) { throw new NotImplementedException(); }
-	}
-
-	public static class MoreInformationForm
-	{
-		public static void Launch(IWin32Window owner, int patientId, bool flag) { throw new NotImplementedException(); }
-	}
 
 	public static class HelpAboutForm
 	{
@@ -81,8 +60,4 @@ namespace Rallato.Shared.Forms
 		public static DialogResult Show(EPelneroModule module) { throw new NotImplementedException(); }
 	}
 
-	public class PrinterSetup : Form
-	{
-		public PrinterSetup() { }
-	}
 }

@@ -49,37 +49,9 @@ using Rallato.Strings;
 
 namespace Rallato.Shared.Legacy
 {
-	public static class Password
-	{
-		public static string GetLoggedUserId() { throw new NotImplementedException(); }
-		public static bool CheckRights(EPermission permission) { throw new NotImplementedException(); }
 
-		public enum EPermission
-		{
-			DOREMOTEREFERRAL,
-			USEIMAGING,
-			ATPATIENTAPPT,
-			EDITCHARTNOTATIONS,
-			CHARTOPTIONS,
-			GenMisc_MoreInformation,
-			GenMisc_Images,
-			GenMisc_ClinicalNotes,
-			GenMisc_ChartSystem,
-			TxPlan,
-			ModifyImportPatientInfo,
-			PatientCharting,
-			ChatChartModule,
-			CreateEditTreatment,
-			DeleteClinical,
-			UpdateClinicalPostTreatmentNote,
-			DeleteEstimate
-		}
-	}
-
-	public static class LegacyFuncs
+	public static partial class LegacyFuncs
 	{
-		public static void UpdateDdePatient(Form form, int patientId, string name) { throw new NotImplementedException(); }
-		public static void PopupPatientAlert(IntPtr hWnd, int patientId, EPatientAlertDisplayAreas area) { throw new NotImplementedException(); }
 		public static void LaunchClinicalRecord(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
 		public static void ReferralRecapReport(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
 		public static void ReferralSlipReport(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
@@ -87,7 +59,6 @@ namespace Rallato.Shared.Legacy
 		public static void PrintQuickLabel(IntPtr hWnd, int patientId, EPelneroModule module) { throw new NotImplementedException(); }
 		public static void CreateRecallDisplay(IntPtr hWnd, int guarantorId) { throw new NotImplementedException(); }
 		public static bool SetupPatientAlert(IntPtr hWnd, int patientId) { throw new NotImplementedException(); }
-		public static void UpdateLastVisitDate(int patientId) { throw new NotImplementedException(); }
 	}
 
 	public enum EPatientAlertDisplayAreas

@@ -49,15 +49,6 @@ using Rallato.Strings;
 
 namespace Rallato.Shared.Nondb
 {
-	public static class RegFuncs
-	{
-		public static string GetPelneroExePath() { throw new NotImplementedException(); }
-		public static string GetDatabasePath() { throw new NotImplementedException(); }
-		public static uint GetAppSettingsInt(string section, string key, uint defaultValue) { throw new NotImplementedException(); }
-		public static string GetAppSettingsString(string section, string key, string defaultValue) { throw new NotImplementedException(); }
-		public static void WriteAppSettings(string section, string key, uint value) { throw new NotImplementedException(); }
-	}
-
 	public static class VoiceDynLoad
 	{
 		public static IVoiceProvider01 vp;
@@ -78,17 +69,4 @@ namespace Rallato.Shared.Nondb
 		public void CloseVoice() { throw new NotImplementedException(); }
 	}
 
-	public enum PaintType
-	{
-		PAINT_SURF_PIT_MESIAL,
-		PAINT_SURF_PIT_MESIOBUCCAL,
-		PAINT_SURF_PIT_MESIOLINGUAL,
-		PAINT_SURF_PIT_DISTAL,
-		PAINT_SURF_PIT_DISTOBUCCAL,
-		PAINT_SURF_PIT_DISTOLINGUAL,
-		PAINT_SURF_CUSP_MESIOBUCCAL,
-		PAINT_SURF_CUSP_MESIOLINGUAL,
-		PAINT_SURF_CUSP_DISTOBUCCAL,
-		PAINT_SURF_CUSP_DISTOLINGUAL
-	}
 }

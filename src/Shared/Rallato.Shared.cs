@@ -103,13 +103,4 @@ namespace Rallato.Shared
 		public ToothIcons() { }
 	}
 
-	public static class WinHelpCommands
-	{
-		public const uint HELP_CONTENTS = 0x0003;
-	}
-
-	public static class InstanceCreator
-	{
-		public static object CreateObjectInstance(string typeName, string assemblyPath, object[] ctorArgs) { throw new NotImplementedException(); }
-	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Resources;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -18,7 +19,6 @@ using Rallato.Chart.DisplaySetup;
 using Rallato.Chart.Engine2D;
 using Rallato.Common;
 using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls;
 using Rallato.Controls.ClinicalNotes;
 using Rallato.Controls.Notation;
 using Rallato.Controls.ProcButtons;
@@ -37,6 +37,7 @@ using Rallato.POAssist.Progress.TxCases;
 using Rallato.PORep;
 using Rallato.PORep.Notation;
 using Rallato.PORep.Progress;
+using Rallato.Persist;
 using Rallato.Shared;
 using Rallato.Shared.Forms;
 using Rallato.Shared.Legacy;
@@ -47,11 +48,14 @@ using Rallato.Shared.Settings.Chart;
 using Rallato.Splash;
 using Rallato.Strings;
 
-namespace Rallato.Persist
+namespace Rallato.Controls
 {
-	public class EntityCollection
+	public static class RallatoMessageBox
 	{
-		public int Count { get; set; }
-		public object this[int index] { get { throw new NotImplementedException(); } }
+		public static DialogResult Show(string text) { throw new NotImplementedException(); }
+		public static DialogResult Show(string text, string caption) { throw new NotImplementedException(); }
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { throw new NotImplementedException(); }
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { throw new NotImplementedException(); }
+		public static void InjectVoiceProvider(IVoiceProvider provider) { throw new NotImplementedException(); }
 	}
 }
