@@ -51,6 +51,7 @@ namespace Rallato.Shared.Settings.Chart
 {
 	public static class ChartAppearance
 	{
+		public static event EventHandler AppearanceChanged;
 		public static Color TreatmentPlanColor { get; set; }
 		public static Color CompletedWorkColor { get; set; }
 		public static Color ExistingWorkColor { get; set; }
