@@ -1,59 +1,36 @@
-using System;
-using System.Resources;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
+using System.Collections.Generic;
 using System.Drawing;
-using System.Windows.Forms;
-using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls.ClinicalNotes;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ProgressNotes;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep;
-using Rallato.PORep.Notation;
-using Rallato.PORep.Progress;
-using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
-using Rallato.Shared.Legacy;
-using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
+using System.Drawing.Imaging;
+using System.Resources;
 
 namespace Rallato.Controls
 {
+	/// <summary>
+	/// Square images cut from the strip bitmap a resource holds under "Images", left to right;
+	/// the strip's height is each image's side.
+	/// </summary>
 	public class RallatoImageList
 	{
-		public RallatoImageList() { }
-		public void Load(ResourceManager rm, Color transparent) { throw new NotImplementedException(); }
-		public System.Drawing.Image this[int index] { get { throw new NotImplementedException(); } }
+		private List<Image> m_images = new List<Image>();
+
+		/// <summary>
+		/// Adds the strip's images, with the transparent colour made transparent.
+		/// </summary>
+		public void Load(ResourceManager rm, Color transparent)
+		{
+			Bitmap strip = (Bitmap)rm.GetObject("Images");
+			int side = strip.Height;
+			for (int x = 0; x + side <= strip.Width; x += side)
+			{
+				Bitmap image = strip.Clone(new Rectangle(x, 0, side, side), PixelFormat.Format32bppArgb);
+				image.MakeTransparent(transparent);
+				m_images.Add(image);
+			}
+		}
+
+		public Image this[int index]
+		{
+			get { return m_images[index]; }
+		}
 	}
 }

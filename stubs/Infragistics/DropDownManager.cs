@@ -1,0 +1,50 @@
+// Stand-in for the commercial WinForms control suite (no package registry serves it): the record of
+// the drop-down a suite control has open.
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// Knows the one drop-down that is open (at most one is, as a drop-down closes when focus
+	/// leaves it) and the object that opened it.
+	/// </summary>
+	public static class DropDownManager
+	{
+		private static ToolStripDropDown m_dropDown;
+		private static object m_owner;
+
+		/// <summary>
+		/// Records a drop-down opened by owner until it closes.
+		/// </summary>
+		internal static void Register(ToolStripDropDown dropDown, object owner)
+		{
+			m_dropDown = dropDown;
+			m_owner = owner;
+			dropDown.Closed += delegate
+			{
+				if (m_dropDown == dropDown)
+				{
+					m_dropDown = null;
+					m_owner = null;
+				}
+			};
+		}
+
+		/// <summary>
+		/// Whether a drop-down opened by owner is open; a null owner asks about any drop-down.
+		/// </summary>
+		public static bool IsDroppedDown(object owner)
+		{
+			return m_dropDown != null && (owner == null || owner == m_owner);
+		}
+
+		public static void CloseDropDown(object owner)
+		{
+			if (IsDroppedDown(owner))
+			{
+				m_dropDown.Close();
+			}
+		}
+	}
+}
