@@ -1,5 +1,6 @@
 // Stand-in for the commercial WinForms control suite (no package registry serves it): the dock
 // manager, which docks panes holding controls along the edges of a form.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -127,14 +128,22 @@ namespace Infragistics.Win.UltraWinDock
 			}
 			HostControl.ControlAdded += delegate(object sender, ControlEventArgs e)
 			{
-				e.Control.DockChanged += delegate(object control, System.EventArgs args)
-				{
-					if (((Control)control).Dock == DockStyle.Fill)
-					{
-						((Control)control).BringToFront();
-					}
-				};
+				e.Control.DockChanged += BringFillToFront;
+				BringFillToFront(e.Control, EventArgs.Empty);
 			};
+		}
+
+		/// <summary>
+		/// A control filling the host comes first in the z-order, so it is laid out last and
+		/// gets what the docked panes and toolbars leave.
+		/// </summary>
+		private static void BringFillToFront(object sender, EventArgs e)
+		{
+			Control control = (Control)sender;
+			if (control.Dock == DockStyle.Fill)
+			{
+				control.BringToFront();
+			}
 		}
 
 		internal void ShowTabs(DockAreaPane area)

@@ -120,7 +120,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				m_strip.AutoSize = true;
 			}
 			m_strip.GripStyle = ToolStripGripStyle.Hidden;
-			m_strip.Tag = this;
 			Rebuild();
 			Place();
 		}

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>
-	/// Docked to one edge of the form, it lays its toolbars out in lines along that edge (the
-	/// menu bar first, on a line of its own) and takes the depth they need. A toolbar longer than
+	/// Docked to one edge of the form, it lays its toolbars out in lines along that edge, in the
+	/// manager's order (the menu bar first, on a line of its own), and takes the depth they need. A toolbar longer than
 	/// the edge shows the rest of its tools in its overflow menu.
 	/// </summary>
 	public class UltraToolbarsDockArea : Control
@@ -45,10 +45,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			int across = 0;
 			int line = 0;
 			int row = 0;
-			foreach (Control control in Controls)
+			foreach (UltraToolbar toolbar in m_toolbarsManager.Toolbars)
 			{
-				UltraToolbar toolbar = (UltraToolbar)control.Tag;
-				if (!toolbar.Visible)
+				Control control = toolbar.m_strip;
+				if (control == null || control.Parent != this || !toolbar.Visible)
 				{
 					continue;
 				}
