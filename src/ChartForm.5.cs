@@ -104,6 +104,8 @@ namespace Rallato.Chart
 			bool l_bResults= false;
 			if (l_WorkingPath==null)
 				l_WorkingPath=@"C:\Pelnero\";
+			// A relative folder is taken from Chart.exe's folder, whatever the working folder.
+			l_WorkingPath = System.IO.Path.Combine(RegFuncs.GetPelneroExePath(), l_WorkingPath);
 
 			try 
 			{
