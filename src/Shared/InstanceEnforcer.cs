@@ -22,6 +22,7 @@ namespace Pelnero.SingleInstance
 		private static InstanceEnforcer m_enforcer;
 		private NextInstanceStartedEventHandler m_nextInstanceStarted;
 		private SynchronizationContext m_context;
+		private TcpListener m_listener;
 
 		/// <summary>
 		/// The program's enforcer, made on first use.
@@ -56,10 +57,14 @@ namespace Pelnero.SingleInstance
 
 		/// <summary>
 		/// Hands the arguments to the instance already running and returns true; when none runs,
-		/// starts listening for later starts and returns false.
+		/// this one listens for later starts and returns false.
 		/// </summary>
 		public bool HandOver(string[] args)
 		{
+			if (m_listener != null)
+			{
+				return false;
+			}
 			IPEndPoint endPoint = new IPEndPoint(IPAddress.Loopback, (int)RegFuncs.GetAppSettingsInt("General", "SingleInstancePort", DefaultPort));
 			TcpListener listener = new TcpListener(endPoint);
 			try
@@ -76,18 +81,19 @@ namespace Pelnero.SingleInstance
 				}
 				return true;
 			}
-			Thread thread = new Thread(delegate() { Listen(listener); });
+			m_listener = listener;
+			Thread thread = new Thread(Listen);
 			thread.IsBackground = true;
 			thread.Start();
 			return false;
 		}
 
-		private void Listen(TcpListener listener)
+		private void Listen()
 		{
 			while (true)
 			{
 				NextInstanceStartedEventArgs e = new NextInstanceStartedEventArgs();
-				using (TcpClient client = listener.AcceptTcpClient())
+				using (TcpClient client = m_listener.AcceptTcpClient())
 				using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.UTF8))
 				{
 					string text = reader.ReadToEnd();
