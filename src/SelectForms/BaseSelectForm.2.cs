@@ -34,9 +34,9 @@ namespace Rallato.Chart.SelectForms
 				selectForm.label1.Location = new Point(50,16);
 				selectForm.FromRangeSelectorBox.SplitTextBox = false;
 			}
-			// Canada uses "us" numbering and every other region uses "international". Closing
-			// compares against "INTERNATIONAL" case-insensitively, so casing here does not matter.
-			if(Rallato.POAssist.RallatoSysCache.Practice.BusinessRegion == Rallato.POAssist.EBusinessRuleRegion.Canada)
+			// The USA uses "us" numbering and every other region, held to FDI, "international".
+			// Closing compares against "INTERNATIONAL" case-insensitively, so casing here does not matter.
+			if(Rallato.POAssist.RallatoSysCache.Practice.BusinessRegion == Rallato.POAssist.EBusinessRuleRegion.USA)
 			{
 				selectForm.FromRangeSelectorBox.ToothNationality = "us";
 			}
