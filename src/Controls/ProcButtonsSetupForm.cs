@@ -106,7 +106,7 @@ namespace Rallato.Controls.ProcButtons
 		{
 			ProcButtonRecord button = new ProcButtonRecord();
 			button.Caption = CaptionBox.Text.Trim();
-			button.Codes = CodesBox.Text.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+			button.Codes = CodesBox.Text.ToUpperInvariant().Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
 			if (button.Caption.Length == 0 || button.Codes.Length == 0)
 			{
 				RallatoMessageBox.Show("Please enter a caption and at least one procedure code.", "Pelnero Dental Systems");

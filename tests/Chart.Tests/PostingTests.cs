@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Rallato.Controls;
+using Rallato.Controls.ProcButtons;
+using Rallato.Controls.ToothSelectTextBox;
+using Rallato.PORep;
+using Xunit;
+
+namespace Rallato.Chart.Tests
+{
+	/// <summary>
+	/// Answers the modal dialogs a test opens, in order: each step gets the next dialog shown and
+	/// must close it. A dialog beyond the steps is closed and counted as unexpected.
+	/// </summary>
+	internal class DialogAnswers : IDisposable
+	{
+		private Queue<Action<Form>> m_steps;
+		private List<Form> m_seen = new List<Form>();
+		private Timer m_timer = new Timer();
+
+		public List<string> Unexpected = new List<string>();
+
+		public DialogAnswers(params Action<Form>[] steps)
+		{
+			m_steps = new Queue<Action<Form>>(steps);
+			m_timer.Interval = 50;
+			m_timer.Tick += new EventHandler(Timer_Tick);
+			m_timer.Start();
+		}
+
+		public int Left
+		{
+			get { return m_steps.Count; }
+		}
+
+		private void Timer_Tick(object sender, EventArgs e)
+		{
+			Form dialog = null;
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.Modal && form.Visible && !m_seen.Contains(form))
+				{
+					dialog = form;
+				}
+			}
+			if (dialog == null)
+			{
+				return;
+			}
+			m_seen.Add(dialog);
+			if (m_steps.Count > 0)
+			{
+				m_steps.Dequeue()(dialog);
+			}
+			else
+			{
+				Unexpected.Add(dialog.Text);
+				dialog.Close();
+			}
+		}
+
+		public void Dispose()
+		{
+			m_timer.Dispose();
+		}
+	}
+
+	public class PostingTests
+	{
+		private static Button FindButton(Control parent, string text)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				if (control is Button && control.Text == text)
+				{
+					return (Button)control;
+				}
+				Button inner = FindButton(control, text);
+				if (inner != null)
+				{
+					return inner;
+				}
+			}
+			return null;
+		}
+
+		[Fact]
+		public void ProcedureButtonsPostTheirCodesAndSetupSavesNewButtons()
+		{
+			using (new TestData())
+			{
+				ProcButtons pane = new ProcButtons();
+				string[] posted = null;
+				pane.ProcessProceduresEvent += delegate(object sender, string[] codes) { posted = codes; };
+				FindButton(pane, "MOD Amalgam").PerformClick();
+				Assert.Equal(new string[] { "D2160" }, posted);
+				Assert.True(pane.ButtonExists("d2160"));
+				Assert.False(pane.ButtonExists("D6240"));
+
+				using (DialogAnswers answers = new DialogAnswers(delegate(Form form)
+				{
+					ProcButtonsSetupForm setup = (ProcButtonsSetupForm)form;
+					setup.CaptionBox.Text = "Bridge pontic";
+					setup.CodesBox.Text = "d6240, D6750";
+					setup.AddBtn.PerformClick();
+					setup.OkBtn.PerformClick();
+				}))
+				{
+					pane.Setup();
+					Assert.Equal(0, answers.Left);
+				}
+				Assert.True(pane.ButtonExists("D6240"));
+
+				ProcButtons restarted = new ProcButtons();
+				restarted.ProcessProceduresEvent += delegate(object sender, string[] codes) { posted = codes; };
+				FindButton(restarted, "Bridge pontic").PerformClick();
+				Assert.Equal(new string[] { "D6240", "D6750" }, posted);
+			}
+		}
+
+		[Theory]
+		[InlineData("us", "3", "3")]
+		[InlineData("us", "3-6", "3 4 5 6")]
+		[InlineData("us", "3,5, 7", "3 5 7")]
+		[InlineData("us", "6-3", "6 5 4 3")]
+		[InlineData("us", "a-c", "33 34 35")]
+		[InlineData("us", "3-C", "")]
+		[InlineData("us", "33", "")]
+		[InlineData("international", "11-13", "8 7 6")]
+		[InlineData("INTERNATIONAL", "18,28,38,48", "1 16 17 32")]
+		[InlineData("international", "55,65,75,85", "33 42 43 52")]
+		[InlineData("international", "3", "")]
+		public void ToothBoxReadsTeethByItsNumbering(string nationality, string text, string expected)
+		{
+			ToothSelectTextBox box = new ToothSelectTextBox();
+			box.ToothNationality = nationality;
+			box.ToothSelectionTextboxText = text;
+			Assert.Equal(expected, string.Join(" ", Array.ConvertAll(box.GetTeeth, delegate(ERallatoToothNumber t) { return ((int)t).ToString(); })));
+		}
+
+		[Fact]
+		public void SplitToothBoxGivesTheRangeBetweenItsEnds()
+		{
+			ToothSelectTextBox box = new ToothSelectTextBox();
+			box.SplitTextBox = true;
+			box.ToothSelectionTextboxSplitLeftText = "K";
+			box.ToothSelectionTextboxSplitRightText = "M";
+			Assert.Equal(new ERallatoToothNumber[] { ERallatoToothNumber.ToothK, ERallatoToothNumber.ToothL, ERallatoToothNumber.ToothM }, box.GetTeeth);
+			box.ToothSelectionTextboxSplitRightText = "";
+			Assert.Empty(box.GetTeeth);
+		}
+
+		[Fact]
+		public void SurfaceEntriesBecomeOneProcedureEachOrOnePerSurface()
+		{
+			SurfaceSelectionControl control = new SurfaceSelectionControl();
+			Assert.Equal(new string[] { "" }, control.SurfacesStrings);
+
+			control.SurfacesString = "mod, DO";
+			control.MesialCheckEditor.Checked = true;
+			control.IncisalCheckEditor.Checked = true;
+			Assert.Equal(new string[] { "MOD", "DO", "MO" }, control.SurfacesStrings);
+
+			control.UseIncisorSurfaces = true;
+			control.AddSelectedSurfacesToString();
+			Assert.Equal("MOD,DO,MI", control.SurfacesString);
+			Assert.False(control.MesialCheckEditor.Checked);
+
+			control.ProcedurePostingOption = ProcPostingOption.ForSeparateProcs;
+			Assert.Equal(new string[] { "M", "O", "D", "I" }, control.SurfacesStrings);
+			Assert.True(control.ValidateSurfaceString());
+		}
+
+		[Fact]
+		public void SurfaceTextWithAStrangeLetterOrARepeatedSurfaceIsRefused()
+		{
+			SurfaceSelectionControl control = new SurfaceSelectionControl();
+			foreach (string text in new string[] { "MOX", "MOD,OI", "BF" })
+			{
+				control.SurfacesString = text;
+				using (DialogAnswers answers = new DialogAnswers())
+				{
+					Assert.False(control.ValidateSurfaceString());
+					Assert.Single(answers.Unexpected);
+				}
+			}
+			control.SurfacesString = "mod,b5,L";
+			Assert.True(control.ValidateSurfaceString());
+		}
+	}
+}
