@@ -498,6 +498,7 @@ namespace Rallato.Chart.DisplaySetup
 
 		private void SetupChartDisplayForm_Load(object sender, System.EventArgs e)
 		{
+			LoadCustomColors(Rallato.Customizer.Customization.GetCustomFileName(Password.GetLoggedUserId(), null, CUSTOMCOLORS, false));
 		}
 
 		/// <summary>

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Serialization;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace Rallato.Customizer
+{
+	/// <summary>
+	/// A form's settings, each under a key: values the form gives, and what is taken from the
+	/// form itself, its toolbars and its panes, which the matching Apply methods put back. It is
+	/// kept as an XML file of Item elements, each holding its key, its type and its value as
+	/// XmlSerializer writes it.
+	/// </summary>
+	public class CustomizerCollection
+	{
+		private Dictionary<string, object> m_items = new Dictionary<string, object>();
+
+		public CustomizerCollection()
+		{
+		}
+
+		#region Items
+		/// <summary>
+		/// The value kept under the key, or null.
+		/// </summary>
+		public object GetItem(string key)
+		{
+			object value;
+			m_items.TryGetValue(key, out value);
+			return value;
+		}
+
+		/// <summary>
+		/// Keeps the value under the key, replacing any value kept there.
+		/// </summary>
+		public void AddItem(string key, object value)
+		{
+			m_items[key] = value;
+		}
+		#endregion
+
+		#region Form
+		/// <summary>
+		/// Keeps the form's position and size in its normal state.
+		/// </summary>
+		public void AddFormPosAndSize(string key, Form form)
+		{
+			Rectangle bounds = form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+			AddItem(key, new int[] { bounds.X, bounds.Y, bounds.Width, bounds.Height });
+		}
+
+		public void ApplyFormPosAndSize(string key, Form form)
+		{
+			int[] bounds = GetItem(key) as int[];
+			if (bounds != null)
+			{
+				form.StartPosition = FormStartPosition.Manual;
+				form.Bounds = new Rectangle(bounds[0], bounds[1], bounds[2], bounds[3]);
+			}
+		}
+
+		/// <summary>
+		/// Keeps whether the form is normal, maximized or minimized.
+		/// </summary>
+		public void AddFormState(string key, Form form)
+		{
+			AddItem(key, form.WindowState.ToString());
+		}
+
+		public void ApplyFormState(string key, Form form)
+		{
+			string state = GetItem(key) as string;
+			if (state != null)
+			{
+				form.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), state);
+			}
+		}
+		#endregion
+
+		#region Toolbars and panes
+		/// <summary>
+		/// Keeps each toolbar's visibility and docked position, under key/toolbar/Visible and
+		/// key/toolbar/Docked.
+		/// </summary>
+		public void AddUltraToolbarManager(string key, UltraToolbarsManager manager)
+		{
+			throw new NotImplementedException("Layouts");
+		}
+
+		/// <summary>
+		/// Shows and hides the toolbars as kept; with applyAll, docks them as kept too.
+		/// </summary>
+		public void ApplyUltraToolbarManager(string key, UltraToolbarsManager manager, bool applyAll)
+		{
+			throw new NotImplementedException("Layouts");
+		}
+
+		/// <summary>
+		/// Keeps whether each pane is closed, under key/pane/Closed.
+		/// </summary>
+		public void AddUltraDockManager(string key, UltraDockManager manager)
+		{
+			throw new NotImplementedException("Layouts");
+		}
+
+		/// <summary>
+		/// Opens and closes the panes kept; the others stay as they are.
+		/// </summary>
+		public void ApplyUltraDockManager(string key, UltraDockManager manager)
+		{
+			throw new NotImplementedException("Layouts");
+		}
+		#endregion
+
+		#region File
+		/// <summary>
+		/// Writes the collection to the file, replacing it.
+		/// </summary>
+		internal void Save(string fileName)
+		{
+			XmlSerializerNamespaces noNamespaces = new XmlSerializerNamespaces();
+			noNamespaces.Add("", "");
+			XmlDocument document = new XmlDocument();
+			XmlElement root = (XmlElement)document.AppendChild(document.CreateElement("Customization"));
+			foreach (KeyValuePair<string, object> item in m_items)
+			{
+				XmlDocument value = new XmlDocument();
+				using (XmlWriter writer = value.CreateNavigator().AppendChild())
+				{
+					new XmlSerializer(item.Value.GetType()).Serialize(writer, item.Value, noNamespaces);
+				}
+				XmlElement element = (XmlElement)root.AppendChild(document.CreateElement("Item"));
+				element.SetAttribute("Key", item.Key);
+				element.SetAttribute("Type", item.Value.GetType().FullName);
+				element.AppendChild(document.ImportNode(value.DocumentElement, true));
+			}
+			document.Save(fileName);
+		}
+
+		/// <summary>
+		/// The collection kept in the file, or null when there is no such file.
+		/// </summary>
+		internal static CustomizerCollection Load(string fileName)
+		{
+			if (!File.Exists(fileName))
+			{
+				return null;
+			}
+			XmlDocument document = new XmlDocument();
+			document.Load(fileName);
+			CustomizerCollection collection = new CustomizerCollection();
+			foreach (XmlElement element in document.DocumentElement.SelectNodes("Item"))
+			{
+				// Types are named without their assembly, so they are this program's or the
+				// runtime's own.
+				Type type = Type.GetType(element.GetAttribute("Type"), true);
+				collection.AddItem(element.GetAttribute("Key"), new XmlSerializer(type).Deserialize(new XmlNodeReader(element.FirstChild)));
+			}
+			return collection;
+		}
+		#endregion
+	}
+}
