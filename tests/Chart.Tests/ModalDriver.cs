@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Rallato.Chart.Tests
+{
+	/// <summary>
+	/// Acts on modal dialogs as a user would, from a timer, so that a test does not block on
+	/// them. Each step waits until a dialog of its type is the topmost modal form, then acts on
+	/// it; the steps run in the order given. A step that fails, or a dialog no step takes within
+	/// five seconds, cancels the dialog; AssertDone then reports it.
+	/// </summary>
+	internal sealed class ModalDriver : IDisposable
+	{
+		private Timer m_timer = new Timer();
+		private Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+		private Exception m_failure;
+		private int m_idleTicks;
+
+		public ModalDriver()
+		{
+			m_timer.Interval = 50;
+			m_timer.Tick += Timer_Tick;
+			m_timer.Start();
+		}
+
+		/// <summary>
+		/// Fails the test when a step failed, a dialog went untaken, or a step is left.
+		/// </summary>
+		public void AssertDone()
+		{
+			if (m_failure != null)
+			{
+				throw new Exception("A dialog step failed", m_failure);
+			}
+			Assert.Empty(m_steps);
+		}
+
+		public ModalDriver On<T>(Action<T> act) where T : Form
+		{
+			m_steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form is T, form => act((T)form)));
+			return this;
+		}
+
+		/// <summary>
+		/// Answers the next message box with the given button.
+		/// </summary>
+		public ModalDriver OnMessageBox(DialogResult answer)
+		{
+			m_steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = answer));
+			return this;
+		}
+
+		/// <summary>
+		/// Clicks the named button of a form.
+		/// </summary>
+		public static void Click(Control form, string buttonName)
+		{
+			((Button)form.Controls.Find(buttonName, true)[0]).PerformClick();
+		}
+
+		public static T Find<T>(Control form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		private void Fail(Form dialog, Exception ex)
+		{
+			m_failure = m_failure ?? ex;
+			m_idleTicks = 0;
+			dialog.DialogResult = DialogResult.Cancel;
+		}
+
+		public void Dispose()
+		{
+			m_timer.Dispose();
+		}
+
+		private void Timer_Tick(object sender, EventArgs e)
+		{
+			Form top = null;
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.Visible && form.Modal)
+				{
+					top = form;
+				}
+			}
+			if (top == null)
+			{
+				m_idleTicks = 0;
+			}
+			else if (m_steps.Count > 0 && m_steps.Peek().Key(top))
+			{
+				m_idleTicks = 0;
+				Action<Form> act = m_steps.Dequeue().Value;
+				top.BeginInvoke(new Action(delegate
+				{
+					try
+					{
+						act(top);
+					}
+					catch (Exception ex)
+					{
+						Fail(top, ex);
+					}
+				}));
+			}
+			else if (++m_idleTicks > 100)
+			{
+				Fail(top, new Exception("No step took the dialog " + top.Text));
+			}
+		}
+	}
+}
