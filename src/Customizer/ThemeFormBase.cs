@@ -92,8 +92,12 @@ namespace Rallato.Customizer.ThemeManager
 		#endregion
 
 		#region Form events
+		/// <summary>
+		/// Shows the name of the theme in force, then restores the form's settings.
+		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
+			themeComboBox.Text = _themeManager.CurrentTheme.ThemeName;
 			ICustomizable customizable = this as ICustomizable;
 			if (customizable != null)
 			{
