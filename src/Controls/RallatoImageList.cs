@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Resources;
 
 namespace Rallato.Controls
@@ -22,7 +21,11 @@ namespace Rallato.Controls
 			int side = strip.Height;
 			for (int x = 0; x + side <= strip.Width; x += side)
 			{
-				Bitmap image = strip.Clone(new Rectangle(x, 0, side, side), PixelFormat.Format32bppArgb);
+				Bitmap image = new Bitmap(side, side);
+				using (Graphics g = Graphics.FromImage(image))
+				{
+					g.DrawImage(strip, new Rectangle(0, 0, side, side), new Rectangle(x, 0, side, side), GraphicsUnit.Pixel);
+				}
 				image.MakeTransparent(transparent);
 				m_images.Add(image);
 			}

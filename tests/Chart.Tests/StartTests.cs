@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Rallato.Chart.Tests
+{
+	public class StartTests
+	{
+		private static IEnumerable<ToolStrip> Strips(Control control)
+		{
+			return control.Controls.OfType<ToolStrip>().Concat(control.Controls.Cast<Control>().SelectMany(Strips));
+		}
+
+		[Fact]
+		public void ChartWindowOpensWithMenusToolbarsPanesAndChart()
+		{
+			using (new TestData())
+			using (ChartForm form = new ChartForm())
+			{
+				form.Show();
+				Application.DoEvents();
+
+				Assert.Equal("Pelnero Patient Chart", form.Text);
+				Assert.Equal(new[] { "FileSubMenu", "EditSubMenu", "ViewSubMenu", "ChartSubMenu", "ImageSubMenu", "SwitchToSubMenu", "SetupSubMenu", "HelpSubMenu" },
+					form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(item => ((ToolBase)item.Tag).Key));
+				Control chart = (Control)form.m_teeth2dControl;
+				Assert.Same(form, chart.Parent);
+				Assert.Equal(0, form.Controls.GetChildIndex(chart));
+				Assert.True(chart.Width > 0 && chart.Height > 0);
+				Assert.True(form.ProgressNotes.Visible);
+
+				// View > Toolbars > Charting hides the Charting toolbar and shows it again.
+				ToolStrip charting = Strips(form).Single(strip => strip.Items.Cast<ToolStripItem>().Any(item => ((ToolBase)item.Tag).Key == "AutoStateButton"));
+				ToolStripMenuItem view = (ToolStripMenuItem)form.MainMenuStrip.Items[2];
+				ToolStripMenuItem toolbars = view.DropDownItems.OfType<ToolStripMenuItem>().Single(item => ((ToolBase)item.Tag).Key == "ViewToolbarsSubMenu");
+				ToolStripItem chartingItem = toolbars.DropDownItems.Cast<ToolStripItem>().Single(item => item.Tag != null && ((ToolBase)item.Tag).Key == "ViewChartingToolbarMenuItem");
+				chartingItem.PerformClick();
+				Assert.False(charting.Visible);
+				chartingItem.PerformClick();
+				Assert.True(charting.Visible);
+				form.Close(true);
+			}
+		}
+
+		[Fact]
+		public void StateButtonsRaiseClicksAndOptionSetsStayExclusive()
+		{
+			using (Form form = new Form())
+			using (Container components = new Container())
+			{
+				UltraToolbarsManager manager = new UltraToolbarsManager(components);
+				UltraToolbarsDockArea top = new UltraToolbarsDockArea();
+				top.ToolbarsManager = manager;
+				top.DockedPosition = DockedPosition.Top;
+				form.Controls.Add(top);
+				manager.DockWithinContainer = form;
+				StateButtonTool plan = new StateButtonTool("Plan");
+				StateButtonTool done = new StateButtonTool("Done");
+				plan.OptionSetKey = done.OptionSetKey = "State";
+				manager.Tools.AddRange(new ToolBase[] { plan, done });
+				UltraToolbar toolbar = new UltraToolbar("Charting");
+				manager.Toolbars.Add(toolbar);
+				toolbar.Tools.AddToolRange(new[] { "Plan", "Done" });
+				manager.EndInit();
+				List<string> clicks = new List<string>();
+				manager.ToolClick += (sender, e) => clicks.Add(e.Tool.Key + "=" + ((StateButtonTool)e.Tool).Checked);
+				ToolStripButton planButton = (ToolStripButton)Strips(form).Single().Items[0];
+
+				plan.Checked = true;
+				done.Checked = true;
+				planButton.PerformClick();
+				planButton.PerformClick();
+
+				Assert.Equal(new[] { "Plan=True", "Done=True", "Plan=True", "Plan=True" }, clicks);
+				Assert.True(planButton.Checked);
+				Assert.False(done.Checked);
+			}
+		}
+	}
+}
