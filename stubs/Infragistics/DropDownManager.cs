@@ -1,13 +1,12 @@
 // Stand-in for the commercial WinForms control suite (no package registry serves it): the record of
 // the drop-down a suite control has open.
-using System;
 using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
 	/// <summary>
-	/// Knows the one drop-down that is open (at most one is, as a drop-down closes when focus
-	/// leaves it) and the object that opened it.
+	/// Knows the drop-down last opened and the object that opened it. At most one is open, as a
+	/// drop-down closes when focus leaves it.
 	/// </summary>
 	public static class DropDownManager
 	{
@@ -15,20 +14,12 @@ namespace Infragistics.Win
 		private static object m_owner;
 
 		/// <summary>
-		/// Records a drop-down opened by owner until it closes.
+		/// Records the drop-down owner opens.
 		/// </summary>
 		internal static void Register(ToolStripDropDown dropDown, object owner)
 		{
 			m_dropDown = dropDown;
 			m_owner = owner;
-			dropDown.Closed += delegate
-			{
-				if (m_dropDown == dropDown)
-				{
-					m_dropDown = null;
-					m_owner = null;
-				}
-			};
 		}
 
 		/// <summary>
@@ -36,7 +27,7 @@ namespace Infragistics.Win
 		/// </summary>
 		public static bool IsDroppedDown(object owner)
 		{
-			return m_dropDown != null && (owner == null || owner == m_owner);
+			return m_dropDown != null && m_dropDown.Visible && (owner == null || owner == m_owner);
 		}
 
 		public static void CloseDropDown(object owner)

@@ -39,6 +39,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected override void OnLayout(LayoutEventArgs e)
 		{
 			base.OnLayout(e);
+			if (m_toolbarsManager == null)
+			{
+				return;
+			}
 			bool vertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
 			int start = 0;
 			int along = 0;
