@@ -82,7 +82,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolStripComboBox item = new ToolStripComboBox();
 			item.DropDownStyle = DropDownStyle;
 			item.DropDown += delegate { Apply(item); };
-			item.SelectedIndexChanged += delegate { OnTyped(item.Text); };
+			item.SelectedIndexChanged += delegate { OnTyped(item); };
 			item.DropDownClosed += delegate
 			{
 				ComboBoxTool root = (ComboBoxTool)Root;

@@ -77,7 +77,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			host.Enter += delegate { Manager.BeginEdit(this); };
 			host.Leave += delegate { Manager.ExitEditMode(); };
-			host.TextChanged += delegate { OnTyped(host.Text); };
+			host.TextChanged += delegate { OnTyped(host); };
 			host.KeyPress += delegate(object sender, KeyPressEventArgs e)
 			{
 				if (CharacterCasing == CharacterCasing.Upper)
@@ -93,17 +93,17 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
-		/// Takes the text of an item the user changed.
+		/// Takes the text of an item the user changed, and shows it on the tool's other items.
 		/// </summary>
-		internal void OnTyped(string text)
+		internal void OnTyped(ToolStripItem item)
 		{
 			TextBoxTool root = (TextBoxTool)Root;
-			if (s_applying || text == root.m_text)
+			if (s_applying || item.Text == root.m_text)
 			{
 				return;
 			}
-			root.m_text = text;
-			Refresh();
+			root.m_text = item.Text;
+			Manager.RefreshTool(root, item);
 			if (root.ToolValueChanged != null)
 			{
 				root.ToolValueChanged(root, new ToolEventArgs());

@@ -109,7 +109,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (Manager != null)
 			{
-				Manager.RefreshTool(Root);
+				Manager.RefreshTool(Root, null);
 			}
 		}
 	}

@@ -192,14 +192,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
-		/// Shows the root tool's state on the items of all its instances.
+		/// Shows the root tool's state on the items of all its instances but the one given.
 		/// </summary>
-		internal void RefreshTool(ToolBase root)
+		internal void RefreshTool(ToolBase root, ToolStripItem except)
 		{
 			foreach (ToolStripItem item in Items())
 			{
 				ToolBase tool = item.Tag as ToolBase;
-				if (tool != null && tool.Root == root)
+				if (tool != null && tool.Root == root && item != except)
 				{
 					tool.Apply(item);
 				}

@@ -14,34 +14,46 @@ namespace Rallato.Chart.Tests
 			return control.Controls.OfType<ToolStrip>().Concat(control.Controls.Cast<Control>().SelectMany(Strips));
 		}
 
+		private static string Key(ToolStripItem item)
+		{
+			ToolBase tool = item.Tag as ToolBase;
+			return tool == null ? null : tool.Key;
+		}
+
 		[Fact]
 		public void ChartWindowOpensWithMenusToolbarsPanesAndChart()
 		{
 			using (new TestData())
-			using (ChartForm form = new ChartForm())
 			{
-				form.Show();
-				Application.DoEvents();
+				ChartForm form = new ChartForm();
+				try
+				{
+					form.Show();
+					Application.DoEvents();
 
-				Assert.Equal("Pelnero Patient Chart", form.Text);
-				Assert.Equal(new[] { "FileSubMenu", "EditSubMenu", "ViewSubMenu", "ChartSubMenu", "ImageSubMenu", "SwitchToSubMenu", "SetupSubMenu", "HelpSubMenu" },
-					form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(item => ((ToolBase)item.Tag).Key));
-				Control chart = (Control)form.m_teeth2dControl;
-				Assert.Same(form, chart.Parent);
-				Assert.Equal(0, form.Controls.GetChildIndex(chart));
-				Assert.True(chart.Width > 0 && chart.Height > 0);
-				Assert.True(form.ProgressNotes.Visible);
+					Assert.Equal("Pelnero Patient Chart", form.Text);
+					Assert.Equal(new[] { "FileSubMenu", "EditSubMenu", "ViewSubMenu", "ChartSubMenu", "ImageSubMenu", "SwitchToSubMenu", "SetupSubMenu", "HelpSubMenu" },
+						form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(Key));
+					Control chart = (Control)form.m_teeth2dControl;
+					Assert.Same(form, chart.Parent);
+					Assert.Equal(0, form.Controls.GetChildIndex(chart));
+					Assert.True(chart.Width > 0 && chart.Height > 0);
+					Assert.True(form.ProgressNotes.Visible);
 
-				// View > Toolbars > Charting hides the Charting toolbar and shows it again.
-				ToolStrip charting = Strips(form).Single(strip => strip.Items.Cast<ToolStripItem>().Any(item => ((ToolBase)item.Tag).Key == "AutoStateButton"));
-				ToolStripMenuItem view = (ToolStripMenuItem)form.MainMenuStrip.Items[2];
-				ToolStripMenuItem toolbars = view.DropDownItems.OfType<ToolStripMenuItem>().Single(item => ((ToolBase)item.Tag).Key == "ViewToolbarsSubMenu");
-				ToolStripItem chartingItem = toolbars.DropDownItems.Cast<ToolStripItem>().Single(item => item.Tag != null && ((ToolBase)item.Tag).Key == "ViewChartingToolbarMenuItem");
-				chartingItem.PerformClick();
-				Assert.False(charting.Visible);
-				chartingItem.PerformClick();
-				Assert.True(charting.Visible);
-				form.Close(true);
+					// View > Toolbars > Charting hides the Charting toolbar and shows it again.
+					ToolStrip charting = Strips(form).Single(strip => strip.Items.Cast<ToolStripItem>().Any(item => Key(item) == "AutoStateButton"));
+					ToolStripMenuItem view = (ToolStripMenuItem)form.MainMenuStrip.Items[2];
+					ToolStripMenuItem toolbars = view.DropDownItems.OfType<ToolStripMenuItem>().Single(item => Key(item) == "ViewToolbarsSubMenu");
+					ToolStripItem chartingItem = toolbars.DropDownItems.Cast<ToolStripItem>().Single(item => Key(item) == "ViewChartingToolbarMenuItem");
+					chartingItem.PerformClick();
+					Assert.False(charting.Visible);
+					chartingItem.PerformClick();
+					Assert.True(charting.Visible);
+				}
+				finally
+				{
+					form.Close(true);
+				}
 			}
 		}
 
