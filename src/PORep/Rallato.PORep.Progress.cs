@@ -1,66 +1,23 @@
 using System;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls;
-using Rallato.Controls.ClinicalNotes;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ProgressNotes;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep;
-using Rallato.PORep.Notation;
-using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
-using Rallato.Shared.Legacy;
-using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
 
 namespace Rallato.PORep.Progress
 {
+	/// <summary>
+	/// The cusps and pits a surface restoration covers, one bit each, so they combine and toggle.
+	/// </summary>
+	[Flags]
 	public enum SurfaceRestorationFlags
 	{
 		None = 0,
-		PitMesial,
-		PitMesiobuccal,
-		PitMesiolingual,
-		PitDistal,
-		PitDistobuccal,
-		PitDistolingual,
-		CuspMesiobuccal,
-		CuspMesiolingual,
-		CuspDistobuccal,
-		CuspDistolingual
+		PitMesial = 0x1,
+		PitMesiobuccal = 0x2,
+		PitMesiolingual = 0x4,
+		PitDistal = 0x8,
+		PitDistobuccal = 0x10,
+		PitDistolingual = 0x20,
+		CuspMesiobuccal = 0x40,
+		CuspMesiolingual = 0x80,
+		CuspDistobuccal = 0x100,
+		CuspDistolingual = 0x200
 	}
 }

@@ -1,52 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls;
-using Rallato.Controls.ClinicalNotes;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ProgressNotes;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep.Notation;
-using Rallato.PORep.Progress;
-using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
-using Rallato.Shared.Legacy;
-using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
-
 namespace Rallato.PORep
 {
 	public enum ERallatoToothNumber : short
@@ -156,12 +107,17 @@ namespace Rallato.PORep
 
 	public enum EAdditionalCodesFlag
 	{
+		None = 0,
 		ToothRangeRequired,
 		ArchRangeRequired
 	}
 
+	/// <summary>
+	/// How a code's work is painted on the tooth beyond its surfaces; None for plain work.
+	/// </summary>
 	public enum EPaintType
 	{
+		None = 0,
 		Bridge,
 		Crown,
 		Inlay,
