@@ -1,58 +1,29 @@
-using System;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls;
-using Rallato.Controls.ClinicalNotes;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ProgressNotes;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
+// Stands in for the practice's sign-in. The logged-in user is the setting [General] LoggedInUser
+// (no login dialog); a right is refused exactly when that user's record (table users) lists it
+// as denied, and every right is refused when no such user exists.
 using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep;
-using Rallato.PORep.Notation;
-using Rallato.PORep.Progress;
-using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
 using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
 
 namespace Rallato.Shared.Legacy
 {
 	public static class Password
 	{
-		public static string GetLoggedUserId() { throw new NotImplementedException(); }
-		public static bool CheckRights(EPermission permission) { throw new NotImplementedException(); }
+		/// <summary>
+		/// The logged-in user's id.
+		/// </summary>
+		public static string GetLoggedUserId()
+		{
+			return RegFuncs.GetAppSettingsString("General", "LoggedInUser", "");
+		}
+
+		/// <summary>
+		/// Whether the logged-in user has the right.
+		/// </summary>
+		public static bool CheckRights(EPermission permission)
+		{
+			Provider user = RallatoSysCache.Users.FindById(GetLoggedUserId());
+			return user != null && !user.DeniedRights.Contains(permission.ToString());
+		}
 
 		public enum EPermission
 		{

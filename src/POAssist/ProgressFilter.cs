@@ -259,6 +259,12 @@ namespace Rallato.POAssist.Progress
 			return false;
 		}
 
+		private static bool PaintsTeeth(IProgressItemContainer item)
+		{
+			ProcedureCodeRecord code = item.ProcedureCode;
+			return (item.Kind == EProgressItemKind.Procedure || item.Kind == EProgressItemKind.Condition) && (code == null || code.TreatmentArea != EProcedureTreatmentArea.Quad && code.TreatmentArea != EProcedureTreatmentArea.Sextant);
+		}
+
 		private void Modified()
 		{
 			BuildMouth();
@@ -270,7 +276,8 @@ namespace Rallato.POAssist.Progress
 
 		/// <summary>
 		/// Fills the mouth state: each position's tooth as of ToDate, the procedures and
-		/// conditions on it that the filter lets through, missing when the dentition says so or
+		/// conditions on it that the filter lets through (not quadrant or sextant work, which is
+		/// on no tooth in particular), missing when the dentition says so or
 		/// shown completed or existing work took it out.
 		/// </summary>
 		private void BuildMouth()
@@ -285,7 +292,7 @@ namespace Rallato.POAssist.Progress
 				List<ToothWork> work = new List<ToothWork>();
 				foreach (IProgressItemContainer item in items)
 				{
-					if ((item.Kind == EProgressItemKind.Procedure || item.Kind == EProgressItemKind.Condition) && Array.IndexOf(item.AffectedTeeth, tooth) >= 0)
+					if (PaintsTeeth(item) && Array.IndexOf(item.AffectedTeeth, tooth) >= 0)
 					{
 						EChartStatus status = item.Kind == EProgressItemKind.Condition && item.IsInvalid && m_viewInvalidCondition == EViewInvalidCondition.ViewWithExisting ? EChartStatus.ExistingCurrent : item.ChartStatus;
 						ToothWork toothWork = new ToothWork(item, status);

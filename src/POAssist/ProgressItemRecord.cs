@@ -12,10 +12,7 @@ namespace Rallato.POAssist.Progress.Items
 	[XmlType("Item")]
 	public class ProgressItemRecord
 	{
-		public ProgressItemRecord()
-		{
-			Teeth = new ERallatoToothNumber[0];
-		}
+		private ERallatoToothNumber[] m_teeth = new ERallatoToothNumber[0];
 
 		[XmlAttribute("Id")]
 		public int ItemId { get; set; }
@@ -36,7 +33,21 @@ namespace Rallato.POAssist.Progress.Items
 		public EChartStatus Status { get; set; }
 
 		[XmlAttribute]
-		public ERallatoToothNumber[] Teeth { get; set; }
+		public ERallatoToothNumber[] Teeth
+		{
+			get { return m_teeth; }
+			set { m_teeth = value ?? new ERallatoToothNumber[0]; }
+		}
+
+		/// <summary>
+		/// An empty list is not written (it would not read back).
+		/// </summary>
+		[XmlIgnore]
+		public bool TeethSpecified
+		{
+			get { return m_teeth.Length > 0; }
+			set { }
+		}
 
 		[XmlAttribute]
 		public ERallatoToothNumber RangeStart { get; set; }

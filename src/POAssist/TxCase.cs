@@ -13,10 +13,7 @@ namespace Rallato.POAssist.Progress.TxCases
 	{
 		private const string Table = "txcases";
 
-		public TxCase()
-		{
-			ItemIds = new int[0];
-		}
+		private int[] m_itemIds = new int[0];
 
 		[XmlAttribute("Id")]
 		public int CaseId { get; set; }
@@ -34,7 +31,21 @@ namespace Rallato.POAssist.Progress.TxCases
 		/// The ItemIds of the case's procedures.
 		/// </summary>
 		[XmlAttribute("Items")]
-		public int[] ItemIds { get; set; }
+		public int[] ItemIds
+		{
+			get { return m_itemIds; }
+			set { m_itemIds = value ?? new int[0]; }
+		}
+
+		/// <summary>
+		/// An empty list is not written (it would not read back).
+		/// </summary>
+		[XmlIgnore]
+		public bool ItemIdsSpecified
+		{
+			get { return m_itemIds.Length > 0; }
+			set { }
+		}
 
 		/// <summary>
 		/// The patient's cases, in table order.
