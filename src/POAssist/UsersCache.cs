@@ -32,12 +32,12 @@ namespace Rallato.POAssist
 		}
 
 		/// <summary>
-		/// The users a provider list offers: the active ones, and the inactive ones as well when
-		/// the filter includes them.
+		/// The providers (chart users) a provider list offers: the active ones, and the inactive
+		/// ones as well when the filter includes them.
 		/// </summary>
 		public Provider[] Load(UsersFilter filter)
 		{
-			return m_users.FindAll(delegate(Provider p) { return p.Active || filter.IncludeInactived; }).ToArray();
+			return m_users.FindAll(delegate(Provider p) { return p.ChartUser && (p.Active || filter.IncludeInactived); }).ToArray();
 		}
 	}
 }

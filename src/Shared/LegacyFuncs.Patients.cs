@@ -1,58 +1,51 @@
 using System;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
-using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
 using Rallato.Controls;
-using Rallato.Controls.ClinicalNotes;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ProgressNotes;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep;
-using Rallato.PORep.Notation;
-using Rallato.PORep.Progress;
 using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
+using Rallato.POAssist;
 using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
 
 namespace Rallato.Shared.Legacy
 {
 	public static partial class LegacyFuncs
 	{
-		public static void UpdateDdePatient(Form form, int patientId, string name) { throw new NotImplementedException(); }
-		public static void PopupPatientAlert(IntPtr hWnd, int patientId, EPatientAlertDisplayAreas area) { throw new NotImplementedException(); }
-		public static void UpdateLastVisitDate(int patientId) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Tells the suite's other programs which patient is current (0 for none): a line
+		/// "DDE /ID&lt;id&gt; &lt;name&gt;" in programs.log in the [General] Exepath folder.
+		/// </summary>
+		public static void UpdateDdePatient(Form form, int patientId, string name)
+		{
+			string folder = Path.Combine(RegFuncs.GetPelneroExePath(), RegFuncs.GetAppSettingsString("General", "Exepath", "programs/"));
+			Directory.CreateDirectory(folder);
+			File.AppendAllText(Path.Combine(folder, "programs.log"), "DDE /ID" + patientId + " " + name + Environment.NewLine);
+		}
+
+		/// <summary>
+		/// Shows the patient's alert text, when the patient has one.
+		/// </summary>
+		public static void PopupPatientAlert(IntPtr hWnd, int patientId, EPatientAlertDisplayAreas area)
+		{
+			PatientRecord patient = PatientRecord.Load(patientId);
+			if (patient != null && !String.IsNullOrEmpty(patient.AlertText))
+			{
+				RallatoMessageBox.Show(patient.AlertText, "Patient Alert - " + patient.Name_LFMP, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
+		/// <summary>
+		/// Writes today's date into the patient's record as its last visit.
+		/// </summary>
+		public static void UpdateLastVisitDate(int patientId)
+		{
+			List<PatientRecord> patients = PatientRecord.LoadAll();
+			PatientRecord patient = patients.Find(delegate(PatientRecord r) { return r.PatientId == patientId; });
+			if (patient != null)
+			{
+				patient.LastVisitDate = DateTime.Today;
+				XmlTable.Save(PatientRecord.Table, patients);
+			}
+		}
 	}
 }
