@@ -282,25 +282,37 @@ namespace Rallato.POAssist.Progress
 		/// </summary>
 		private void BuildMouth()
 		{
-			IProgressItemContainer[] items = FilteredItems;
+			EDentitionState[] dentition = new EDentitionState[32];
+			bool[] missing = new bool[32];
+			List<ToothWork>[] work = new List<ToothWork>[32];
+			for (short position = 1; position <= 32; position++)
+			{
+				dentition[position - 1] = m_items.Dentition.GetDentitionState(position, m_toDate);
+				missing[position - 1] = dentition[position - 1] == EDentitionState.Missing;
+				work[position - 1] = new List<ToothWork>();
+			}
+			foreach (IProgressItemContainer item in FilteredItems)
+			{
+				if (!PaintsTeeth(item))
+				{
+					continue;
+				}
+				EChartStatus status = item.Kind == EProgressItemKind.Condition && item.IsInvalid && m_viewInvalidCondition == EViewInvalidCondition.ViewWithExisting ? EChartStatus.ExistingCurrent : item.ChartStatus;
+				ToothWork toothWork = new ToothWork(item, status);
+				foreach (ERallatoToothNumber tooth in item.AffectedTeeth)
+				{
+					short position = Mouth.MouthFilter.GetToothPosition(tooth);
+					if (position != 0 && Mouth.MouthFilter.RallatoToothNumber(position, dentition[position - 1]) == tooth)
+					{
+						work[position - 1].Add(toothWork);
+						missing[position - 1] |= toothWork.RemovesTooth && !ProgressItemContainer.IsTreatmentPlanned(status);
+					}
+				}
+			}
 			ToothState[] teeth = new ToothState[32];
 			for (short position = 1; position <= 32; position++)
 			{
-				EDentitionState dentition = m_items.Dentition.GetDentitionState(position, m_toDate);
-				ERallatoToothNumber tooth = Mouth.MouthFilter.RallatoToothNumber(position, dentition);
-				bool missing = dentition == EDentitionState.Missing;
-				List<ToothWork> work = new List<ToothWork>();
-				foreach (IProgressItemContainer item in items)
-				{
-					if (PaintsTeeth(item) && Array.IndexOf(item.AffectedTeeth, tooth) >= 0)
-					{
-						EChartStatus status = item.Kind == EProgressItemKind.Condition && item.IsInvalid && m_viewInvalidCondition == EViewInvalidCondition.ViewWithExisting ? EChartStatus.ExistingCurrent : item.ChartStatus;
-						ToothWork toothWork = new ToothWork(item, status);
-						missing |= toothWork.RemovesTooth && !ProgressItemContainer.IsTreatmentPlanned(status);
-						work.Add(toothWork);
-					}
-				}
-				teeth[position - 1] = new ToothState(position, dentition, work.ToArray(), missing);
+				teeth[position - 1] = new ToothState(position, dentition[position - 1], work[position - 1].ToArray(), missing[position - 1]);
 			}
 			m_mouth.Set(teeth);
 		}
