@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
 using BRIVINO.Interfaces.Voice;
+using Rallato.Chart.SelectForms;
+using Rallato.PORep;
+using Rallato.Shared.Nondb;
 using Xunit;
 
 namespace Rallato.Chart.Tests
@@ -69,6 +74,48 @@ namespace Rallato.Chart.Tests
 				voice.SendCommand("Select Quadrant", dialog, "SelectQuadrant", Command.SESSION_UNLOAD, range);
 				Assert.Equal("3 Teeth", chart.Calls[2]);
 				Assert.False(voice.Hear("quad 2"));
+			}
+		}
+	
+		/// <summary>
+		/// Says the phrase once the recognizer has the dialog's vocabulary in front.
+		/// </summary>
+		private static void Say(PassthroughVoiceProvider vp, string phrase)
+		{
+			for (int i = 0; i < 100 && !((VoiceRecognizer)vp.Voice).Hear(phrase); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
+		[Fact]
+		public void QuadrantDialogTakesQuadrantsByVoice()
+		{
+			using (TestData data = new TestData())
+			using (Form chart = new Form())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				PassthroughVoiceProvider vp = new PassthroughVoiceProvider();
+				chart.Show();
+				vp.InitializeVoice("Chart", chart);
+				VoiceDynLoad.InjectVoiceProvider(vp);
+				try
+				{
+					driver.On<QuadSelectForm>(dialog =>
+					{
+						Say(vp, "upper left");
+						Say(vp, "quad 4");
+						Say(vp, "OK");
+					});
+					Assert.Equal(new[] { EProcedureQuadrant.UpperLeft, EProcedureQuadrant.LowerRight }, QuadSelectForm.SelectQuadrants("D4341", new ERallatoToothNumber[0]));
+					driver.AssertDone();
+				}
+				finally
+				{
+					vp.CloseVoice();
+					VoiceDynLoad.InjectVoiceProvider(new PassthroughVoiceProvider());
+				}
 			}
 		}
 	}
