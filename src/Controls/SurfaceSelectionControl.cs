@@ -304,7 +304,7 @@ namespace Rallato.Controls
 		}
 
 		/// <summary>
-		/// The letters of the checked boxes, in the order M, O/I, D, L, B/F, 5.
+		/// The letters of the checked boxes, in the order M, O/I, D, B/F, L, 5.
 		/// </summary>
 		private string CheckedSurfaces()
 		{
@@ -312,8 +312,8 @@ namespace Rallato.Controls
 			surfaces += m_mesial.Checked ? "M" : "";
 			surfaces += m_incisal.Checked ? (m_useIncisorSurfaces ? "I" : "O") : "";
 			surfaces += m_distal.Checked ? "D" : "";
-			surfaces += m_lingual.Checked ? "L" : "";
 			surfaces += m_facial.Checked ? (m_useIncisorSurfaces ? "F" : "B") : "";
+			surfaces += m_lingual.Checked ? "L" : "";
 			surfaces += m_classFive.Checked ? "5" : "";
 			return surfaces;
 		}
