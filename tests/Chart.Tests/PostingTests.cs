@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using Rallato.Controls;
 using Rallato.Controls.ProcButtons;
@@ -9,63 +8,6 @@ using Xunit;
 
 namespace Rallato.Chart.Tests
 {
-	/// <summary>
-	/// Answers the modal dialogs a test opens, in order: each step gets the next dialog shown and
-	/// must close it. A dialog beyond the steps is closed and counted as unexpected.
-	/// </summary>
-	internal class DialogAnswers : IDisposable
-	{
-		private Queue<Action<Form>> m_steps;
-		private List<Form> m_seen = new List<Form>();
-		private Timer m_timer = new Timer();
-
-		public List<string> Unexpected = new List<string>();
-
-		public DialogAnswers(params Action<Form>[] steps)
-		{
-			m_steps = new Queue<Action<Form>>(steps);
-			m_timer.Interval = 50;
-			m_timer.Tick += new EventHandler(Timer_Tick);
-			m_timer.Start();
-		}
-
-		public int Left
-		{
-			get { return m_steps.Count; }
-		}
-
-		private void Timer_Tick(object sender, EventArgs e)
-		{
-			Form dialog = null;
-			foreach (Form form in Application.OpenForms)
-			{
-				if (form.Modal && form.Visible && !m_seen.Contains(form))
-				{
-					dialog = form;
-				}
-			}
-			if (dialog == null)
-			{
-				return;
-			}
-			m_seen.Add(dialog);
-			if (m_steps.Count > 0)
-			{
-				m_steps.Dequeue()(dialog);
-			}
-			else
-			{
-				Unexpected.Add(dialog.Text);
-				dialog.Close();
-			}
-		}
-
-		public void Dispose()
-		{
-			m_timer.Dispose();
-		}
-	}
-
 	public class PostingTests
 	{
 		private static Button FindButton(Control parent, string text)
@@ -98,9 +40,8 @@ namespace Rallato.Chart.Tests
 				Assert.True(pane.ButtonExists("d2160"));
 				Assert.False(pane.ButtonExists("D6240"));
 
-				using (DialogAnswers answers = new DialogAnswers(delegate(Form form)
+				using (ModalDriver driver = new ModalDriver().On<ProcButtonsSetupForm>(delegate(ProcButtonsSetupForm setup)
 				{
-					ProcButtonsSetupForm setup = (ProcButtonsSetupForm)form;
 					setup.CaptionBox.Text = "Bridge pontic";
 					setup.CodesBox.Text = "d6240, D6750";
 					setup.AddBtn.PerformClick();
@@ -108,7 +49,7 @@ namespace Rallato.Chart.Tests
 				}))
 				{
 					pane.Setup();
-					Assert.Equal(0, answers.Left);
+					driver.AssertDone();
 				}
 				Assert.True(pane.ButtonExists("D6240"));
 
@@ -179,10 +120,10 @@ namespace Rallato.Chart.Tests
 			foreach (string text in new string[] { "MOX", "MOD,OI", "BF" })
 			{
 				control.SurfacesString = text;
-				using (DialogAnswers answers = new DialogAnswers())
+				using (ModalDriver driver = new ModalDriver().OnMessageBox(DialogResult.OK))
 				{
 					Assert.False(control.ValidateSurfaceString());
-					Assert.Single(answers.Unexpected);
+					driver.AssertDone();
 				}
 			}
 			control.SurfacesString = "mod,b5,L";
