@@ -121,6 +121,7 @@ namespace Img.Control
 		{
 			if (disposing)
 			{
+				RallatoImage.Service.Disconnect(this);
 				RegFuncs.WriteAppSettings("Image", "InstalledWhenSaved", RallatoImage.Service.ImageIsInstalled ? 1u : 0u);
 			}
 			base.Dispose(disposing);

@@ -205,6 +205,17 @@ namespace Img.Image
 			LoadImages();
 		}
 
+		/// <summary>
+		/// Uninitializes the service when its pane goes away.
+		/// </summary>
+		internal void Disconnect(ImagePane pane)
+		{
+			if (m_pane == pane)
+			{
+				m_pane = null;
+			}
+		}
+
 		internal void OnImagesSelected(int imagesSelected)
 		{
 			if (ImagesSelectedChanged != null)
