@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Rallato.POAssist;
 using Rallato.POAssist.Progress.Mouth;
 using Rallato.PORep;
 
@@ -16,8 +17,6 @@ namespace Rallato.Controls.ToothSelectTextBox
 	public class ToothSelectTextBox : UserControl
 	{
 		#region Fields
-
-		private const string PrimaryLetters = "ABCDEFGHIJKLMNOPQRST";
 
 		private RichTextBox m_singleBox;
 		private RichTextBox m_leftBox;
@@ -175,7 +174,7 @@ namespace Rallato.Controls.ToothSelectTextBox
 				ERallatoToothNumber first = ParseTooth(ends[0]);
 				ERallatoToothNumber last = ends.Length == 2 ? ParseTooth(ends[1]) : first;
 				if (ends.Length > 2 || first == ERallatoToothNumber.None || last == ERallatoToothNumber.None
-					|| IsPrimary(first) != IsPrimary(last))
+					|| MouthFilter.IsPrimary(first) != MouthFilter.IsPrimary(last))
 				{
 					return new ERallatoToothNumber[0];
 				}
@@ -191,47 +190,19 @@ namespace Rallato.Controls.ToothSelectTextBox
 			return teeth.ToArray();
 		}
 
-		private static bool IsPrimary(ERallatoToothNumber tooth)
-		{
-			return tooth >= ERallatoToothNumber.ToothA;
-		}
-
 		/// <summary>
-		/// One tooth as its universal number (1-32, A-T), or None when the text is not a tooth.
-		/// FDI quadrants 1-4 run from the midline outwards: 18 is 1, 11 is 8, 21 is 9, 38 is 17,
-		/// 48 is 32; primary 55 is A, 65 is J, 75 is K, 85 is T.
+		/// The tooth the text names in the box's numbering, or None.
 		/// </summary>
 		private ERallatoToothNumber ParseTooth(string text)
 		{
-			text = text.Trim().ToUpperInvariant();
-			int number;
-			if (!m_toothNationality.Equals("INTERNATIONAL", StringComparison.OrdinalIgnoreCase))
+			EToothNumberingSystem numbering = m_toothNationality.Equals("INTERNATIONAL", StringComparison.OrdinalIgnoreCase)
+				? EToothNumberingSystem.International : EToothNumberingSystem.UniversalNumbering;
+			for (ERallatoToothNumber tooth = ERallatoToothNumber.Tooth1; tooth <= ERallatoToothNumber.ToothT; tooth++)
 			{
-				if (text.Length == 1 && PrimaryLetters.IndexOf(text[0]) >= 0)
+				if (string.Equals(MouthFilter.GetToothString(tooth, numbering), text.Trim(), StringComparison.OrdinalIgnoreCase))
 				{
-					return (ERallatoToothNumber)((int)ERallatoToothNumber.ToothA + PrimaryLetters.IndexOf(text[0]));
+					return tooth;
 				}
-				if (int.TryParse(text, out number) && number >= 1 && number <= 32)
-				{
-					return (ERallatoToothNumber)number;
-				}
-				return ERallatoToothNumber.None;
-			}
-			if (text.Length != 2 || !int.TryParse(text, out number))
-			{
-				return ERallatoToothNumber.None;
-			}
-			int quadrant = number / 10;
-			int tooth = number % 10;
-			if (quadrant >= 1 && quadrant <= 4 && tooth >= 1 && tooth <= 8)
-			{
-				int[] universal = { 9 - tooth, 8 + tooth, 25 - tooth, 24 + tooth };
-				return (ERallatoToothNumber)universal[quadrant - 1];
-			}
-			if (quadrant >= 5 && quadrant <= 8 && tooth >= 1 && tooth <= 5)
-			{
-				int[] letter = { 5 - tooth, 4 + tooth, 15 - tooth, 14 + tooth };
-				return (ERallatoToothNumber)((int)ERallatoToothNumber.ToothA + letter[quadrant - 5]);
 			}
 			return ERallatoToothNumber.None;
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Rallato.Controls;
 using Rallato.Controls.ProcButtons;
+using Rallato.Controls.ProcCodeList;
 using Rallato.Controls.ToothSelectTextBox;
 using Rallato.PORep;
 using Xunit;
@@ -57,6 +58,24 @@ namespace Rallato.Chart.Tests
 				restarted.ProcessProceduresEvent += delegate(object sender, string[] codes) { posted = codes; };
 				FindButton(restarted, "Bridge pontic").PerformClick();
 				Assert.Equal(new string[] { "D6240", "D6750" }, posted);
+			}
+		}
+
+		[Fact]
+		public void ProcedureCodesPanePostsTheCheckedCodesByCategory()
+		{
+			using (new TestData())
+			{
+				ProcCodeList pane = new ProcCodeList();
+				TreeView tree = (TreeView)pane.Controls[0];
+				string[] posted = null;
+				pane.ProcessProceduresEvent += delegate(object sender, string[] codes) { posted = codes; };
+				Assert.Equal("Diagnostic", tree.Nodes[0].Text);
+				tree.Nodes.Find("D2750", true)[0].Checked = true;
+				tree.Nodes.Find("D0120", true)[0].Checked = true;
+				FindButton(pane, "&Post").PerformClick();
+				Assert.Equal(new string[] { "D0120", "D2750" }, posted);
+				Assert.False(tree.Nodes.Find("D2750", true)[0].Checked);
 			}
 		}
 
