@@ -1,16 +1,127 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Rallato.Controls;
 using Rallato.Controls.ProcButtons;
 using Rallato.Controls.ProcCodeList;
 using Rallato.Controls.ToothSelectTextBox;
+using Rallato.Chart.SelectForms;
+using Rallato.POAssist;
+using Rallato.POAssist.Progress.Items;
 using Rallato.PORep;
+using Rallato.PORep.Progress;
 using Xunit;
 
 namespace Rallato.Chart.Tests
 {
 	public class PostingTests
 	{
+		#region Helpers
+
+		private const string Provider = "AMARLOW";
+
+		/// <summary>
+		/// Patient 6 as the chart selects it, with the count of its progress items so far.
+		/// </summary>
+		private static Patient SelectPatient(out int itemsBefore)
+		{
+			Patient patient = new Patient();
+			patient.Select(6);
+			itemsBefore = patient.Progress.Items.Count;
+			return patient;
+		}
+
+		/// <summary>
+		/// The procedures added after the first itemsBefore items.
+		/// </summary>
+		private static List<ProcedureContainer> NewProcedures(Patient patient, int itemsBefore)
+		{
+			List<ProcedureContainer> procedures = new List<ProcedureContainer>();
+			int index = 0;
+			foreach (IProgressItemContainer item in patient.Progress.Items)
+			{
+				if (index++ >= itemsBefore && item is ProcedureContainer)
+				{
+					procedures.Add((ProcedureContainer)item);
+				}
+			}
+			return procedures;
+		}
+
+		/// <summary>
+		/// The new procedures as "code teeth surfaces" texts, the teeth by number or by area,
+		/// e.g. "D2160 3 MOD", "D4341 UR".
+		/// </summary>
+		private static List<string> Posted(Patient patient, int itemsBefore)
+		{
+			return NewProcedures(patient, itemsBefore).ConvertAll(delegate(ProcedureContainer procedure)
+			{
+				string teeth = procedure.Record.Area != 0 ? procedure.ToothString
+					: string.Join(",", Array.ConvertAll(procedure.AffectedTeeth, delegate(ERallatoToothNumber t) { return ((int)t).ToString(); }));
+				return (procedure.AdaCode + " " + teeth + " " + procedure.Surface).Trim();
+			});
+		}
+
+		private static IProgressItemContainer[] Post(Patient patient, string code, params ERallatoToothNumber[] teeth)
+		{
+			return ProcedureAdder.CreateNewProcedures(new string[] { code }, patient, Provider, teeth, EChartStatus.TreatmentPlanned);
+		}
+
+		/// <summary>
+		/// Answers the surface dialog with the surfaces text, by OK or Use For All.
+		/// </summary>
+		private static Action<SurfaceSelectForm> Surfaces(string text, bool useForAll)
+		{
+			return delegate(SurfaceSelectForm form)
+			{
+				form.SurfSelectionControl.SurfacesString = text;
+				if (useForAll)
+				{
+					form.ApplyAllButton_Click(form, null);
+				}
+				else
+				{
+					form.acceptButton_Click(form, null);
+				}
+				form.DialogResult = DialogResult.OK;
+			};
+		}
+
+		/// <summary>
+		/// Answers the tooth range dialog with the text ("from-to" in its split mode), or cancels
+		/// it when the text is null.
+		/// </summary>
+		private static Action<ToothRangeSelectForm> Teeth(string text)
+		{
+			return delegate(ToothRangeSelectForm form)
+			{
+				if (text == null)
+				{
+					form.DialogResult = DialogResult.Cancel;
+					return;
+				}
+				ToothSelectTextBox box = form.FromRangeSelectorBox;
+				if (box.SplitTextBox)
+				{
+					box.ToothSelectionTextboxSplitLeftText = text.Split('-')[0];
+					box.ToothSelectionTextboxSplitRightText = text.Split('-')[1];
+				}
+				else
+				{
+					box.ToothSelectionTextboxText = text;
+				}
+				form.Accept_Click(form, null);
+				form.DialogResult = DialogResult.OK;
+			};
+		}
+
+		private static ERallatoToothNumber[] T(params int[] teeth)
+		{
+			return Array.ConvertAll(teeth, delegate(int t) { return (ERallatoToothNumber)t; });
+		}
+
+		#endregion
+
 		private static Button FindButton(Control parent, string text)
 		{
 			foreach (Control control in parent.Controls)
@@ -26,6 +137,149 @@ namespace Rallato.Chart.Tests
 				}
 			}
 			return null;
+		}
+
+		[Fact]
+		public void ToothCodesGoThroughTheSurfaceDialog()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver()
+				.On(Surfaces("MOD", false))
+				.On<SurfaceSelectForm>(delegate(SurfaceSelectForm form)
+				{
+					form.ShowSRButton_Click(form, null);
+					form.surfacePaintSelectionControl.SurfacePaintFlags = SurfaceRestorationFlags.PitMesial | SurfaceRestorationFlags.CuspDistobuccal;
+					Surfaces("", true)(form);
+				})
+				.On<SurfaceSelectForm>(delegate(SurfaceSelectForm form)
+				{
+					form.SurfSelectionControl.ProcedurePostingOption = ProcPostingOption.ForSeparateProcs;
+					Surfaces("MO", false)(form);
+				})
+				.On<SurfaceSelectForm>(delegate(SurfaceSelectForm form) { form.DialogResult = DialogResult.Cancel; }))
+			{
+				int before;
+				Patient patient = SelectPatient(out before);
+				Post(patient, "D2160", T(3));
+				Post(patient, "D2750", T(30, 3));
+				Post(patient, "D2150", T(14));
+				Post(patient, "D2140", T(19, 20));
+				driver.AssertDone();
+				Assert.Equal(new string[] { "D2160 3 MOD", "D2750 3", "D2750 30", "D2150 14 M", "D2150 14 O" }, Posted(patient, before));
+				Assert.Equal(SurfaceRestorationFlags.PitMesial | SurfaceRestorationFlags.CuspDistobuccal, NewProcedures(patient, before)[2].SurfaceRestorationCustomizationFlags);
+			}
+		}
+
+		[Fact]
+		public void CodesWithoutTheirTeethAskForThemAndRangesPostOnce()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver()
+				.On(Teeth("3,5"))
+				.On(Teeth(null))
+				.On(Teeth("6-3")))
+			{
+				int before;
+				Patient patient = SelectPatient(out before);
+				Post(patient, "D4381");
+				Post(patient, "D4381");
+				Post(patient, "D5211");
+				Post(patient, "D5212", T(22, 24, 23));
+				Post(patient, "D5110", T(20));
+				driver.AssertDone();
+				Assert.Equal(new string[] { "D4381 3", "D4381 5", "D5211 6,5,4,3", "D5212 22,24,23", "D5110 1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16" }, Posted(patient, before));
+				Assert.Equal(ERallatoToothNumber.Tooth22, NewProcedures(patient, before)[3].RangeStart);
+				Assert.Equal(ERallatoToothNumber.Tooth24, NewProcedures(patient, before)[3].RangeEnd);
+			}
+		}
+
+		[Fact]
+		public void QuadrantAndSextantCodesAskWithTheSelectedTeethsAreasChecked()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver()
+				.On<QuadSelectForm>(delegate(QuadSelectForm form)
+				{
+					Assert.Equal(new EProcedureQuadrant[] { EProcedureQuadrant.UpperRight, EProcedureQuadrant.UpperLeft }, form.quadrantSelectionControl1.SelectedQuadrants);
+					form.quadrantSelectionControl1.lowerRightCB.Checked = true;
+					form.ultraButton1_Click(form, null);
+				})
+				.On<SextantSelectForm>(delegate(SextantSelectForm form)
+				{
+					Assert.Equal(new EProcedureSextant[] { EProcedureSextant.UpperAnterior }, form.sextantSelectionControl1.SelectedSextants);
+					form.Accept_Click(form, null);
+				}))
+			{
+				int before;
+				Patient patient = SelectPatient(out before);
+				Post(patient, "D4341", T(3, 14, 2));
+				Post(patient, "D4321", T(8, 9));
+				driver.AssertDone();
+				Assert.Equal(new string[] { "D4341 UR", "D4341 UL", "D4341 LR", "D4321 S2" }, Posted(patient, before));
+			}
+		}
+
+		[Fact]
+		public void MultiCodesPostTheirSubCodesAndBridgesSpanTheRange()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver()
+				.On(Surfaces("", false))
+				.On(Surfaces("", false))
+				.On(Surfaces("", true)))
+			{
+				int before;
+				Patient patient = SelectPatient(out before);
+				Post(patient, "NPEXAM", T(3));
+				Post(patient, "SRP4");
+				Post(patient, "BRIDGE", T(6, 3));
+				driver.AssertDone();
+				Assert.Equal(new string[] { "D0150", "D0210", "D1110", "D4341 UR", "D4341 UL", "D4341 LL", "D4341 LR",
+					"D6750 3", "D6750 6", "D6240 4", "D6240 5" }, Posted(patient, before));
+			}
+		}
+
+		[Fact]
+		public void BridgesNeedTeethBetweenTheirEnds()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver()
+				.OnMessageBox(DialogResult.OK)
+				.OnMessageBox(DialogResult.OK)
+				.On(Teeth("3-4"))
+				.OnMessageBox(DialogResult.OK)
+				.On(Teeth(null)))
+			{
+				int before;
+				Patient patient = SelectPatient(out before);
+				Post(patient, "BRIDGE", T(3));
+				Post(patient, "BRIDGE", T(3, 4));
+				Post(patient, "BRIDGE");
+				driver.AssertDone();
+				Assert.Empty(Posted(patient, before));
+			}
+		}
+
+		[Fact]
+		public void UnknownAndRetiredCodesOnlyTellTheUser()
+		{
+			using (new TestData())
+			{
+				List<ProcedureCodeRecord> codes = Rallato.Persist.XmlTable.Load<ProcedureCodeRecord>("procedurecodes");
+				codes.Find(delegate(ProcedureCodeRecord code) { return code.ADACode == "xx01"; }).Category = 3;
+				Rallato.Persist.XmlTable.Save("procedurecodes", codes);
+				using (ModalDriver driver = new ModalDriver()
+					.OnMessageBox(DialogResult.OK)
+					.OnMessageBox(DialogResult.OK))
+				{
+					int before;
+					Patient patient = SelectPatient(out before);
+					Post(patient, "D9999", T(3));
+					Post(patient, "xx01", T(3));
+					driver.AssertDone();
+					Assert.Empty(Posted(patient, before));
+				}
+			}
 		}
 
 		[Fact]
