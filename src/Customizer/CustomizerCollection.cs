@@ -89,7 +89,11 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void AddUltraToolbarManager(string key, UltraToolbarsManager manager)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (UltraToolbar toolbar in manager.Toolbars)
+			{
+				AddItem(key + "/" + toolbar.Key + "/Visible", toolbar.Visible);
+				AddItem(key + "/" + toolbar.Key + "/Docked", toolbar.DockedPosition);
+			}
 		}
 
 		/// <summary>
@@ -97,7 +101,19 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void ApplyUltraToolbarManager(string key, UltraToolbarsManager manager, bool applyAll)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (UltraToolbar toolbar in manager.Toolbars)
+			{
+				object visible = GetItem(key + "/" + toolbar.Key + "/Visible");
+				object docked = GetItem(key + "/" + toolbar.Key + "/Docked");
+				if (visible != null)
+				{
+					toolbar.Visible = (bool)visible;
+				}
+				if (applyAll && docked != null)
+				{
+					toolbar.DockedPosition = (DockedPosition)docked;
+				}
+			}
 		}
 
 		/// <summary>
@@ -105,7 +121,10 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void AddUltraDockManager(string key, UltraDockManager manager)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (DockableControlPane pane in manager.ControlPanes)
+			{
+				AddItem(key + "/" + pane.Key + "/Closed", pane.Closed);
+			}
 		}
 
 		/// <summary>
@@ -113,7 +132,14 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void ApplyUltraDockManager(string key, UltraDockManager manager)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (DockableControlPane pane in manager.ControlPanes)
+			{
+				object closed = GetItem(key + "/" + pane.Key + "/Closed");
+				if (closed != null)
+				{
+					pane.Closed = (bool)closed;
+				}
+			}
 		}
 		#endregion
 
