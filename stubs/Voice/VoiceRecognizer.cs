@@ -13,10 +13,10 @@ namespace BRIVINO.Interfaces.Voice
 	/// Keeps each receiver's vocabulary as last sent, under its context; a send replaces the
 	/// receiver's earlier context, an unload of that context drops it. The most recently sent
 	/// or brought forward context is in front, and when an unload drops the front one, the next
-	/// one's receiver is asked for its vocabulary again (request 3). A phrase typed in the box (or given to Hear) is matched against the front
-	/// context's shown commands; the receiver is told it was recognized (request 7) and its
-	/// method named by the command's CallBackFunc is called with (command, context name,
-	/// recognized text). A callback returning true leaves the answer to the recognizer, which
+	/// one's receiver is asked for its vocabulary again (request 3). A phrase typed in the box
+	/// (or given to Hear) is matched against the front context's shown commands; the receiver
+	/// is told it was recognized (request 7) and its method named by the command's CallBackFunc
+	/// is called with (command, context name, recognized text). A callback returning true leaves the answer to the recognizer, which
 	/// says the command's TtsText or the recognized text. Where the platform reports no active
 	/// window (X without a window manager), the recognizer follows the foreground itself: the
 	/// topmost modal dialog, else the application's main window, is activated and the one it
