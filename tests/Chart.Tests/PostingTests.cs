@@ -5,11 +5,13 @@ using Rallato.Controls;
 using Rallato.Controls.ProcButtons;
 using Rallato.Controls.ProcCodeList;
 using Rallato.Controls.ToothSelectTextBox;
+using Rallato.Chart.EditForms;
 using Rallato.Chart.SelectForms;
 using Rallato.POAssist;
 using Rallato.POAssist.Progress.Items;
 using Rallato.PORep;
 using Rallato.PORep.Progress;
+using Rallato.Shared.Nondb;
 using Xunit;
 
 namespace Rallato.Chart.Tests
@@ -279,6 +281,34 @@ namespace Rallato.Chart.Tests
 					driver.AssertDone();
 					Assert.Empty(Posted(patient, before));
 				}
+			}
+		}
+
+		[Fact]
+		public void SurfacePaintingOfARestorationIsEditedAndSaved()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver().On<EditSurfPaintForm>(delegate(EditSurfPaintForm form)
+			{
+				SurfacePaintSelection paint = ModalDriver.Find<SurfacePaintSelection>(form, "SurfPaintSelectionCtrl");
+				Assert.True(paint.isPaintSurfaceEnabled(PaintType.PAINT_SURF_CUSP_DISTOLINGUAL));
+				paint.SurfacePaintFlags = SurfaceRestorationFlags.CuspDistolingual | SurfaceRestorationFlags.PitDistal;
+				form.DialogResult = DialogResult.OK;
+			}))
+			{
+				int before;
+				Patient patient = SelectPatient(out before);
+				ProcedureContainer.SetupCreateContainer(patient, 19, EChartStatus.Completed, ERallatoToothNumber.Tooth3, ERallatoToothNumber.Tooth3).DbAdd(patient, Provider);
+				ProcedureContainer.SetupCreateContainer(patient, 12, EChartStatus.Completed, ERallatoToothNumber.Tooth4, ERallatoToothNumber.Tooth4).DbAdd(patient, Provider);
+				Assert.True(ESPProcSelect.DoesToothHaveSurfaceRestoration(patient, ERallatoToothNumber.Tooth3));
+				Assert.False(ESPProcSelect.DoesToothHaveSurfaceRestoration(patient, ERallatoToothNumber.Tooth4));
+				Assert.False(ESPProcSelect.DoesToothHaveSurfaceRestoration(patient, ERallatoToothNumber.Tooth30));
+
+				ESPProcSelect.EditSurfaceRestoration(patient, ERallatoToothNumber.Tooth3);
+				driver.AssertDone();
+				Patient again = new Patient();
+				again.Select(6);
+				Assert.Equal(SurfaceRestorationFlags.CuspDistolingual | SurfaceRestorationFlags.PitDistal, NewProcedures(again, before)[0].SurfaceRestorationCustomizationFlags);
 			}
 		}
 
