@@ -17,10 +17,10 @@ namespace Rallato.Controls
 
 		public QuadrantSelectionControl()
 		{
-			upperRightCB = NewBox("Upper Right (1)", 8, 16, 76);
-			upperLeftCB = NewBox("Upper Left (2)", 84, 16, 76);
-			lowerLeftCB = NewBox("Lower Left (3)", 84, 72, 76);
-			lowerRightCB = NewBox("Lower Right (4)", 8, 72, 76);
+			upperRightCB = NewBox("Upper Right", 8, 16, 76);
+			upperLeftCB = NewBox("Upper Left", 84, 16, 76);
+			lowerLeftCB = NewBox("Lower Left", 84, 72, 76);
+			lowerRightCB = NewBox("Lower Right", 8, 72, 76);
 			SetBoxes(upperRightCB, upperLeftCB, lowerLeftCB, lowerRightCB);
 		}
 

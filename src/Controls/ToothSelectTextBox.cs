@@ -74,7 +74,6 @@ namespace Rallato.Controls.ToothSelectTextBox
 				m_dashLabel.Visible = value;
 				m_rightBox.Visible = value;
 				m_activeBox = null;
-				LayoutBoxes();
 			}
 		}
 
@@ -211,9 +210,9 @@ namespace Rallato.Controls.ToothSelectTextBox
 
 		#region Layout
 
-		protected override void OnResize(EventArgs e)
+		protected override void OnLayout(LayoutEventArgs e)
 		{
-			base.OnResize(e);
+			base.OnLayout(e);
 			LayoutBoxes();
 		}
 
