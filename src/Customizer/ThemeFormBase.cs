@@ -39,10 +39,13 @@ namespace Rallato.Customizer.ThemeManager
 			themesLabel = new Label();
 			themesLabel.Visible = false;
 			themeComboBox = new ComboBox();
+			themeComboBox.Name = "themeComboBox";
 			themeComboBox.Size = new Size(372, 21);
 			saveThemeButton = new Button();
+			saveThemeButton.Name = "saveThemeButton";
 			saveThemeButton.Click += new EventHandler(saveThemeButton_Click);
 			manageThemeButton = new Button();
+			manageThemeButton.Name = "manageThemeButton";
 			manageThemeButton.Text = "&Manage Themes...";
 			manageThemeButton.Click += new EventHandler(manageThemeButton_Click);
 			saveReserveButton = new Button();
@@ -50,9 +53,11 @@ namespace Rallato.Customizer.ThemeManager
 			manageReserveButton = new Button();
 			manageReserveButton.Visible = false;
 			OKButton = new Button();
+			OKButton.Name = "OKButton";
 			OKButton.Size = new Size(75, 24);
 			OKButton.Text = "OK";
 			cancelButton = new Button();
+			cancelButton.Name = "cancelButton";
 			cancelButton.Size = new Size(75, 24);
 			cancelButton.Text = "Cancel";
 			Controls.AddRange(new Control[] { themesLabel, themeComboBox, saveThemeButton, manageThemeButton, saveReserveButton, manageReserveButton, OKButton, cancelButton });

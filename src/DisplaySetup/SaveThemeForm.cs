@@ -125,7 +125,6 @@ namespace Rallato.Chart.DisplaySetup
             // 
             // okButton
             // 
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(8, 232);
             this.okButton.Name = "okButton";
             this.okButton.TabIndex = 4;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,6 +16,7 @@ namespace Rallato.Chart.Tests
 	{
 		private Timer m_timer = new Timer();
 		private Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+		private List<Form> m_seen = new List<Form>();
 		private Exception m_failure;
 		private int m_idleTicks;
 
@@ -79,14 +81,16 @@ namespace Rallato.Chart.Tests
 
 		private void Timer_Tick(object sender, EventArgs e)
 		{
-			Form top = null;
+			// Forms are remembered once seen, for the runtime's list of open forms can lose a
+			// dialog that a message box was shown over.
 			foreach (Form form in Application.OpenForms)
 			{
-				if (form.Visible && form.Modal)
+				if (!m_seen.Contains(form))
 				{
-					top = form;
+					m_seen.Add(form);
 				}
 			}
+			Form top = m_seen.LastOrDefault(form => !form.IsDisposed && form.Visible && form.Modal);
 			if (top == null)
 			{
 				m_idleTicks = 0;
