@@ -97,7 +97,8 @@ namespace Rallato.Customizer
 		}
 
 		/// <summary>
-		/// Shows and hides the toolbars as kept; with applyAll, docks them as kept too.
+		/// Shows and hides the toolbars as kept, checking the state button a toolbar holds in its
+		/// Tag to match; with applyAll, docks them as kept too.
 		/// </summary>
 		public void ApplyUltraToolbarManager(string key, UltraToolbarsManager manager, bool applyAll)
 		{
@@ -108,6 +109,10 @@ namespace Rallato.Customizer
 				if (visible != null)
 				{
 					toolbar.Visible = (bool)visible;
+					if (toolbar.Tag is StateButtonTool)
+					{
+						((StateButtonTool)toolbar.Tag).Checked = toolbar.Visible;
+					}
 				}
 				if (applyAll && docked != null)
 				{
