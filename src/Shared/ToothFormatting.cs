@@ -1,3 +1,4 @@
+using Rallato.POAssist;
 using Rallato.PORep;
 using Rallato.POAssist.Progress.Mouth;
 
@@ -9,23 +10,12 @@ namespace Rallato.Shared.Settings.Chart
 	public static class ToothFormatting
 	{
 		/// <summary>
-		/// The text of a tooth (an ERallatoToothNumber value) in a numbering system. In FDI the
-		/// first digit is the quadrant (1-4, primary teeth 5-8) and the second counts from the
-		/// midline.
+		/// The text of a tooth (an ERallatoToothNumber value) in a numbering system.
 		/// </summary>
 		public static string GetToothNum(int toothNumber, ENumberSystem numberSystem)
 		{
-			ERallatoToothNumber tooth = (ERallatoToothNumber)toothNumber;
-			if (numberSystem == ENumberSystem.Universal)
-			{
-				return MouthFilter.GetToothString(tooth);
-			}
-			// Positions run 1-32 along the chart, eight to a quadrant, from the upper right.
-			int position = MouthFilter.GetToothPosition(tooth);
-			int quadrant = (position - 1) / 8;
-			int fromMidline = quadrant % 2 == 0 ? 8 * quadrant + 9 - position : position - 8 * quadrant;
-			int firstDigit = quadrant + (toothNumber > 32 ? 5 : 1);
-			return (firstDigit * 10 + fromMidline).ToString();
+			EToothNumberingSystem numbering = numberSystem == ENumberSystem.FDI ? EToothNumberingSystem.FDI : EToothNumberingSystem.UniversalNumbering;
+			return MouthFilter.GetToothString((ERallatoToothNumber)toothNumber, numbering);
 		}
 	}
 }
