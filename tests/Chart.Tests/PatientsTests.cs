@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
 using Rallato.Common;
 using Rallato.POAssist;
 using Rallato.POAssist.Progress.Items;
@@ -184,6 +187,147 @@ namespace Rallato.Chart.Tests
 				Assert.Contains("Ng, Oskar", record);
 				Assert.Contains("Okafor, Ben", record);
 				driver.AssertDone();
+			}
+		}
+	}
+
+	public class ChartPatientsTests
+	{
+		private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+		{
+			foreach (ToolStripItem item in items)
+			{
+				yield return item;
+				ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+				if (dropDown != null)
+				{
+					foreach (ToolStripItem inner in Items(dropDown.DropDownItems))
+					{
+						yield return inner;
+					}
+				}
+			}
+		}
+
+		private static IEnumerable<ToolStrip> Strips(Control control)
+		{
+			return control.Controls.OfType<ToolStrip>().Concat(control.Controls.Cast<Control>().SelectMany(Strips));
+		}
+
+		/// <summary>
+		/// The form's item for the tool (the first, where a tool shows in several places).
+		/// </summary>
+		private static ToolStripItem Tool(Form form, string key)
+		{
+			return Strips(form).SelectMany(strip => Items(strip.Items)).First(item => item.Tag is ToolBase && ((ToolBase)item.Tag).Key == key);
+		}
+
+		private static ChartForm Open()
+		{
+			ChartForm form = new ChartForm();
+			form.Show();
+			return form;
+		}
+
+		private static string ChartProvider(ChartForm form)
+		{
+			return ((Provider)typeof(ChartForm).GetField("m_chartUseProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).ProviderId;
+		}
+
+		[Fact]
+		public void SelectPatientShowsThePatientAndWarnsOfItsStatus()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				ChartForm form = Open();
+				driver.On<SelectPatientForm>(f => { ModalDriver.Find<TextBox>(f, "NameTextBox").Text = "oskar"; ModalDriver.Click(f, "OkButton"); })
+					.OnMessageBox(DialogResult.OK)
+					.On<SelectPatientForm>(f => { ModalDriver.Find<TextBox>(f, "NameTextBox").Text = "harper"; ModalDriver.Click(f, "OkButton"); })
+					.On<SelectPatientForm>(f => ModalDriver.Click(f, "CancelButton"));
+				Tool(form, "SelectPatMenuItem").PerformClick();
+				Assert.Equal(EPatientStatus.NonPatient, form.m_selectedPatient.PatientStatus);
+				Tool(form, "SelectPatMenuItem").PerformClick();
+				Tool(form, "SelectPatMenuItem").PerformClick();
+				driver.AssertDone();
+
+				Assert.Equal("Pelnero Patient Chart - Harper, Jonah Lee (Joe)", form.Text);
+				Assert.Equal("Harper, Jonah Lee (Joe)", ((ToolBase)Tool(form, "PatientNameToolbarItem").Tag).SharedProps.Caption);
+				Assert.Equal("AMARLOW", ChartProvider(form));
+				Assert.True(Tool(form, "ProviderComboToolbarItem").Enabled);
+				Assert.True(Tool(form, "ClearPatMenuItem").Enabled);
+				form.Close(true);
+			}
+		}
+
+		[Fact]
+		public void RefreshReloadsAndClearLeavesNoPatient()
+		{
+			using (TestData data = new TestData())
+			{
+				ChartForm form = Open();
+				form.SetStartupPatient(6);
+				string patients = Path.Combine(data.Folder, "data", "patients.xml");
+				File.WriteAllText(patients, File.ReadAllText(patients).Replace("\"Duarte\"", "\"Duarte-Lima\""));
+				Tool(form, "RefreshMenuItem").PerformClick();
+				Assert.Equal("Pelnero Patient Chart - Duarte-Lima, Theo", form.Text);
+				Tool(form, "ClearPatMenuItem").PerformClick();
+				Assert.Equal("Pelnero Patient Chart", form.Text);
+				Assert.False(form.m_selectedPatient.IsValid);
+				Assert.Equal("", ((ToolBase)Tool(form, "PatientNameToolbarItem").Tag).SharedProps.Caption);
+				Assert.False(Tool(form, "ProviderComboToolbarItem").Enabled);
+				Assert.Equal(DateTime.Today, PatientRecord.Load(6).LastVisitDate);
+				form.Close(true);
+			}
+		}
+
+		[Fact]
+		public void ChartProviderChangesFromTheComboAndTheMenu()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				ChartForm form = Open();
+				form.SetStartupPatient(2);
+				Assert.Equal("BOKAFOR", ChartProvider(form));
+				ToolStripComboBox combo = (ToolStripComboBox)Tool(form, "ProviderComboToolbarItem");
+				Assert.Equal(new[] { "AMARLOW", "BOKAFOR", "CLIND" }, combo.Items.Cast<object>().Select(i => i.ToString()).ToArray());
+				combo.SelectedIndex = 2;
+				Assert.Equal("CLIND", ChartProvider(form));
+				driver.On<SelectProviderForm>(f => { ModalDriver.Find<ListBox>(f, "ProviderList").SelectedIndex = 0; ModalDriver.Click(f, "OkButton"); });
+				Tool(form, "ChangeProvMenuItem").PerformClick();
+				driver.AssertDone();
+				Assert.Equal("AMARLOW", ChartProvider(form));
+				Assert.Equal("AMARLOW", combo.Text);
+				form.Close(true);
+			}
+		}
+
+		[Fact]
+		public void IconsFollowThePatientAndMoreInformationShowsIt()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				ChartForm form = Open();
+				form.SetStartupPatient(1);
+				Image noAlert = ((ToolBase)Tool(form, "MedAlertsMenuItem").Tag).SharedProps.AppearancesLarge.Appearance.Image;
+				Image rx = ((ToolBase)Tool(form, "SwitchToRxMenuItem").Tag).SharedProps.AppearancesLarge.Appearance.Image;
+				string[] record = null;
+				driver.OnMessageBox(DialogResult.OK).On<MoreInformationForm>(f =>
+				{
+					record = ModalDriver.Find<ListView>(f, "InfoList").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+					ModalDriver.Click(f, "CloseButton");
+				});
+				form.SetStartupPatient(3);
+				Assert.NotSame(noAlert, ((ToolBase)Tool(form, "MedAlertsMenuItem").Tag).SharedProps.AppearancesLarge.Appearance.Image);
+				Assert.NotSame(rx, ((ToolBase)Tool(form, "SwitchToRxMenuItem").Tag).SharedProps.AppearancesLarge.Appearance.Image);
+				Tool(form, "SwitchToMoreInformation").PerformClick();
+				driver.AssertDone();
+				Assert.Contains("Allergic to penicillin", record);
+				form.SetStartupPatient(6);
+				Assert.Equal(32, ((ToolBase)Tool(form, "SwitchToPatPictMenuItem").Tag).SharedProps.AppearancesLarge.Appearance.Image.Width);
+				form.Close(true);
 			}
 		}
 	}
