@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using Rallato.PORep;
 using Rallato.POAssist.Progress.Items;
 using Rallato.Shared.Nondb;
 

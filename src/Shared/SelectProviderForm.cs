@@ -27,6 +27,7 @@ namespace Rallato.Shared.Forms
 			m_providerList.Location = new Point(8, 8);
 			m_providerList.Size = new Size(284, 212);
 			m_providerList.SelectionMode = multiple ? SelectionMode.MultiExtended : SelectionMode.One;
+			m_providerList.FormattingEnabled = true;
 			m_providerList.Format += delegate(object sender, ListControlConvertEventArgs e)
 			{
 				Provider provider = (Provider)e.ListItem;
