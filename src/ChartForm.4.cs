@@ -435,7 +435,9 @@ namespace Rallato.Chart {
             RallatoTracer.StopTimer("Time Spent in ChartForm.Load");
 
             if (_inPerformanceEnchaningMode) {
-                this.Close(true);
+                // Closed once Load has returned, and enabled first: Mono ignores closing a disabled
+                // form and fails closing a minimized one during its Load.
+                this.BeginInvoke(new MethodInvoker(delegate { this.Enabled = true; this.Close(true); }));
             }
         }
 

@@ -1,9 +1,10 @@
-using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using Rallato.POAssist;
 using Rallato.Shared.Forms;
-using Rallato.Shared.Legacy;
 using Rallato.Shared.Nondb;
 using Xunit;
 
@@ -12,9 +13,28 @@ namespace Rallato.Chart.Tests
 	public class OthersTests
 	{
 		/// <summary>
+		/// Clicks the chart's tool as its menu or toolbar would.
+		/// </summary>
+		internal static void Click(ChartForm form, string key)
+		{
+			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+			UltraToolbarsManager tools = (UltraToolbarsManager)typeof(ChartForm).GetField("ToolbarsManager", Private).GetValue(form);
+			typeof(ChartForm).GetMethod("HandleToolbarButtonClick", Private).Invoke(form, new object[] { tools.Tools[key] });
+		}
+
+		/// <summary>
+		/// Gives the chart the patient, leaving the rest of the window as it is.
+		/// </summary>
+		private static void Select(ChartForm form, int patientId)
+		{
+			form.m_selectedPatient = new Patient();
+			form.m_selectedPatient.Select(patientId);
+		}
+
+		/// <summary>
 		/// Waits, keeping the window thread going, until the file holds the text.
 		/// </summary>
-		internal static void WaitFor(string file, string text)
+		private static void WaitFor(string file, string text)
 		{
 			for (int i = 0; i < 200 && !(File.Exists(file) && File.ReadAllText(file).Contains(text)); i++)
 			{
@@ -29,36 +49,62 @@ namespace Rallato.Chart.Tests
 			get { return RegFuncs.GetPelneroExePath() + "programs/programs.log"; }
 		}
 
-		[Fact]
-		public void ProgramsStartWithTheirArgumentsAndAMissingOneSaysSo()
+		[Theory]
+		[InlineData("SwitchToLedgerMenuItem", 3, "Ledger.exe /ID3")]
+		[InlineData("SwitchToApptsMenuItem", 3, "Appt.exe /ID3")]
+		[InlineData("SwitchToCCMenuItem", 2, "ContCare.exe /ID4")]
+		public void SwitchToStartsTheProgramWithThePatient(string key, int patientId, string logged)
 		{
 			using (new TestData())
+			using (ChartForm form = new ChartForm())
 			{
+				Select(form, patientId);
 				File.Delete(ProgramsLog);
-				Assert.True(RallatoLauncherFuncs.LaunchPelneroApp("Ledger.exe", "/ID3"));
-				Assert.False(RallatoLauncherFuncs.LaunchPelneroApp("apptbook.exe", "/ID3"));
-				WaitFor(ProgramsLog, "Ledger.exe /ID3");
+				Click(form, key);
+				WaitFor(ProgramsLog, logged);
 			}
 		}
 
 		[Fact]
-		public void MedicalAlertsDialogReportsThatItRan()
+		public void MedicalAlertsDialogRefreshesThePatientsAlerts()
 		{
-			using (new TestData())
+			using (TestData data = new TestData())
+			using (ChartForm form = new ChartForm())
 			{
-				Assert.True(LegacyFuncs.DisplayMedAlerts(IntPtr.Zero, 1));
+				Select(form, 1);
+				string patients = Path.Combine(data.Folder, "data", "patients.xml");
+				File.WriteAllText(patients, File.ReadAllText(patients).Replace("PreferredName=\"Joe\"", "PreferredName=\"Joe\" MedicalAlert=\"Latex\""));
+				Click(form, "MedAlertsMenuItem");
+				Assert.True(form.m_selectedPatient.HasMedicalAlerts);
 				Assert.Contains("MedAlerts.exe /ID1", File.ReadAllText(ProgramsLog));
 			}
 		}
 
 		[Fact]
-		public void AboutShowsTheProgramAndVersion()
+		public void PatientEducationIsSentThePatient()
 		{
+			using (new TestData())
+			using (ChartForm form = new ChartForm())
+			{
+				Select(form, 3);
+				Click(form, "SwitchToGuruMenuItem");
+				WaitFor(RegFuncs.GetPelneroExePath() + "Guru.log", "Patient 3: Silva, Rosa Maria");
+			}
+		}
+
+		[Fact]
+		public void HelpShowsAboutAndSurvivesMissingHelpFiles()
+		{
+			using (new TestData())
+			using (ChartForm form = new ChartForm())
 			using (ModalDriver driver = new ModalDriver())
 			{
 				string about = null;
 				driver.On<HelpAboutForm>(dialog => { about = dialog.Controls[0].Text; dialog.Close(); });
-				HelpAboutForm.Launch(null);
+				foreach (string key in new[] { "HelpContentsMenuItem", "HelpDentalTermsMenuItem", "HelpUsingHelpMenuItem", "HelpAboutMenuItem" })
+				{
+					Click(form, key);
+				}
 				driver.AssertDone();
 				Assert.StartsWith("Pelnero Patient Chart\nVersion ", about);
 			}

@@ -2,22 +2,29 @@ using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Pelnero.SingleInstance;
+using Rallato.Common;
+using Rallato.POAssist;
+using Rallato.Shared.Legacy;
 using Rallato.Shared.Nondb;
+using Rallato.Splash;
 using Xunit;
 
 namespace Rallato.Chart.Tests
 {
 	public class StartPiecesTests
 	{
-		/// <summary>
-		/// Runs Chart.exe from the output folder with the arguments and returns what it printed.
-		/// </summary>
-		internal static string RunChart(string args)
+		[Fact]
+		public void HiddenPreloadLoadsPublishesTheWindowAndExits()
 		{
-			ProcessStartInfo info = new ProcessStartInfo("mono", "Chart.exe " + args);
+			string published = Path.Combine(Path.GetTempPath(), "Pelnero.3dcharthandle");
+			File.Delete(published);
+			ProcessStartInfo info = new ProcessStartInfo("mono", "Chart.exe AutoLaunch");
 			info.WorkingDirectory = RegFuncs.GetPelneroExePath();
 			info.UseShellExecute = false;
 			info.RedirectStandardOutput = true;
@@ -25,8 +32,52 @@ namespace Rallato.Chart.Tests
 			{
 				string output = chart.StandardOutput.ReadToEnd();
 				Assert.True(chart.WaitForExit(30000));
-				Assert.Equal(0, chart.ExitCode);
-				return output;
+				Assert.Equal("", output);
+			}
+			Assert.NotEqual("0", File.ReadAllText(published));
+		}
+
+		[Fact]
+		public void UserDeniedTheChartGetsAMessageAndNoWindow()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				RegFuncs.WriteAppSettingsString("General", "LoggedInUser", "EQUINT");
+				driver.OnMessageBox(DialogResult.OK);
+				Assert.Null(SplashForm.LaunchForm(EPelneroModule.Chart, Password.EPermission.ChatChartModule, typeof(ChartForm), new string[0]));
+				driver.AssertDone();
+			}
+		}
+
+		[Fact]
+		public void ExitClosesAtOnceAndTheCloseBoxAsksFirst()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				// Each window disposes itself as it closes.
+				ChartForm asked = new ChartForm();
+				ChartForm exited = new ChartForm();
+				int closed = 0;
+				FormClosingEventHandler count = (sender, e) => closed += e.Cancel ? 0 : 1;
+				asked.FormClosing += count;
+				exited.FormClosing += count;
+				asked.m_selectedPatient = new Patient();
+				asked.m_selectedPatient.Select(3);
+				asked.Show();
+				exited.Show();
+				driver.OnMessageBox(DialogResult.No).OnMessageBox(DialogResult.Yes);
+
+				asked.Close();
+				Assert.Equal(0, closed);
+				Assert.NotEqual(DateTime.Today, PatientRecord.Load(3).LastVisitDate);
+				asked.Close();
+				Assert.Equal(1, closed);
+				Assert.Equal(DateTime.Today, PatientRecord.Load(3).LastVisitDate);
+				OthersTests.Click(exited, "ExitMenuItem");
+				Assert.Equal(2, closed);
+				driver.AssertDone();
 			}
 		}
 
@@ -36,20 +87,22 @@ namespace Rallato.Chart.Tests
 			using (new TestData())
 			using (Form window = new Form())
 			{
+				TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+				free.Start();
+				RegFuncs.WriteAppSettings("General", "SingleInstancePort", (uint)((IPEndPoint)free.LocalEndpoint).Port);
+				free.Stop();
+				InstanceEnforcer running = new InstanceEnforcer();
 				ReadOnlyCollection<string> received = null;
-				NextInstanceStartedEventHandler handler = e => received = e.args;
-				InstanceEnforcer.Enforcer.NextInstanceStarted += handler;
-				Assert.False(InstanceEnforcer.Enforcer.HandOver(new string[0]));
+				running.NextInstanceStarted += e => received = e.args;
 
-				RunChart("/ID 12");
+				Assert.False(running.HandOver(new string[0]));
+				Assert.True(new InstanceEnforcer().HandOver(new[] { "/ID", "3" }));
 				for (int i = 0; i < 100 && received == null; i++)
 				{
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(50);
 				}
-				InstanceEnforcer.Enforcer.NextInstanceStarted -= handler;
-				Assert.Equal(new[] { "/ID", "12" }, received);
-				Assert.Contains("Ending Chart", File.ReadAllText(RegFuncs.GetPelneroExePath() + "Chart.log"));
+				Assert.Equal(new[] { "/ID", "3" }, received);
 			}
 		}
 
@@ -63,7 +116,7 @@ namespace Rallato.Chart.Tests
 		public void PatientIdIsReadFromTheCommandLine(int expected, string[] args)
 		{
 			ChartForm form = (ChartForm)FormatterServices.GetUninitializedObject(typeof(ChartForm));
-			object id = typeof(ChartForm).GetMethod("GetPatIdFromCommandLineArgs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+			object id = typeof(ChartForm).GetMethod("GetPatIdFromCommandLineArgs", BindingFlags.NonPublic | BindingFlags.Instance,
 				null, new[] { typeof(string[]) }, null).Invoke(form, new object[] { args });
 			Assert.Equal(expected, id);
 		}
