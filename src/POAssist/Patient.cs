@@ -64,19 +64,11 @@ namespace Rallato.POAssist
 		}
 
 		/// <summary>
-		/// The name the chart's title shows: Name_LFMP, or "Last, F." when the practice keeps
-		/// chart names private.
+		/// The name the chart's title shows.
 		/// </summary>
 		public string Name_LFMP_Chart_PRIVACY
 		{
-			get
-			{
-				if (!RallatoSysCache.Practice.ChartNamePrivacy)
-				{
-					return Name_LFMP;
-				}
-				return String.IsNullOrEmpty(FirstName) ? LastName : PatientRecord.Join(LastName, ", ", FirstName.Substring(0, 1) + ".");
-			}
+			get { return Name_LFMP; }
 		}
 
 		public string LastName

@@ -14,10 +14,5 @@ namespace Rallato.POAssist
 		[XmlAttribute]
 		public EToothNumberingSystem ToothNumberingSystem { get; set; }
 
-		/// <summary>
-		/// When set, the chart's title shows the patient's last name and first initial only.
-		/// </summary>
-		[XmlAttribute]
-		public bool ChartNamePrivacy { get; set; }
 	}
 }

@@ -28,9 +28,6 @@ namespace Rallato.Chart.Tests
 				patient.Select(1);
 				Assert.Equal("Harper, Jonah Lee (Joe)", patient.Name_LFMP);
 				Assert.Equal("Harper, Jonah Lee", patient.Name_LFM);
-				Assert.Equal("Harper, Jonah Lee (Joe)", patient.Name_LFMP_Chart_PRIVACY);
-				RallatoSysCache.Practice.ChartNamePrivacy = true;
-				Assert.Equal("Harper, J.", patient.Name_LFMP_Chart_PRIVACY);
 				patient.Select(4);
 				Assert.Equal("Ng, Oskar", patient.Name_LFMP);
 				Assert.Equal(4, patient.GuarantorId);
