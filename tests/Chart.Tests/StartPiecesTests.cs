@@ -1,5 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -19,6 +18,20 @@ namespace Rallato.Chart.Tests
 {
 	public class StartPiecesTests
 	{
+		/// <summary>
+		/// The single-instance port of these tests, free when they start.
+		/// </summary>
+		private static readonly uint InstancePort = FreePort();
+
+		private static uint FreePort()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			uint port = (uint)((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			return port;
+		}
+
 		[Fact]
 		public void HiddenPreloadLoadsPublishesTheWindowAndExits()
 		{
@@ -44,6 +57,7 @@ namespace Rallato.Chart.Tests
 			using (ModalDriver driver = new ModalDriver())
 			{
 				RegFuncs.WriteAppSettingsString("General", "LoggedInUser", "EQUINT");
+				RegFuncs.WriteAppSettings("General", "SingleInstancePort", InstancePort);
 				driver.OnMessageBox(DialogResult.OK);
 				Assert.Null(SplashForm.LaunchForm(EPelneroModule.Chart, Password.EPermission.ChatChartModule, typeof(ChartForm), new string[0]));
 				driver.AssertDone();
@@ -82,27 +96,22 @@ namespace Rallato.Chart.Tests
 		}
 
 		[Fact]
-		public void SecondStartHandsItsArgumentsToTheRunningChart()
+		public void SecondStartHandsItsPatientToTheRunningChart()
 		{
 			using (new TestData())
-			using (Form window = new Form())
+			using (ChartForm running = new ChartForm())
 			{
-				TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-				free.Start();
-				RegFuncs.WriteAppSettings("General", "SingleInstancePort", (uint)((IPEndPoint)free.LocalEndpoint).Port);
-				free.Stop();
-				InstanceEnforcer running = new InstanceEnforcer();
-				ReadOnlyCollection<string> received = null;
-				running.NextInstanceStarted += e => received = e.args;
+				RegFuncs.WriteAppSettings("General", "SingleInstancePort", InstancePort);
+				InstanceEnforcer.Enforcer.HandOver(new string[0]);
+				running.Show();
 
-				Assert.False(running.HandOver(new string[0]));
-				Assert.True(new InstanceEnforcer().HandOver(new[] { "/ID", "3" }));
-				for (int i = 0; i < 100 && received == null; i++)
+				Assert.True(new InstanceEnforcer().HandOver(new[] { "/ID", "1" }));
+				for (int i = 0; i < 100 && running.m_selectedPatient.PatientId != 1; i++)
 				{
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(50);
 				}
-				Assert.Equal(new[] { "/ID", "3" }, received);
+				Assert.Equal(1, running.m_selectedPatient.PatientId);
 			}
 		}
 
