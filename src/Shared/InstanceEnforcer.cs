@@ -19,25 +19,14 @@ namespace Pelnero.SingleInstance
 	public class InstanceEnforcer
 	{
 		private const uint DefaultPort = 47321;
-		private static InstanceEnforcer m_enforcer;
 		private NextInstanceStartedEventHandler m_nextInstanceStarted;
 		private SynchronizationContext m_context;
 		private TcpListener m_listener;
 
 		/// <summary>
-		/// The program's enforcer, made on first use.
+		/// The program's enforcer.
 		/// </summary>
-		public static InstanceEnforcer Enforcer
-		{
-			get
-			{
-				if (m_enforcer == null)
-				{
-					m_enforcer = new InstanceEnforcer();
-				}
-				return m_enforcer;
-			}
-		}
+		public static InstanceEnforcer Enforcer { get; } = new InstanceEnforcer();
 
 		/// <summary>
 		/// Raised on the subscriber's thread with the arguments of a later start.
