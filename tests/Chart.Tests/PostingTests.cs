@@ -363,6 +363,22 @@ namespace Rallato.Chart.Tests
 			}
 		}
 
+		[Fact]
+		public void VoiceCommandsMayNotTakeTheChartsOwnPhrasesOrSpecialCharacters()
+		{
+			foreach (string phrase in new string[] { "  view   PERIO ", "Select 12", "select teeth a through c", "Quadrant 2", "Completed", "Use For All", "Cusp Distolingual", "Lower Anterior Sextant" })
+			{
+				Assert.True(ReservedVoiceCommandList.IsReserved("Procedure_Codes", phrase), phrase);
+			}
+			Assert.False(ReservedVoiceCommandList.IsReserved("Procedure_Codes", "Gold crown"));
+			Assert.False(ReservedVoiceCommandList.IsReserved("Other", "Completed"));
+			int position;
+			Assert.True(ReservedVoiceCommandList.FindSpecialChar("Root canal, molar", out position));
+			Assert.Equal(10, position);
+			Assert.False(ReservedVoiceCommandList.FindSpecialChar("Dr. O'Neil-Smith 2", out position));
+			Assert.Equal(-1, position);
+		}
+
 		[Theory]
 		[InlineData("us", "3", "3")]
 		[InlineData("us", "3-6", "3 4 5 6")]
