@@ -35,6 +35,9 @@ namespace Rallato.Customizer.ThemeManager
 		{
 			m_customizationName = customizationName;
 			_themeManager = themeManager;
+			// A title from the start, so the client size the derived form sets allows for the
+			// caption.
+			Text = "Themes";
 
 			themesLabel = new Label();
 			themesLabel.Visible = false;
@@ -46,7 +49,7 @@ namespace Rallato.Customizer.ThemeManager
 			saveThemeButton.Click += new EventHandler(saveThemeButton_Click);
 			manageThemeButton = new Button();
 			manageThemeButton.Name = "manageThemeButton";
-			manageThemeButton.Text = "&Manage Themes...";
+			manageThemeButton.Text = "&Manage...";
 			manageThemeButton.Click += new EventHandler(manageThemeButton_Click);
 			saveReserveButton = new Button();
 			saveReserveButton.Visible = false;
