@@ -62,6 +62,7 @@ namespace Rallato.Customizer
 			cancelButton.DialogResult = DialogResult.Cancel;
 
 			Controls.AddRange(new Control[] { namesListBox, nameTextBox, messageLabel, okButton, deleteButton, cancelButton });
+			Text = caption;
 			AcceptButton = okButton;
 			CancelButton = cancelButton;
 			ClientSize = new Size(256, 224);
@@ -70,7 +71,6 @@ namespace Rallato.Customizer
 			MinimizeBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			Text = caption;
 		}
 
 		#region Public/Static interface

@@ -196,6 +196,7 @@ namespace Rallato.Chart.DisplaySetup
             this.AcceptButton = this.okButton;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.CancelButton = this.cancelButton;
+            this.Text = "Save Theme";
             this.ClientSize = new System.Drawing.Size(178, 266);
             this.ControlBox = false;
             this.Controls.Add(this.renameEditBox);
@@ -211,7 +212,6 @@ namespace Rallato.Chart.DisplaySetup
             this.Name = "SaveThemeForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Save Theme";
             ((System.ComponentModel.ISupportInitialize)(this.themeNameEditor)).EndInit();
             this.ResumeLayout(false);
 
