@@ -53,9 +53,28 @@ namespace Rallato.Controls.ProgressNotes
 	{
 		public delegate void ShowReferralState(bool show, ProgressNotes sender);
 		public delegate void CheckForTPProcedure(bool procedureChanged, ProgressNotes sender);
-		public Patient SelectedPatient { get; set; }
+		private Patient m_selectedPatient;
+		private ProgressFilter m_filter;
+
+		/// <summary>
+		/// The patient whose progress items the pane lists; the filter works over its items.
+		/// </summary>
+		public Patient SelectedPatient
+		{
+			get { return m_selectedPatient; }
+			set
+			{
+				m_selectedPatient = value;
+				m_filter = value == null ? null : new ProgressFilter(value.Progress.Items);
+			}
+		}
+
 		public EProgressFlavor Flavor { get; set; }
-		public ProgressFilter Filter { get; set; }
+
+		public ProgressFilter Filter
+		{
+			get { return m_filter; }
+		}
 		public event ShowReferralState ShowReferralStateChanged;
 		public event CheckForTPProcedure CheckForTPProcedureChanged;
 		public bool ShowReferrals { get; set; }
