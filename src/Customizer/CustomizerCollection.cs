@@ -89,15 +89,36 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void AddUltraToolbarManager(string key, UltraToolbarsManager manager)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (UltraToolbar toolbar in manager.Toolbars)
+			{
+				AddItem(key + "/" + toolbar.Key + "/Visible", toolbar.Visible);
+				AddItem(key + "/" + toolbar.Key + "/Docked", toolbar.DockedPosition);
+			}
 		}
 
 		/// <summary>
-		/// Shows and hides the toolbars as kept; with applyAll, docks them as kept too.
+		/// Shows and hides the toolbars as kept, checking the state button a toolbar holds in its
+		/// Tag to match; with applyAll, docks them as kept too.
 		/// </summary>
 		public void ApplyUltraToolbarManager(string key, UltraToolbarsManager manager, bool applyAll)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (UltraToolbar toolbar in manager.Toolbars)
+			{
+				object visible = GetItem(key + "/" + toolbar.Key + "/Visible");
+				object docked = GetItem(key + "/" + toolbar.Key + "/Docked");
+				if (visible != null)
+				{
+					toolbar.Visible = (bool)visible;
+					if (toolbar.Tag is StateButtonTool)
+					{
+						((StateButtonTool)toolbar.Tag).Checked = toolbar.Visible;
+					}
+				}
+				if (applyAll && docked != null)
+				{
+					toolbar.DockedPosition = (DockedPosition)docked;
+				}
+			}
 		}
 
 		/// <summary>
@@ -105,7 +126,10 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void AddUltraDockManager(string key, UltraDockManager manager)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (DockableControlPane pane in manager.ControlPanes)
+			{
+				AddItem(key + "/" + pane.Key + "/Closed", pane.Closed);
+			}
 		}
 
 		/// <summary>
@@ -113,7 +137,14 @@ namespace Rallato.Customizer
 		/// </summary>
 		public void ApplyUltraDockManager(string key, UltraDockManager manager)
 		{
-			throw new NotImplementedException("Layouts");
+			foreach (DockableControlPane pane in manager.ControlPanes)
+			{
+				object closed = GetItem(key + "/" + pane.Key + "/Closed");
+				if (closed != null)
+				{
+					pane.Closed = (bool)closed;
+				}
+			}
 		}
 		#endregion
 
