@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -13,8 +14,9 @@ namespace Rallato.Customizer
 	/// <summary>
 	/// A form's settings, each under a key: values the form gives, and what is taken from the
 	/// form itself, its toolbars and its panes, which the matching Apply methods put back. It is
-	/// kept as an XML file of Item elements, each holding its key, its type and its value as
-	/// XmlSerializer writes it.
+	/// kept as an XML file of Item elements, each holding its key, its type and its value: as
+	/// text where the type converts from text (enums, bools, strings), else as XmlSerializer
+	/// writes it.
 	/// </summary>
 	public class CustomizerCollection
 	{
@@ -160,14 +162,21 @@ namespace Rallato.Customizer
 			XmlElement root = (XmlElement)document.AppendChild(document.CreateElement("Customization"));
 			foreach (KeyValuePair<string, object> item in m_items)
 			{
+				Type type = item.Value.GetType();
+				XmlElement element = (XmlElement)root.AppendChild(document.CreateElement("Item"));
+				element.SetAttribute("Key", item.Key);
+				element.SetAttribute("Type", type.FullName);
+				TypeConverter converter = TypeDescriptor.GetConverter(type);
+				if (converter.CanConvertFrom(typeof(string)))
+				{
+					element.InnerText = converter.ConvertToInvariantString(item.Value);
+					continue;
+				}
 				XmlDocument value = new XmlDocument();
 				using (XmlWriter writer = value.CreateNavigator().AppendChild())
 				{
-					new XmlSerializer(item.Value.GetType()).Serialize(writer, item.Value, noNamespaces);
+					new XmlSerializer(type).Serialize(writer, item.Value, noNamespaces);
 				}
-				XmlElement element = (XmlElement)root.AppendChild(document.CreateElement("Item"));
-				element.SetAttribute("Key", item.Key);
-				element.SetAttribute("Type", item.Value.GetType().FullName);
 				element.AppendChild(document.ImportNode(value.DocumentElement, true));
 			}
 			document.Save(fileName);
@@ -190,7 +199,10 @@ namespace Rallato.Customizer
 				// Types are named without their assembly, so they are this program's or the
 				// runtime's own.
 				Type type = Type.GetType(element.GetAttribute("Type"), true);
-				collection.AddItem(element.GetAttribute("Key"), new XmlSerializer(type).Deserialize(new XmlNodeReader(element.FirstChild)));
+				TypeConverter converter = TypeDescriptor.GetConverter(type);
+				collection.AddItem(element.GetAttribute("Key"), converter.CanConvertFrom(typeof(string))
+					? converter.ConvertFromInvariantString(element.InnerText)
+					: new XmlSerializer(type).Deserialize(new XmlNodeReader(element.FirstChild)));
 			}
 			return collection;
 		}
