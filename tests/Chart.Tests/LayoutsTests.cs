@@ -1,143 +1,91 @@
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
-using Rallato.Customizer;
+using Rallato.POAssist.Progress;
+using Rallato.Shared.Settings.Chart;
 using Xunit;
 
 namespace Rallato.Chart.Tests
 {
 	public class LayoutsTests
 	{
-		private static readonly string[] Reserved = { "Work Chart", "Full Screen Chart", "Progress Notes", "Planner", "Restore", "Perio" };
-		private static readonly string[] Panes = { "PresenterPane", "ClinicalNotesPane", "ProgressNotesPane", "ProcCodesPane", "ProcButtonsPane", "PerioPane", "GraphicChartPane" };
+		private static readonly string[] WorkChart = { "ProcButtonsPane", "ProcCodesPane", "ProgressNotesPane" };
 
-		/// <summary>
-		/// A form with the chart's panes and a toolbar, keeping its settings as the chart does.
-		/// </summary>
-		private sealed class LayoutForm : Form, ILayoutMananger
+		private static T Field<T>(ChartForm form, string name)
 		{
-			public UltraToolbarsManager ToolbarsManager;
-			public UltraDockManager DockManager;
-			public string[] Menu;
-			public int Finalized;
-			public bool Auto;
-			private Container m_components = new Container();
+			return (T)typeof(ChartForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
 
-			public LayoutForm()
-			{
-				ToolbarsManager = new UltraToolbarsManager(m_components);
-				ToolbarsManager.DockWithinContainer = this;
-				Controls.Add(new UltraToolbarsDockArea { ToolbarsManager = ToolbarsManager, DockedPosition = DockedPosition.Top });
-				ToolbarsManager.Toolbars.Add(new UltraToolbar("Charting"));
-				ToolbarsManager.EndInit();
-				DockManager = new UltraDockManager(m_components);
-				DockAreaPane area = new DockAreaPane(DockedLocation.DockedBottom);
-				area.Panes.AddRange(Panes.Select(key => new DockableControlPane { Key = key, Control = new Label() }).ToArray<DockablePaneBase>());
-				DockManager.DockAreas.Add(area);
-				DockManager.HostControl = this;
-				DockManager.EndInit();
-			}
+		private static string[] OpenPanes(ChartForm form)
+		{
+			return Field<UltraDockManager>(form, "DockManager").ControlPanes.Cast<DockableControlPane>().Where(pane => !pane.Closed).Select(pane => pane.Key).ToArray();
+		}
 
-			public string[] OpenPanes
-			{
-				get { return Panes.Where(key => !DockManager.PaneFromKey(key).Closed).ToArray(); }
-			}
+		private static UltraToolbarsManager Toolbars(ChartForm form)
+		{
+			return Field<UltraToolbarsManager>(form, "ToolbarsManager");
+		}
 
-			public bool SkipSave(CustomizationInfo info)
-			{
-				return false;
-			}
+		private static StateButtonTool StateButton(ChartForm form, string key)
+		{
+			return (StateButtonTool)Toolbars(form).Tools[key];
+		}
 
-			public object GetSaveSetting(CustomizationInfo info)
-			{
-				CustomizerCollection settings = new CustomizerCollection();
-				settings.AddUltraToolbarManager("TBM1.0", ToolbarsManager);
-				settings.AddUltraDockManager("UDM", DockManager);
-				if (info.Type != ECustomizationType.EOnlyLayout)
-				{
-					settings.AddFormPosAndSize("SPS", this);
-					settings.AddItem("AutoS", Auto);
-				}
-				return settings;
-			}
-
-			public void ApplyResourceSetting(CustomizationInfo info, object savedSettings)
-			{
-				CustomizerCollection settings = (CustomizerCollection)savedSettings;
-				settings.ApplyFormPosAndSize("SPS", this);
-				Auto = (bool)(settings.GetItem("AutoS") ?? Auto);
-				settings.ApplyUltraToolbarManager("TBM1.0", ToolbarsManager, true);
-				settings.ApplyUltraDockManager("UDM", DockManager);
-			}
-
-			public string LookupKey
-			{
-				get { return "Startup"; }
-			}
-
-			public void RefreshMenuItems(string[] layoutNames)
-			{
-				Menu = layoutNames;
-			}
-
-			public void FinalizeLayout()
-			{
-				Finalized++;
-			}
-
-			protected override void Dispose(bool disposing)
-			{
-				m_components.Dispose();
-				base.Dispose(disposing);
-			}
+		private static ChartForm Open()
+		{
+			ChartForm form = new ChartForm();
+			form.Show();
+			Application.DoEvents();
+			return form;
 		}
 
 		/// <summary>
-		/// Each reserved layout leaves open the panes it names, and the form follows it.
+		/// View &gt; Chart Views: each reserved layout leaves open the panes it names; Restore
+		/// Default System shows the toolbars again.
 		/// </summary>
 		[Fact]
 		public void ReservedLayoutsOpenThePanesTheyName()
 		{
 			using (new TestData())
-			using (LayoutForm form = new LayoutForm())
 			{
-				LayoutManager layouts = new LayoutManager(form, "tester", "Chart", Reserved);
-				layouts.ApplyDefaultLayout("Full Screen Chart");
-				Assert.Empty(form.OpenPanes);
-				layouts.ApplyDefaultLayout("Work Chart");
-				Assert.Equal(new[] { "ProgressNotesPane", "ProcCodesPane", "ProcButtonsPane" }, form.OpenPanes);
-				layouts.ApplyDefaultLayout("Progress Notes");
-				Assert.Equal(new[] { "ProgressNotesPane" }, form.OpenPanes);
-				layouts.ApplyDefaultLayout("Planner");
-				Assert.Equal(new[] { "PresenterPane", "ProgressNotesPane" }, form.OpenPanes);
-				layouts.ApplyDefaultLayout("Perio");
-				Assert.Equal(new[] { "ProgressNotesPane", "PerioPane" }, form.OpenPanes);
-				form.ToolbarsManager.Toolbars["Charting"].Visible = false;
-				layouts.ApplyDefaultLayout("Restore");
-				Assert.Equal(new[] { "ProgressNotesPane", "ProcCodesPane", "ProcButtonsPane" }, form.OpenPanes);
-				Assert.True(form.ToolbarsManager.Toolbars["Charting"].Visible);
-				Assert.Equal(6, form.Finalized);
+				ChartForm form = Open();
+				Assert.Equal(WorkChart, OpenPanes(form));
+				OthersTests.Click(form, "ViewFullScrChartViewMenuItem");
+				Assert.Empty(OpenPanes(form));
+				OthersTests.Click(form, "ViewProgNotesViewMenuItem");
+				Assert.Equal(new[] { "ProgressNotesPane" }, OpenPanes(form));
+				OthersTests.Click(form, "ViewPresenterLayoutMenuItem");
+				Assert.Equal(new[] { "ProgressNotesPane", "PresenterPane" }, OpenPanes(form));
+				OthersTests.Click(form, "ViewWorkChartViewMenuItem");
+				Assert.Equal(WorkChart, OpenPanes(form));
+				StateButton(form, "ViewChartingToolbarMenuItem").Checked = false;
+				OthersTests.Click(form, "ViewFullScrChartViewMenuItem");
+				OthersTests.Click(form, "RestoreDefaultSystemMenuItem");
+				Assert.Equal(WorkChart, OpenPanes(form));
+				Assert.True(Toolbars(form).Toolbars["Charting"].Visible);
+				Assert.True(StateButton(form, "ViewChartingToolbarMenuItem").Checked);
+				form.Close(true);
 			}
 		}
 
 		/// <summary>
-		/// Save Current Layout refuses a reserved and an empty name, then saves under a new one:
-		/// the layout is in the menu and applies. Manage Views renames and deletes it.
+		/// Save Current Layout refuses an empty and a reserved name, then saves under a new one:
+		/// the layout is in the View &gt; Chart Views menu and applies from it. Manage Views
+		/// renames and deletes it.
 		/// </summary>
 		[Fact]
 		public void SavedLayoutIsInTheMenuAppliesAndIsRenamedAndDeleted()
 		{
 			using (new TestData())
-			using (LayoutForm form = new LayoutForm())
 			using (ModalDriver driver = new ModalDriver())
 			{
-				LayoutManager layouts = new LayoutManager(form, "tester", "Chart", Reserved);
-				Assert.Empty(form.Menu);
-				layouts.ApplyDefaultLayout("Progress Notes");
-				form.ToolbarsManager.Toolbars["Charting"].Visible = false;
+				ChartForm form = Open();
+				PopupMenuTool views = (PopupMenuTool)Toolbars(form).Tools["ViewChartViewsSubMenu"];
+				OthersTests.Click(form, "ViewProgNotesViewMenuItem");
+				StateButton(form, "ViewChartingToolbarMenuItem").Checked = false;
 				driver.On<Form>(dialog =>
 				{
 					TextBox name = ModalDriver.Find<TextBox>(dialog, "nameTextBox");
@@ -146,17 +94,18 @@ namespace Rallato.Chart.Tests
 					name.Text = "Work Chart";
 					ModalDriver.Click(dialog, "okButton");
 					Assert.Equal("\"Work Chart\" is reserved.", ModalDriver.Find<Label>(dialog, "messageLabel").Text);
-					name.Text = " Mine/1 ";
+					name.Text = " Mine ";
 					ModalDriver.Click(dialog, "okButton");
 				});
-				layouts.SaveAsNewLayout();
+				OthersTests.Click(form, "SaveCurrentLayoutMenuItem");
 				driver.AssertDone();
-				Assert.Equal(new[] { "Mine/1" }, form.Menu);
+				Assert.Equal(views.Tools.IndexOf("SaveCurrentLayoutMenuItem") - 1, views.Tools.IndexOf("Mine"));
 
-				layouts.ApplyDefaultLayout("Restore");
-				layouts.ApplyLayout("tester", "Mine/1", ECustomizationType.LayoutChart, true);
-				Assert.Equal(new[] { "ProgressNotesPane" }, form.OpenPanes);
-				Assert.False(form.ToolbarsManager.Toolbars["Charting"].Visible);
+				OthersTests.Click(form, "RestoreDefaultSystemMenuItem");
+				OthersTests.Click(form, "Mine");
+				Assert.Equal(new[] { "ProgressNotesPane" }, OpenPanes(form));
+				Assert.False(Toolbars(form).Toolbars["Charting"].Visible);
+				Assert.False(StateButton(form, "ViewChartingToolbarMenuItem").Checked);
 
 				driver.On<Form>(dialog =>
 				{
@@ -165,46 +114,53 @@ namespace Rallato.Chart.Tests
 					ModalDriver.Click(dialog, "okButton");
 					ModalDriver.Click(dialog, "cancelButton");
 				});
-				layouts.ManageCustomLayouts();
-				Assert.Equal(new[] { "Yours" }, form.Menu);
+				OthersTests.Click(form, "ManageViewsMenuItem");
+				Assert.Equal(-1, views.Tools.IndexOf("Mine"));
+				Assert.NotEqual(-1, views.Tools.IndexOf("Yours"));
 				driver.On<Form>(dialog =>
 				{
 					ModalDriver.Find<ListBox>(dialog, "namesListBox").SelectedIndex = 0;
 					ModalDriver.Click(dialog, "deleteButton");
 					ModalDriver.Click(dialog, "cancelButton");
 				});
-				layouts.ManageCustomLayouts();
+				OthersTests.Click(form, "ManageViewsMenuItem");
 				driver.AssertDone();
-				Assert.Empty(form.Menu);
+				Assert.Equal(-1, views.Tools.IndexOf("Yours"));
+				form.Close(true);
 			}
 		}
 
 		/// <summary>
-		/// The settings kept at close come back at the next start; a user with none starts with
-		/// the Work Chart layout.
+		/// The window, the panes and the chart options in force at close, and the display theme,
+		/// are the next start's.
 		/// </summary>
 		[Fact]
-		public void SettingsKeptAtCloseComeBackAtNextStart()
+		public void SettingsInForceAtCloseAreTheNextStarts()
 		{
 			using (new TestData())
 			{
-				using (LayoutForm form = new LayoutForm())
-				{
-					new LayoutManager(form, "tester", "Chart", Reserved).ApplyStarupLayout();
-					Assert.Equal(new[] { "ProgressNotesPane", "ProcCodesPane", "ProcButtonsPane" }, form.OpenPanes);
-					Assert.Equal(1, form.Finalized);
-					form.Bounds = new Rectangle(40, 50, 600, 400);
-					form.Auto = true;
-					form.DockManager.PaneFromKey("PerioPane").Closed = false;
-					new LayoutManager(form, "tester", "Chart", Reserved).SaveAsStartupLayout();
-				}
-				using (LayoutForm form = new LayoutForm())
-				{
-					new LayoutManager(form, "tester", "Chart", Reserved).ApplyStarupLayout();
-					Assert.Equal(new Rectangle(40, 50, 600, 400), form.Bounds);
-					Assert.True(form.Auto);
-					Assert.Equal(new[] { "ProgressNotesPane", "ProcCodesPane", "ProcButtonsPane", "PerioPane" }, form.OpenPanes);
-				}
+				ChartForm form = Open();
+				bool[] options = { !StateButton(form, "AutoStateButton").Checked, !StateButton(form, "AlwaysViewChartNotationsMenuItem").Checked, !StateButton(form, "PaintBySelectViewMenuItem").Checked };
+				form.Bounds = new Rectangle(40, 50, 700, 500);
+				OthersTests.Click(form, "ViewProgNotesViewMenuItem");
+				StateButton(form, "AutoStateButton").Checked = options[0];
+				StateButton(form, "AlwaysViewChartNotationsMenuItem").Checked = options[1];
+				StateButton(form, "PaintBySelectViewMenuItem").Checked = options[2];
+				OthersTests.Click(form, "SetupViewWithConditionsMenuItem");
+				typeof(ChartForm).GetField("m_VerifyVoiceProcedurePost", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+				ChartAppearance.TreatmentPlanColor = Color.Lime;
+				form.Close(true);
+
+				ChartAppearance.TreatmentPlanColor = Color.Red;
+				form = Open();
+				Assert.Equal(new Rectangle(40, 50, 700, 500), form.Bounds);
+				Assert.Equal(new[] { "ProgressNotesPane" }, OpenPanes(form));
+				Assert.Equal(options, new[] { StateButton(form, "AutoStateButton").Checked, StateButton(form, "AlwaysViewChartNotationsMenuItem").Checked, StateButton(form, "PaintBySelectViewMenuItem").Checked });
+				Assert.True(StateButton(form, "SetupViewWithConditionsMenuItem").Checked);
+				Assert.Equal(EViewInvalidCondition.ViewWithConditions, Field<ProgressFilter>(form, "m_progressFilter").ViewInvalidCondition);
+				Assert.True(form.VerifyBeforeVoicePost);
+				Assert.Equal(Color.Lime, ChartAppearance.TreatmentPlanColor);
+				form.Close(true);
 			}
 		}
 	}
