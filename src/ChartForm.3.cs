@@ -933,6 +933,7 @@ namespace Rallato.Chart
 					m_progressFilter.ViewProviders = null;
 					m_chartingControl.SelectionChanged -= ChartingControl_SelectionChanged;
 					m_progressFilter.ViewBySelectedTeeth = null;
+					SetTitleBarText();
 					break;
 
 				case "ViewWorkChartViewMenuItem":

@@ -8,10 +8,11 @@ namespace Rallato.Controls.Notation
 {
 	/// <summary>
 	/// A patient's chart notations: freehand strokes painted over the chart control the notation
-	/// is bound to, on that control's own surface, so they show wherever the chart shows and
-	/// follow it as it moves and resizes. In edit mode the mouse draws strokes on the chart and
-	/// this window is the notation toolbar (pen colour and width, erase, clear), kept at the
-	/// chart's top right corner.
+	/// is bound to. They are painted by the input control, a transparent panel filling the chart
+	/// (which paints the chart under it), so they follow the chart as it moves and resizes. In
+	/// view mode the panel is disabled, so the mouse goes through to the chart; in edit mode the
+	/// mouse draws strokes on it and this window is the notation toolbar (pen colour and width,
+	/// erase, clear), kept at the chart's top right corner.
 	/// </summary>
 	public class Notation : Form
 	{
@@ -21,12 +22,14 @@ namespace Rallato.Controls.Notation
 
 		private Form m_owner;
 		private Control m_boundControl;
+		private Panel m_inputPanel = new Panel();
 		private float m_scale;
 		private bool m_loaded;
 		private bool m_fromNotation;
 		private ChartNotationRecord m_record = new ChartNotationRecord();
 		private NotationStroke m_stroke;
 		private List<Point> m_points = new List<Point>();
+		private Point m_lastPoint;
 		private Color m_penColor = Color.Blue;
 		private float m_penWidth = PenWidths[1];
 		private CheckBox m_eraseCheck = new CheckBox();
@@ -46,7 +49,7 @@ namespace Rallato.Controls.Notation
 			ControlBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.Manual;
-			ClientSize = new Size(176, 64);
+			ClientSize = new Size(232, 60);
 			FlowLayoutPanel tools = new FlowLayoutPanel();
 			tools.Dock = DockStyle.Fill;
 			foreach (Color color in PenColors)
@@ -69,30 +72,35 @@ namespace Rallato.Controls.Notation
 			ToolButton("ClearButton", "Clear", 52, tools).Click += delegate
 			{
 				m_record.Strokes.Clear();
-				m_boundControl.Invalidate();
+				m_inputPanel.Invalidate();
 				ToolUsed();
 			};
 			Controls.Add(tools);
 
-			m_boundControl.Paint += BoundControl_Paint;
+			m_inputPanel.Name = "NotationInput";
+			m_inputPanel.Dock = DockStyle.Fill;
+			m_inputPanel.BackColor = Color.Transparent;
+			m_inputPanel.Cursor = Cursors.Cross;
+			m_inputPanel.Enabled = editMode;
+			m_inputPanel.Paint += InputPanel_Paint;
+			m_inputPanel.MouseDown += InputPanel_MouseDown;
+			m_inputPanel.MouseMove += InputPanel_MouseMove;
+			m_inputPanel.MouseUp += InputPanel_MouseUp;
+			m_boundControl.Controls.Add(m_inputPanel);
+			m_inputPanel.BringToFront();
+			m_boundControl.Invalidated += BoundControl_Invalidated;
 			m_boundControl.Resize += Follow;
 			m_owner.Move += Follow;
-			if (editMode)
-			{
-				m_boundControl.MouseDown += BoundControl_MouseDown;
-				m_boundControl.MouseMove += BoundControl_MouseMove;
-				m_boundControl.MouseUp += BoundControl_MouseUp;
-			}
 			m_loaded = true;
-			m_boundControl.Invalidate();
 		}
 
 		/// <summary>
-		/// The control the strokes are drawn on and painted over: the bound chart control.
+		/// The panel over the chart that paints the strokes (and the chart under them) and, in
+		/// edit mode, takes the mouse.
 		/// </summary>
 		public Control NotationInputControl
 		{
-			get { return m_boundControl; }
+			get { return m_inputPanel; }
 		}
 
 		/// <summary>
@@ -122,13 +130,11 @@ namespace Rallato.Controls.Notation
 				return;
 			}
 			m_loaded = false;
-			m_boundControl.Paint -= BoundControl_Paint;
+			m_boundControl.Invalidated -= BoundControl_Invalidated;
 			m_boundControl.Resize -= Follow;
 			m_owner.Move -= Follow;
-			m_boundControl.MouseDown -= BoundControl_MouseDown;
-			m_boundControl.MouseMove -= BoundControl_MouseMove;
-			m_boundControl.MouseUp -= BoundControl_MouseUp;
-			m_boundControl.Invalidate();
+			m_boundControl.Controls.Remove(m_inputPanel);
+			m_inputPanel.Dispose();
 		}
 
 		/// <summary>
@@ -207,7 +213,7 @@ namespace Rallato.Controls.Notation
 		}
 
 		/// <summary>
-		/// Keeps the toolbar at the chart's top right corner and the strokes over the chart.
+		/// Keeps the toolbar at the chart's top right corner.
 		/// </summary>
 		private void Follow(object sender, EventArgs e)
 		{
@@ -215,18 +221,25 @@ namespace Rallato.Controls.Notation
 			{
 				Location = m_boundControl.PointToScreen(new Point(m_boundControl.ClientSize.Width - Width, 0));
 			}
-			m_boundControl.Invalidate();
 		}
 
-		private void BoundControl_Paint(object sender, PaintEventArgs e)
+		/// <summary>
+		/// What the chart repaints is repainted in the panel over it.
+		/// </summary>
+		private void BoundControl_Invalidated(object sender, InvalidateEventArgs e)
 		{
-			GetStrokes().Draw(e.Graphics, m_boundControl.ClientRectangle);
+			m_inputPanel.Invalidate(e.InvalidRect);
+		}
+
+		private void InputPanel_Paint(object sender, PaintEventArgs e)
+		{
+			GetStrokes().Draw(e.Graphics, m_inputPanel.ClientRectangle);
 		}
 
 		/// <summary>
 		/// Starts a stroke with the pen, or with Erase on, takes off the stroke under the mouse.
 		/// </summary>
-		private void BoundControl_MouseDown(object sender, MouseEventArgs e)
+		private void InputPanel_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (e.Button != MouseButtons.Left)
 			{
@@ -234,8 +247,8 @@ namespace Rallato.Controls.Notation
 			}
 			if (m_eraseCheck.Checked)
 			{
-				m_record.Strokes.Remove(GetStrokes().HitTest(e.Location, m_boundControl.ClientRectangle));
-				m_boundControl.Invalidate();
+				m_record.Strokes.Remove(GetStrokes().HitTest(e.Location, m_inputPanel.ClientRectangle));
+				m_inputPanel.Invalidate();
 				return;
 			}
 			m_stroke = new NotationStroke();
@@ -246,7 +259,7 @@ namespace Rallato.Controls.Notation
 			AddPoint(e.Location);
 		}
 
-		private void BoundControl_MouseMove(object sender, MouseEventArgs e)
+		private void InputPanel_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (m_stroke != null)
 			{
@@ -254,16 +267,23 @@ namespace Rallato.Controls.Notation
 			}
 		}
 
-		private void BoundControl_MouseUp(object sender, MouseEventArgs e)
+		private void InputPanel_MouseUp(object sender, MouseEventArgs e)
 		{
 			m_stroke = null;
 		}
 
+		/// <summary>
+		/// Adds the point to the stroke and repaints around its last piece.
+		/// </summary>
 		private void AddPoint(Point point)
 		{
-			m_points.Add(NotationStrokes.ToStroke(point, m_boundControl.ClientRectangle));
+			m_points.Add(NotationStrokes.ToStroke(point, m_inputPanel.ClientRectangle));
 			m_stroke.Points = m_points.ToArray();
-			m_boundControl.Invalidate();
+			Point last = m_points.Count > 1 ? m_lastPoint : point;
+			Rectangle piece = Rectangle.FromLTRB(Math.Min(last.X, point.X), Math.Min(last.Y, point.Y), Math.Max(last.X, point.X), Math.Max(last.Y, point.Y));
+			piece.Inflate((int)(m_penWidth * m_scale) + 2, (int)(m_penWidth * m_scale) + 2);
+			m_inputPanel.Invalidate(piece);
+			m_lastPoint = point;
 		}
 	}
 }
