@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Rallato.Controls.ClinicalNotes;
 using Rallato.POAssist;
@@ -288,6 +289,32 @@ namespace Rallato.Chart.Tests
 					Click(form, "SwitchToPresenterMenuItem");
 					Assert.Contains(" /CASEID1", WaitForLog(" /CASEID1"));
 					Assert.Equal(ETxCaseStatus.Proposed, TxCase.LoadByPatient(1)[0].Status);
+				}
+				finally
+				{
+					form.Close(true);
+				}
+			}
+		}
+
+		[Fact]
+		public void ViewMenuOpensAndBringsForwardEachPane()
+		{
+			using (new TestData())
+			{
+				ChartForm form = Open(1);
+				try
+				{
+					UltraDockManager panes = (UltraDockManager)typeof(ChartForm).GetField("DockManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					string[] items = { "ViewProgNotesWindowMenuItem", "ViewClinNotesWindowMenuItem", "ViewPresenterWindowMenuItem", "ViewPerioWindowMenuItem", "ViewGraphicChartWindowMenuItem", "ViewProcCodesWindowMenuItem", "ViewProcBtnsWindowMenuItem" };
+					string[] keys = { "ProgressNotesPane", "ClinicalNotesPane", "PresenterPane", "PerioPane", "GraphicChartPane", "ProcCodesPane", "ProcButtonsPane" };
+					for (int i = 0; i < items.Length; i++)
+					{
+						panes.PaneFromKey(keys[i]).Closed = true;
+						Click(form, items[i]);
+						Assert.False(panes.PaneFromKey(keys[i]).Closed, keys[i]);
+						Assert.True(panes.PaneFromKey(keys[i]).IsActive, keys[i]);
+					}
 				}
 				finally
 				{
