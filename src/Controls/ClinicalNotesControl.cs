@@ -83,13 +83,18 @@ namespace Rallato.Controls.ClinicalNotes
 
 		#region Properties
 		/// <summary>
-		/// The patient's progress items, whose clinical notes are listed; null for none.
+		/// The patient's progress items, whose clinical notes are listed; null for none. Another
+		/// object drops the note in progress.
 		/// </summary>
 		public ProgressItems PatientProgressItems
 		{
 			get { return m_items; }
 			set
 			{
+				if (value == m_items)
+				{
+					return;
+				}
 				if (m_items != null)
 				{
 					m_items.ItemsChangedEvent -= Items_Changed;
@@ -104,6 +109,7 @@ namespace Rallato.Controls.ClinicalNotes
 				if (m_items != null)
 				{
 					m_templateList.Items.AddRange(RallatoSysCache.ClinicalNoteTemplates.Templates);
+					m_templateList.SelectedIndex = m_templateList.Items.Count > 0 ? 0 : -1;
 				}
 				Edit(null);
 				FillNotes();

@@ -8,6 +8,7 @@ using Rallato.Controls.Notation;
 using Rallato.POAssist;
 using Rallato.POAssist.Progress;
 using Rallato.POAssist.Progress.Items;
+using Rallato.PORep;
 using Rallato.Shared;
 using Rallato.Shared.Forms;
 using Rallato.Shared.Settings.Chart;
@@ -22,7 +23,7 @@ namespace Rallato.Controls.ProgressNotes
 	public class ProgressNotes : UserControl
 	{
 		private static readonly string[] Columns = { "Date", "Tooth", "Surface", "Code", "Description", "Status", "Provider", "Notes" };
-		private static readonly int[] ColumnWidths = { 70, 50, 50, 55, 180, 45, 70, 300 };
+		private static readonly int[] ColumnWidths = { 80, 45, 55, 55, 180, 45, 70, 290 };
 
 		private ListView m_list = new ListView();
 		private Patient m_selectedPatient;
@@ -186,20 +187,21 @@ namespace Rallato.Controls.ProgressNotes
 			document.BeginPrint += delegate { next = 0; };
 			PrintPageEventHandler printPage = delegate(object sender, PrintPageEventArgs e)
 			{
-				next = PrintPage(e, rows, next, next == 0 ? chart : null, strokes);
+				next = PrintPage(e, rows, next, chart, strokes);
 				e.HasMorePages = next < rows.Length;
 			};
 			document.PrintPage += printPage;
 			List<Image> pages = new List<Image>();
+			Rectangle bounds = PrinterSetup.PageBounds;
 			PrintPageEventArgs page;
 			do
 			{
-				Bitmap image = new Bitmap(PrinterSetup.PageBounds.Width, PrinterSetup.PageBounds.Height);
+				Bitmap image = new Bitmap(bounds.Width, bounds.Height);
 				image.SetResolution(100, 100);
 				using (Graphics g = Graphics.FromImage(image))
 				{
 					g.Clear(Color.White);
-					page = new PrintPageEventArgs(g, PrinterSetup.MarginBounds, PrinterSetup.PageBounds, document.DefaultPageSettings);
+					page = new PrintPageEventArgs(g, PrinterSetup.MarginBounds, bounds, document.DefaultPageSettings);
 					printPage(document, page);
 				}
 				pages.Add(image);
@@ -243,11 +245,11 @@ namespace Rallato.Controls.ProgressNotes
 			switch (item.Kind)
 			{
 				case EProgressItemKind.Procedure:
-					if (item.ChartStatus == PORep.EChartStatus.Completed)
+					if (item.ChartStatus == EChartStatus.Completed)
 					{
 						return ChartAppearance.CompletedWorkColor;
 					}
-					if (item.ChartStatus == PORep.EChartStatus.ExistingOther)
+					if (item.ChartStatus == EChartStatus.ExistingOther)
 					{
 						return ChartAppearance.ExistingOtherWorkColor;
 					}
@@ -405,8 +407,8 @@ namespace Rallato.Controls.ProgressNotes
 		}
 
 		/// <summary>
-		/// Prints a page: on the first the patient's name and the chart, then the column heads and
-		/// as many rows from next on as fit (at least one). Returns the row to go on with.
+		/// Prints a page: on the first (next is 0) the patient's name and the chart, then the column
+		/// heads and as many rows from next on as fit (at least one). Returns the row to go on with.
 		/// </summary>
 		private int PrintPage(PrintPageEventArgs e, string[][] rows, int next, Image chart, NotationStrokes strokes)
 		{
