@@ -98,6 +98,8 @@ namespace Rallato.Chart.Tests
 		[Fact]
 		public void SecondStartHandsItsPatientToTheRunningChart()
 		{
+			// The windows of earlier tests are still subscribed; this test's window is to be the only one.
+			typeof(InstanceEnforcer).GetField("m_nextInstanceStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(InstanceEnforcer.Enforcer, null);
 			using (new TestData())
 			using (ChartForm running = new ChartForm())
 			{
