@@ -81,11 +81,12 @@ namespace Rallato.Chart.Tests
 				asked.m_selectedPatient.Select(3);
 				asked.Show();
 				exited.Show();
-				driver.OnMessageBox(DialogResult.No).OnMessageBox(DialogResult.Yes);
 
+				driver.OnMessageBox(DialogResult.No);
 				asked.Close();
 				Assert.Equal(0, closed);
 				Assert.NotEqual(DateTime.Today, PatientRecord.Load(3).LastVisitDate);
+				driver.OnMessageBox(DialogResult.Yes);
 				asked.Close();
 				Assert.Equal(1, closed);
 				Assert.Equal(DateTime.Today, PatientRecord.Load(3).LastVisitDate);
