@@ -26,7 +26,7 @@ namespace Rallato.POAssist.Progress
 		public event EventHandler DentitionChanged;
 
 		/// <summary>
-		/// The position's state as of the date: its last change on or before it, permanent when
+		/// The position's state as of the day: its last change on or before it, permanent when
 		/// there is none.
 		/// </summary>
 		public EDentitionState GetDentitionState(short toothPosition, DateTime asOf)
@@ -34,7 +34,7 @@ namespace Rallato.POAssist.Progress
 			EDentitionState state = EDentitionState.Permanent;
 			foreach (DentitionRecord change in m_changes)
 			{
-				if (change.Position == toothPosition && change.Date <= asOf)
+				if (change.Position == toothPosition && change.Date.Date <= asOf.Date)
 				{
 					state = change.State;
 				}
