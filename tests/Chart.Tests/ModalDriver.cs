@@ -8,9 +8,10 @@ namespace Rallato.Chart.Tests
 {
 	/// <summary>
 	/// Acts on modal dialogs as a user would, from a timer, so that a test does not block on
-	/// them. Each step waits until a dialog of its type is the topmost modal form, then acts on
-	/// it; the steps run in the order given. A step that fails, or a dialog no step takes within
-	/// five seconds, cancels the dialog; AssertDone then reports it.
+	/// them. Each step waits until a dialog of its type is the topmost modal form, not closing
+	/// and with no step of its own still to run, then acts on it; the steps run in the order
+	/// given. A step that fails, or a dialog no step takes within five seconds, cancels the
+	/// dialog; AssertDone then reports it.
 	/// </summary>
 	internal sealed class ModalDriver : IDisposable
 	{
@@ -19,6 +20,8 @@ namespace Rallato.Chart.Tests
 		private List<Form> m_seen = new List<Form>();
 		private Exception m_failure;
 		private int m_idleTicks;
+		// Set while a step is taken and its act has not yet begun.
+		private bool m_acting;
 
 		public ModalDriver()
 		{
@@ -91,7 +94,7 @@ namespace Rallato.Chart.Tests
 				}
 			}
 			Form top = m_seen.LastOrDefault(form => !form.IsDisposed && form.Visible && form.Modal);
-			if (top == null)
+			if (top == null || m_acting || top.DialogResult != DialogResult.None)
 			{
 				m_idleTicks = 0;
 			}
@@ -99,8 +102,11 @@ namespace Rallato.Chart.Tests
 			{
 				m_idleTicks = 0;
 				Action<Form> act = m_steps.Dequeue().Value;
+				m_acting = true;
 				top.BeginInvoke(new Action(delegate
 				{
+					// Cleared before acting, for the act may open a dialog of its own.
+					m_acting = false;
 					try
 					{
 						act(top);
