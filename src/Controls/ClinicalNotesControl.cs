@@ -137,7 +137,7 @@ namespace Rallato.Controls.ClinicalNotes
 		#region Public methods
 		public void InitializeVoice()
 		{
-			m_voice = new ClinicalNotesVoice();
+			m_voice = new ClinicalNotesVoice(this);
 		}
 
 		/// <summary>

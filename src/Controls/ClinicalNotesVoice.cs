@@ -1,57 +1,61 @@
-using System;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ProgressNotes;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep;
-using Rallato.PORep.Notation;
-using Rallato.PORep.Progress;
-using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
-using Rallato.Shared.Legacy;
-using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
 
 namespace Rallato.Controls.ClinicalNotes
 {
+	/// <summary>
+	/// The clinical notes pane's vocabulary: its Add Template and Save buttons.
+	/// </summary>
 	public class ClinicalNotesVoice
 	{
-		public void ActivateCurVocab() { throw new NotImplementedException(); }
-		public CommandList GetSubVocab() { throw new NotImplementedException(); }
+		private ClinicalNotesControl m_pane;
+		private CommandList m_commands = new CommandList();
+		private int m_saveNote;
+
+		public ClinicalNotesVoice(ClinicalNotesControl pane)
+		{
+			m_pane = pane;
+			long retCode = 100;
+			m_commands.Add(new Command(new VocabItem(retCode++, "Add Template"), "Voice_AddTemplate"));
+			m_saveNote = m_commands.Add(new Command(new VocabItem(retCode++, "Save Note"), "Voice_SaveNote"));
+		}
+
+		/// <summary>
+		/// Offers Save Note only while a note is in progress.
+		/// </summary>
+		public void ActivateCurVocab()
+		{
+			m_commands[m_saveNote].Show = m_pane.SelectedNote != null;
+		}
+
+		public CommandList GetSubVocab()
+		{
+			return m_commands;
+		}
+
+		#region Voice Callbacks
+		/// <summary>
+		/// Appends the template chosen in the pane.
+		/// </summary>
+		public bool Voice_AddTemplate(Command vri, string Context, string RecogTxt)
+		{
+			Click("AddTemplateButton");
+			return true;
+		}
+
+		/// <summary>
+		/// Saves the note and starts an empty one.
+		/// </summary>
+		public bool Voice_SaveNote(Command vri, string Context, string RecogTxt)
+		{
+			Click("SaveButton");
+			return true;
+		}
+		#endregion
+
+		private void Click(string button)
+		{
+			((Button)m_pane.Controls.Find(button, true)[0]).PerformClick();
+		}
 	}
 }

@@ -123,7 +123,7 @@ namespace Rallato.Controls.ProgressNotes
 		#region Public methods
 		public void InitializeVoice()
 		{
-			m_voice = new ProgressNotesVoice();
+			m_voice = new ProgressNotesVoice(this);
 		}
 
 		/// <summary>

@@ -1,56 +1,72 @@
-using System;
-using System.Collections;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using BRIVINO.Interfaces.Voice;
-using Img.Control;
-using Img.Image;
-using Infragistics.Win;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolbars;
-using Pelnero.SingleInstance;
-using Pelnero.Tracing;
-using Rallato.Chart.DisplaySetup;
-using Rallato.Chart.Engine2D;
-using Rallato.Common;
-using Rallato.Common.Interfaces.Settings;
-using Rallato.Controls;
-using Rallato.Controls.ClinicalNotes;
-using Rallato.Controls.Notation;
-using Rallato.Controls.ProcButtons;
-using Rallato.Controls.ProcCodeList;
-using Rallato.Controls.ToothSelectTextBox;
-using Rallato.Controls.Tx;
-using Rallato.Customizer;
-using Rallato.Customizer.ThemeManager;
-using Rallato.POAssist;
-using Rallato.POAssist.CNSupport;
-using Rallato.POAssist.Progress;
-using Rallato.POAssist.Progress.Items;
-using Rallato.POAssist.Progress.Mouth;
-using Rallato.POAssist.Progress.TxCases;
-using Rallato.PORep;
-using Rallato.PORep.Notation;
-using Rallato.PORep.Progress;
-using Rallato.Persist;
-using Rallato.Shared;
-using Rallato.Shared.Forms;
-using Rallato.Shared.Legacy;
-using Rallato.Shared.Nondb;
-using Rallato.Shared.Nondb.MemoryMap;
-using Rallato.Shared.Nondb.Security;
-using Rallato.Shared.Settings.Chart;
-using Rallato.Splash;
-using Rallato.Strings;
 
 namespace Rallato.Controls.ProgressNotes
 {
+	/// <summary>
+	/// The progress notes pane's vocabulary: which kinds of items it lists, and clearing its
+	/// selection.
+	/// </summary>
 	public class ProgressNotesVoice
 	{
-		public CommandList GetSubVocab() { throw new NotImplementedException(); }
+		private ProgressNotes m_pane;
+		private CommandList m_commands = new CommandList();
+
+		public ProgressNotesVoice(ProgressNotes pane)
+		{
+			m_pane = pane;
+			long retCode = 100;
+			m_commands.Add(new Command(new VocabItem(retCode++, "View Treatment Plan"), "Voice_ViewTreatmentPlan"));
+			m_commands.Add(new Command(new VocabItem(retCode++, "View Completed Work"), "Voice_ViewCompletedWork"));
+			m_commands.Add(new Command(new VocabItem(retCode++, "View Existing Work"), "Voice_ViewExistingWork"));
+			m_commands.Add(new Command(new VocabItem(retCode++, "View Conditions"), "Voice_ViewConditions"));
+			m_commands.Add(new Command(new VocabItem(retCode++, "View Exams"), "Voice_ViewExams"));
+			m_commands.Add(new Command(new VocabItem(retCode++, "Clear Selections"), "Voice_ClearSelections"));
+		}
+
+		public CommandList GetSubVocab()
+		{
+			return m_commands;
+		}
+
+		#region Voice Callbacks
+		/// <summary>
+		/// Each View command lists that kind of item, or stops listing it when it is listed.
+		/// </summary>
+		public bool Voice_ViewTreatmentPlan(Command vri, string Context, string RecogTxt)
+		{
+			m_pane.Filter.ViewTreatementPlan = !m_pane.Filter.ViewTreatementPlan;
+			return true;
+		}
+
+		public bool Voice_ViewCompletedWork(Command vri, string Context, string RecogTxt)
+		{
+			m_pane.Filter.ViewCompletedWork = !m_pane.Filter.ViewCompletedWork;
+			return true;
+		}
+
+		public bool Voice_ViewExistingWork(Command vri, string Context, string RecogTxt)
+		{
+			m_pane.Filter.ViewExistingWork = !m_pane.Filter.ViewExistingWork;
+			return true;
+		}
+
+		public bool Voice_ViewConditions(Command vri, string Context, string RecogTxt)
+		{
+			m_pane.Filter.ViewConditions = !m_pane.Filter.ViewConditions;
+			return true;
+		}
+
+		public bool Voice_ViewExams(Command vri, string Context, string RecogTxt)
+		{
+			m_pane.Filter.ViewExams = !m_pane.Filter.ViewExams;
+			return true;
+		}
+
+		public bool Voice_ClearSelections(Command vri, string Context, string RecogTxt)
+		{
+			m_pane.ClearSelections();
+			return true;
+		}
+		#endregion
 	}
 }

@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using BRIVINO.Interfaces.Voice;
 using Rallato.Chart.SelectForms;
+using Rallato.POAssist;
 using Rallato.PORep;
+using Rallato.Shared;
 using Rallato.Shared.Nondb;
 using Xunit;
 
@@ -78,14 +81,19 @@ namespace Rallato.Chart.Tests
 		}
 	
 		/// <summary>
-		/// Says the phrase once the recognizer has the dialog's vocabulary in front.
+		/// Says each phrase once the recognizer has a vocabulary that takes it.
 		/// </summary>
-		private static void Say(PassthroughVoiceProvider vp, string phrase)
+		private static void Say(IVoice voice, params string[] phrases)
 		{
-			for (int i = 0; i < 100 && !((VoiceRecognizer)vp.Voice).Hear(phrase); i++)
+			foreach (string phrase in phrases)
 			{
-				Application.DoEvents();
-				Thread.Sleep(20);
+				bool heard = false;
+				for (int i = 0; i < 100 && !(heard = ((VoiceRecognizer)voice).Hear(phrase)); i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
+				Assert.True(heard, phrase);
 			}
 		}
 
@@ -104,9 +112,7 @@ namespace Rallato.Chart.Tests
 				{
 					driver.On<QuadSelectForm>(dialog =>
 					{
-						Say(vp, "upper left");
-						Say(vp, "quad 4");
-						Say(vp, "OK");
+						Say(vp.Voice, "upper left", "quad 4", "OK");
 					});
 					Assert.Equal(new[] { EProcedureQuadrant.UpperLeft, EProcedureQuadrant.LowerRight }, QuadSelectForm.SelectQuadrants("D4341", new ERallatoToothNumber[0]));
 					driver.AssertDone();
@@ -117,6 +123,67 @@ namespace Rallato.Chart.Tests
 					VoiceDynLoad.InjectVoiceProvider(new PassthroughVoiceProvider());
 				}
 			}
+		}
+	
+		/// <summary>
+		/// Opens the chart with voice on and patient 2 (primary teeth at 4 to 13) selected.
+		/// </summary>
+		private static void WithVoicedChart(EToothNumberingSystem numbering, Action<ChartForm, IVoice> test)
+		{
+			using (new TestData())
+			{
+				RegFuncs.WriteAppSettings("Voice", "VoiceEnabled", 1);
+				RallatoSysCache.Practice.ToothNumberingSystem = numbering;
+				ChartForm form = new ChartForm();
+				try
+				{
+					form.Show();
+					form.SetStartupPatient(2);
+					test(form, VoiceDynLoad.vp.Voice);
+				}
+				finally
+				{
+					form.Close(true);
+					VoiceDynLoad.InjectVoiceProvider(new PassthroughVoiceProvider());
+				}
+			}
+		}
+
+		[Fact]
+		public void ChartSelectsTeethZoomsAndClearsThePatientBySpokenCommands()
+		{
+			WithVoicedChart(EToothNumberingSystem.UniversalNumbering, (form, voice) =>
+			{
+				Say(voice, "Select 3", "select c", "select teeth 20 through 22", "View Upper Arch");
+				Assert.Equal(new short[] { 3, 6, 20, 21, 22 }, form.m_teeth2dControl.SelectedToothPositions);
+				Assert.Equal(EChartViewFlavor.UpperArch, form.m_teeth2dControl.ChartView);
+				Say(voice, "Clear Patient");
+				Assert.False(form.m_selectedPatient.IsValid);
+			});
+		}
+
+		[Fact]
+		public void ChartTakesInternationalToothNumbers()
+		{
+			WithVoicedChart(EToothNumberingSystem.FDI, (form, voice) =>
+			{
+				Say(voice, "select 11", "select teeth 55 through 53");
+				Assert.Equal(new short[] { 8, 4, 5, 6 }, form.m_teeth2dControl.SelectedToothPositions);
+			});
+		}
+	
+		[Fact]
+		public void PaneVocabulariesActOnTheirPanes()
+		{
+			WithVoicedChart(EToothNumberingSystem.UniversalNumbering, (form, voice) =>
+			{
+				bool exams = form.ProgressNotes.Filter.ViewExams;
+				Say(voice, "View Progress Notes", "View Exams");
+				Assert.Equal(!exams, form.ProgressNotes.Filter.ViewExams);
+				Say(voice, "View Image", "View By Selected Teeth");
+				Assert.True(Img.Image.RallatoImage.Service.ViewBySelectedTeeth);
+				Say(voice, "View All Images");
+			});
 		}
 	}
 }
