@@ -1,61 +1,56 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
-using Img.Control;
 using Img.Image;
-using Rallato.Chart.Engine2D;
-using Rallato.POAssist;
+using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace Rallato.Chart.Tests
 {
 	public class ImagingTests
 	{
+		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		private static int ImageCount(ChartForm form)
+		{
+			return (int)typeof(ChartForm).GetField("m_ImageCount", Private).GetValue(form);
+		}
+
 		[Fact]
 		public void AcquisitionsAddThePatientsImagesAndViewBySelectedTeethNarrowsThem()
 		{
-			using (TestData data = new TestData())
-			using (ImagePane pane = new ImagePane())
-			using (Rallato2DTeethControl chart = new Rallato2DTeethControl())
+			using (new TestData())
 			{
-				RallatoImageService service = RallatoImage.Service;
-				Patient patient = new Patient();
-				patient.Select(1);
-				int count = -1;
-				RallatoImage.ImageCountChangedHandler counted = (sender, imageCount) => count = imageCount;
-				service.ImageCountChanged += counted;
+				ChartForm form = new ChartForm();
 				try
 				{
-					pane.Init();
-					service.Patient = patient;
-					service.Chart = chart;
-					Assert.Equal(0, count);
-
-					chart.SelectedToothPositions = new short[] { 3, 4 };
-					service.DoAcquireDigitalXray(new[] { "3", "4" });
-					Assert.Equal(1, count);
-					chart.SelectedToothPositions = new short[] { 30 };
-					service.DoAcquirePhosphorPlate(new[] { "30" });
-					service.DoAcquireIntraoralImage();
-					Assert.Equal(3, count);
+					form.Show();
+					form.SetStartupPatient(1);
+					form.m_teeth2dControl.SelectedToothPositions = new short[] { 3, 4 };
+					OthersTests.Click(form, "ImageAquireXrayBySensorMenuItem");
+					Assert.Equal(1, ImageCount(form));
+					form.m_teeth2dControl.SelectedToothPositions = new short[] { 30 };
+					OthersTests.Click(form, "ImageAquireXrayByScannerMenuItem");
+					OthersTests.Click(form, "ImageAquireIntraoralMenuItem");
+					Assert.Equal(3, ImageCount(form));
 
 					// Another patient has none of them; the first one has them back.
-					patient.Select(2);
-					Assert.Equal(0, count);
-					patient.Select(1);
-					Assert.Equal(3, count);
+					form.SetStartupPatient(2);
+					Assert.Equal(0, ImageCount(form));
+					form.SetStartupPatient(1);
+					Assert.Equal(3, ImageCount(form));
 
-					ListView images = (ListView)pane.Controls[0];
-					chart.SelectedToothPositions = new short[] { 4, 5 };
-					service.ViewBySelectedTeeth = true;
+					ListView images = (ListView)form.ImagePane.Controls[0];
+					form.m_teeth2dControl.SelectedToothPositions = new short[] { 4, 5 };
+					UltraToolbarsManager tools = (UltraToolbarsManager)typeof(ChartForm).GetField("ToolbarsManager", Private).GetValue(form);
+					((StateButtonTool)tools.Tools["ImageViewBySelectTeethMenuItem"]).Checked = true;
 					Assert.Equal(new[] { "Sensor X-ray" }, images.Items.Cast<ListViewItem>().Select(item => ((ImageRecord)item.Tag).Kind));
-					service.ViewBySelectedTeeth = false;
+					((StateButtonTool)tools.Tools["ImageViewBySelectTeethMenuItem"]).Checked = false;
 					Assert.Equal(3, images.Items.Count);
 				}
 				finally
 				{
-					service.ImageCountChanged -= counted;
-					service.Patient = null;
-					service.Chart = null;
+					form.Close(true);
 				}
 			}
 		}
