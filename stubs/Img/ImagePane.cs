@@ -25,8 +25,14 @@ namespace Img.Control
 		#region Construction
 		public ImagePane()
 		{
-			m_pictures.ImageSize = new Size(48, 48);
-			m_pictures.Images.Add(new Bitmap(48, 48));
+			Bitmap placeholder = new Bitmap(48, 48);
+			using (Graphics graphics = Graphics.FromImage(placeholder))
+			{
+				graphics.Clear(Color.Gainsboro);
+				graphics.DrawRectangle(Pens.Gray, 0, 0, 47, 47);
+			}
+			m_pictures.ImageSize = placeholder.Size;
+			m_pictures.Images.Add(placeholder);
 			m_images.LargeImageList = m_pictures;
 			m_images.HideSelection = false;
 			m_images.Dock = DockStyle.Fill;

@@ -20,7 +20,8 @@ namespace BRIVINO.Interfaces.Voice
 	/// says the command's TtsText or the recognized text. Where the platform reports no active
 	/// window (X without a window manager), the recognizer follows the foreground itself: the
 	/// topmost modal dialog, else the application's main window, is activated and the one it
-	/// replaces deactivated, so vocabularies load and unload as forms come and go.
+	/// replaces deactivated, so vocabularies load and unload as forms come and go, and the
+	/// recognizer's window is raised above it.
 	/// </summary>
 	public class VoiceRecognizer : Form, IVoice
 	{
@@ -243,6 +244,7 @@ namespace BRIVINO.Interfaces.Voice
 			}
 			m_foreground = foreground;
 			RaiseFormEvent(foreground, "OnActivated");
+			BringToFront();
 		}
 
 		/// <summary>
