@@ -81,11 +81,12 @@ namespace Rallato.Chart.Tests
 				asked.m_selectedPatient.Select(3);
 				asked.Show();
 				exited.Show();
-				driver.OnMessageBox(DialogResult.No).OnMessageBox(DialogResult.Yes);
 
+				driver.OnMessageBox(DialogResult.No);
 				asked.Close();
 				Assert.Equal(0, closed);
 				Assert.NotEqual(DateTime.Today, PatientRecord.Load(3).LastVisitDate);
+				driver.OnMessageBox(DialogResult.Yes);
 				asked.Close();
 				Assert.Equal(1, closed);
 				Assert.Equal(DateTime.Today, PatientRecord.Load(3).LastVisitDate);
@@ -98,6 +99,8 @@ namespace Rallato.Chart.Tests
 		[Fact]
 		public void SecondStartHandsItsPatientToTheRunningChart()
 		{
+			// The windows of earlier tests are still subscribed; this test's window is to be the only one.
+			typeof(InstanceEnforcer).GetField("m_nextInstanceStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(InstanceEnforcer.Enforcer, null);
 			using (new TestData())
 			using (ChartForm running = new ChartForm())
 			{
