@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BRIVINO.Interfaces.Voice;
 using Rallato.Chart.SelectForms;
+using Rallato.Controls;
 using Rallato.POAssist;
 using Rallato.PORep;
 using Rallato.Shared;
@@ -145,6 +146,7 @@ namespace Rallato.Chart.Tests
 				{
 					form.Close(true);
 					VoiceDynLoad.InjectVoiceProvider(new PassthroughVoiceProvider());
+					RallatoMessageBox.InjectVoiceProvider(null);
 				}
 			}
 		}
