@@ -143,7 +143,7 @@ namespace Rallato.Controls.ClinicalNotes
 		#region Public methods
 		public void InitializeVoice()
 		{
-			m_voice = new ClinicalNotesVoice();
+			m_voice = new ClinicalNotesVoice(this);
 		}
 
 		/// <summary>
