@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using Rallato.Controls;
 using Rallato.Controls.ProcButtons;
 using Rallato.Controls.ProcCodeList;
 using Rallato.Controls.ToothSelectTextBox;
 using Rallato.Chart.EditForms;
+using Infragistics.Win.UltraWinToolbars;
 using Rallato.Chart.SelectForms;
 using Rallato.POAssist;
+using Rallato.POAssist.Progress;
 using Rallato.POAssist.Progress.Items;
 using Rallato.PORep;
 using Rallato.PORep.Progress;
@@ -67,6 +70,54 @@ namespace Rallato.Chart.Tests
 		private static IProgressItemContainer[] Post(Patient patient, string code, params ERallatoToothNumber[] teeth)
 		{
 			return ProcedureAdder.CreateNewProcedures(new string[] { code }, patient, Provider, teeth, EChartStatus.TreatmentPlanned);
+		}
+
+		/// <summary>
+		/// The chart window showing the patient, with Auto on or off and the status button
+		/// (none for the toggle state) checked, and the teeth (positions) selected.
+		/// </summary>
+		private static ChartForm OpenChart(int patientId, bool auto, string statusKey, params short[] teeth)
+		{
+			ChartForm form = new ChartForm();
+			form.Show();
+			form.m_selectedPatient.Select(patientId);
+			if (form.AutoChartingStateOn != auto)
+			{
+				form.DoToolbarButton(ChartForm.AUTO_STATE_BUTTON_KEY, ChartForm.CalledContext.Click);
+			}
+			if (statusKey != null)
+			{
+				PressStatus(form, statusKey);
+			}
+			form.m_teeth2dControl.SelectedToothPositions = teeth;
+			return form;
+		}
+
+		private static UltraToolbarsManager Toolbars(ChartForm form)
+		{
+			return (UltraToolbarsManager)typeof(ChartForm).GetField("ToolbarsManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>
+		/// Clicks the status button as the toolbar does: the codes box leaves edit mode first.
+		/// </summary>
+		private static void PressStatus(ChartForm form, string key)
+		{
+			StateButtonTool button = (StateButtonTool)Toolbars(form).Tools[key];
+			if (!button.Checked)
+			{
+				Toolbars(form).ClickTool(button);
+			}
+		}
+
+		/// <summary>
+		/// Types the text into the charting codes box.
+		/// </summary>
+		private static void TypeCodes(ChartForm form, string text)
+		{
+			ComboBoxTool box = (ComboBoxTool)Toolbars(form).Tools["ChartingProcedureCodes"];
+			Toolbars(form).BeginEdit(box);
+			box.Text = text;
 		}
 
 		/// <summary>
@@ -139,6 +190,92 @@ namespace Rallato.Chart.Tests
 				}
 			}
 			return null;
+		}
+
+		[Fact]
+		public void ButtonsAndTheCodesPanePostAtOnceWithAutoOnAndTheCheckedStatus()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver().On(Surfaces("MOD", false)).On(Surfaces("", true)))
+			{
+				ChartForm form = OpenChart(6, true, ChartForm.TREATMENT_PLAN_STATE_BUTTON_KEY, 3);
+				int before = form.m_selectedPatient.Progress.Items.Count;
+				form.DoToolbarButton("ViewProcBtnsWindowMenuItem", ChartForm.CalledContext.Click);
+				FindButton(form.ProcButtons, "MOD Amalgam").PerformClick();
+
+				PressStatus(form, ChartForm.COMPLETED_STATE_BUTTON_KEY);
+				form.DoToolbarButton("ViewProcCodesWindowMenuItem", ChartForm.CalledContext.Click);
+				form.m_teeth2dControl.SelectedToothPositions = new short[] { 30, 19 };
+				ProcCodeList codes = (ProcCodeList)typeof(ChartForm).GetField("ProcCodeList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				((TreeView)codes.Controls[0]).Nodes.Find("D2750", true)[0].Checked = true;
+				FindButton(codes, "&Post").PerformClick();
+				driver.AssertDone();
+
+				Assert.Equal(new string[] { "D2160 3 MOD", "D2750 19", "D2750 30" }, Posted(form.m_selectedPatient, before));
+				Assert.Equal(new EChartStatus[] { EChartStatus.TreatmentPlanned, EChartStatus.Completed, EChartStatus.Completed },
+					NewProcedures(form.m_selectedPatient, before).ConvertAll(delegate(ProcedureContainer p) { return p.ChartStatus; }).ToArray());
+				Assert.Empty(form.m_teeth2dControl.SelectedToothPositions);
+				form.Close(true);
+			}
+		}
+
+		[Fact]
+		public void TypedCodesWaitForAStatusButtonWithAutoOff()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver().On(Surfaces("", true)).OnMessageBox(DialogResult.OK))
+			{
+				ChartForm form = OpenChart(6, false, null, 3, 30);
+				int before = form.m_selectedPatient.Progress.Items.Count;
+				Assert.True(Toolbars(form).Tools["ChartingProcedureCodes"].SharedProps.Visible);
+				TypeCodes(form, "D2750");
+				Assert.Empty(Posted(form.m_selectedPatient, before));
+				PressStatus(form, ChartForm.COMPLETED_STATE_BUTTON_KEY);
+				Assert.Equal(new string[] { "D2750 3", "D2750 30" }, Posted(form.m_selectedPatient, before));
+				Assert.True(((StateButtonTool)Toolbars(form).Tools["ToggleStateButton"]).Checked);
+
+				form.m_teeth2dControl.SelectedToothPositions = new short[] { 14 };
+				TypeCodes(form, "D9999");
+				PressStatus(form, ChartForm.EXISTING_STATE_BUTTON_KEY);
+				driver.AssertDone();
+				Assert.Equal(2, Posted(form.m_selectedPatient, before).Count);
+				form.Close(true);
+			}
+		}
+
+		[Fact]
+		public void ToggleExistenceCodesFlipTheTeethAndEachStatusNeedsItsRight()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				List<Provider> users = Rallato.Persist.XmlTable.Load<Provider>("users");
+				Provider noPlans = new Provider();
+				noPlans.ProviderId = "NOPLANS";
+				noPlans.DeniedRights.Add("TxPlan");
+				users.Add(noPlans);
+				Rallato.Persist.XmlTable.Save("users", users);
+				RegFuncs.WriteAppSettingsString("General", "LoggedInUser", "NOPLANS");
+				ChartForm form = OpenChart(6, true, ChartForm.TREATMENT_PLAN_STATE_BUTTON_KEY, 3);
+				Patient patient = form.m_selectedPatient;
+				int before = patient.Progress.Items.Count;
+				form.PostProcedures(new string[] { "D4381" });
+				Assert.Empty(Posted(patient, before));
+				Assert.Equal("D4381", ((ComboBoxTool)Toolbars(form).Tools["ChartingProcedureCodes"]).Text);
+				Assert.Equal(new short[] { 3 }, form.m_teeth2dControl.SelectedToothPositions);
+
+				PressStatus(form, ChartForm.EXISTING_STATE_BUTTON_KEY);
+				form.m_teeth2dControl.SelectedToothPositions = new short[] { 3 };
+				form.PostProcedures(new string[] { "MISS", "D4381", "MISS" });
+				Assert.Equal(EDentitionState.Permanent, patient.Progress.Dentition.GetDentitionState(3, DateTime.Now));
+				form.m_teeth2dControl.SelectedToothPositions = new short[] { 5 };
+				form.PostProcedures(new string[] { "MISS" });
+				Assert.Equal(EDentitionState.Missing, patient.Progress.Dentition.GetDentitionState(5, DateTime.Now));
+				Assert.Equal(new string[] { "D4381 3", "D4381 3" }, Posted(patient, before));
+				Assert.Equal(EChartStatus.ExistingCurrent, NewProcedures(patient, before)[0].ChartStatus);
+				driver.AssertDone();
+				form.Close(true);
+			}
 		}
 
 		[Fact]
