@@ -258,6 +258,7 @@ namespace Rallato.Chart.EditForms
             this.AcceptButton = this.OkBtn;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.CancelButton = this.CancelBtn;
+            this.Text = "Edit Surface Painting";
             this.ClientSize = new System.Drawing.Size(248, 294);
             this.ControlBox = false;
 			this.Controls.Add(this.ProcInfoGroupBox);
@@ -267,7 +268,6 @@ namespace Rallato.Chart.EditForms
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "EditSurfPaintForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Edit Surface Painting";
 			((System.ComponentModel.ISupportInitialize)(this.ProcInfoGroupBox)).EndInit();
 			this.ProcInfoGroupBox.ResumeLayout(false);
 			this.ResumeLayout(false);

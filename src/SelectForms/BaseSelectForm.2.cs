@@ -193,6 +193,7 @@ namespace Rallato.Chart.SelectForms
 			this.AcceptButton = this.Accept;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.CancelBtn;
+			this.Text = "Enter Tooth Range";
 			this.ClientSize = new System.Drawing.Size(194, 136);
 			this.ControlBox = false;
 			this.Controls.Add(this.label1);
@@ -207,7 +208,6 @@ namespace Rallato.Chart.SelectForms
 			this.Name = "ToothRangeSelectForm";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-			this.Text = "Enter Tooth Range";
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.ToothRangeSelectForm_Closing);
 			this.ResumeLayout(false);
 		}
@@ -409,6 +409,7 @@ namespace Rallato.Chart.SelectForms
 			this.AcceptButton = this.Accept;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.CancelBtn;
+			this.Text = "Select Quadrant";
 			this.ClientSize = new System.Drawing.Size(178, 168);
 			this.ControlBox = false;
 			this.Controls.Add(this.CancelBtn);
@@ -420,7 +421,6 @@ namespace Rallato.Chart.SelectForms
 			this.Name = "QuadSelectForm";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-			this.Text = "Select Quadrant";
 			this.ResumeLayout(false);
 
 		}

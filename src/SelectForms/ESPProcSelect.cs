@@ -234,6 +234,7 @@ namespace Rallato.Chart.SelectForms {
 			this.AcceptButton = this.CloseBtn;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.CloseBtn;
+			this.Text = "Edit Surface Restoration";
 			this.ClientSize = new System.Drawing.Size(520, 144);
 			this.ControlBox = false;
 			this.Controls.Add(this.ToothNumberLabel);
@@ -244,7 +245,6 @@ namespace Rallato.Chart.SelectForms {
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "ESPProcSelect";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Edit Surface Restoration";
 			this.Load += new System.EventHandler(this.ESPProcSelect_Load);
 			this.ResumeLayout(false);
 

@@ -142,6 +142,7 @@ namespace Rallato.Chart.SelectForms
             this.AcceptButton = this.Accept;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.CancelButton = this.CancelBtn;
+            this.Text = "Select Sextant";
             this.ClientSize = new System.Drawing.Size(168, 152);
             this.ControlBox = false;
             this.Controls.Add(this.CancelBtn);
@@ -153,7 +154,6 @@ namespace Rallato.Chart.SelectForms
             this.Name = "SextantSelectForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            this.Text = "Select Sextant";
             this.ResumeLayout(false);
 
         }

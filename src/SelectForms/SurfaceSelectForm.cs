@@ -225,6 +225,7 @@ namespace Rallato.Chart.SelectForms
             // SurfaceSelectForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            this.Text = "Select Surface";
             this.ClientSize = new System.Drawing.Size(466, 269);
             this.ControlBox = false;
             this.Controls.Add(this.surfacePaintSelectionControl);
@@ -239,7 +240,6 @@ namespace Rallato.Chart.SelectForms
             this.Name = "SurfaceSelectForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            this.Text = "Select Surface";
             this.Closing += new System.ComponentModel.CancelEventHandler(this.SurfaceSelectForm_Closing);
             this.Load += new System.EventHandler(this.SurfaceSelectForm_Load);
             this.ResumeLayout(false);
