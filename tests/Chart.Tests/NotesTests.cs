@@ -11,6 +11,7 @@ using Rallato.Controls.ClinicalNotes;
 using Rallato.POAssist;
 using Rallato.POAssist.Progress.Items;
 using Rallato.POAssist.Progress.TxCases;
+using Rallato.PORep;
 using Rallato.Shared.Forms;
 using Rallato.Shared.Nondb;
 using Xunit;
@@ -42,8 +43,13 @@ namespace Rallato.Chart.Tests
 
 		internal static StateButtonTool StateButton(ChartForm form, string key)
 		{
+			return (StateButtonTool)Tool(form, key);
+		}
+
+		private static ToolBase Tool(ChartForm form, string key)
+		{
 			UltraToolbarsManager tools = (UltraToolbarsManager)typeof(ChartForm).GetField("ToolbarsManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-			return (StateButtonTool)tools.Tools[key];
+			return tools.Tools[key];
 		}
 
 		/// <summary>
@@ -289,6 +295,28 @@ namespace Rallato.Chart.Tests
 					Click(form, "SwitchToPresenterMenuItem");
 					Assert.Contains(" /CASEID1", WaitForLog(" /CASEID1"));
 					Assert.Equal(ETxCaseStatus.Proposed, TxCase.LoadByPatient(1)[0].Status);
+				}
+				finally
+				{
+					form.Close(true);
+				}
+			}
+		}
+
+		[Fact]
+		public void ANewTreatmentPlannedProcedureIsListedAndLightsTheTreatmentPlannerIcon()
+		{
+			using (new TestData())
+			{
+				ChartForm form = Open(6);
+				try
+				{
+					ToolBase planner = Tool(form, "TreatmentPlannerMenuItem");
+					Image before = planner.SharedProps.AppearancesLarge.Appearance.Image;
+					int rows = Rows(form).Length;
+					ProcedureContainer.SetupCreateContainer(form.m_selectedPatient, 10, EChartStatus.TreatmentPlanned, ERallatoToothNumber.Tooth3, ERallatoToothNumber.Tooth3).DbAdd(form.m_selectedPatient, "CLIND");
+					Assert.Equal(rows + 1, Rows(form).Length);
+					Assert.NotSame(before, planner.SharedProps.AppearancesLarge.Appearance.Image);
 				}
 				finally
 				{
