@@ -118,15 +118,15 @@ namespace Rallato.POAssist
 		}
 
 		/// <summary>
-		/// The EPatientIconFlags bits: those the record keeps (Rx, Health, Perio, DocCenter),
-		/// Refer when the patient was referred or has referral items, TreatmentPlanner when the
-		/// patient has treatment-planned procedures.
+		/// The EPatientIconFlags bits: those the record keeps (Rx, Health, Perio, DocCenter), read
+		/// again as the other programs keep them, Refer when the patient was referred or has
+		/// referral items, TreatmentPlanner when the patient has treatment-planned procedures.
 		/// </summary>
 		public long GetPatientIconsStatus
 		{
 			get
 			{
-				long flags = m_record.IconFlags & (long)(EPatientIconFlags.Rx | EPatientIconFlags.Health | EPatientIconFlags.Perio | EPatientIconFlags.DocCenter);
+				long flags = Reread().IconFlags & (long)(EPatientIconFlags.Rx | EPatientIconFlags.Health | EPatientIconFlags.Perio | EPatientIconFlags.DocCenter);
 				if (!String.IsNullOrEmpty(m_progress.ReferralInfo.ReferredBy))
 				{
 					flags |= (long)EPatientIconFlags.Refer;

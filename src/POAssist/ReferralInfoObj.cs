@@ -10,7 +10,7 @@ namespace Rallato.POAssist.Progress
 		/// <summary>
 		/// The program that sets a patient's related referral.
 		/// </summary>
-		internal const string RelatedReferralProgram = "RelatedReferral.exe";
+		internal const string RelatedReferralProgram = "RelatedRef.exe";
 
 		internal ReferralInfoObj()
 		{

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Img.Control;
 using Rallato.POAssist;
+using Rallato.POAssist.Progress.Mouth;
 using Rallato.Persist;
 using Rallato.Shared;
 using Rallato.Shared.Nondb;
@@ -145,9 +146,14 @@ namespace Img.Image
 		#endregion
 
 		#region Acquisition and Setup
+		/// <summary>
+		/// Captures an intraoral image of the teeth selected in the chart.
+		/// </summary>
 		public void DoAcquireIntraoralImage()
 		{
-			AddImage("Intraoral", new string[0], new short[0]);
+			short[] positions = SelectedPositions;
+			AddImage("Intraoral", positions.Select(position => MouthFilter.GetToothString(MouthFilter.RallatoToothNumber(position,
+				m_patient.Progress.Dentition.GetDentitionState(position, DateTime.Now)))).ToArray(), positions);
 		}
 
 		public void DoAcquireDigitalXray(string[] teeth)

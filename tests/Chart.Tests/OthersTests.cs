@@ -1,8 +1,10 @@
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
+using Rallato.Controls;
 using Rallato.POAssist;
 using Rallato.Shared.Forms;
 using Rallato.Shared.Nondb;
@@ -53,6 +55,7 @@ namespace Rallato.Chart.Tests
 		[InlineData("SwitchToLedgerMenuItem", 3, "Ledger.exe /ID3")]
 		[InlineData("SwitchToApptsMenuItem", 3, "Appt.exe /ID3")]
 		[InlineData("SwitchToCCMenuItem", 2, "ContCare.exe /ID4")]
+		[InlineData("SetRelatedRefMenuItem", 3, "RelatedRef.exe /ID3")]
 		public void SwitchToStartsTheProgramWithThePatient(string key, int patientId, string logged)
 		{
 			using (new TestData())
@@ -77,6 +80,28 @@ namespace Rallato.Chart.Tests
 				Click(form, "MedAlertsMenuItem");
 				Assert.True(form.m_selectedPatient.HasMedicalAlerts);
 				Assert.Contains("MedAlerts.exe /ID1", File.ReadAllText(ProgramsLog));
+			}
+		}
+
+		[Fact]
+		public void PerioExitRefreshesItsIconFromThePatientsFlags()
+		{
+			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+			using (TestData data = new TestData())
+			using (ChartForm form = new ChartForm())
+			{
+				Select(form, 6);
+				string patients = Path.Combine(data.Folder, "data", "patients.xml");
+				File.WriteAllText(patients, File.ReadAllText(patients).Replace("IconFlags=\"32\"", "IconFlags=\"48\""));
+				Click(form, "PerioMenuItem");
+				SharedProps perio = ((UltraToolbarsManager)typeof(ChartForm).GetField("ToolbarsManager", Private).GetValue(form)).Tools["PerioMenuItem"].SharedProps;
+				Image present = ((RallatoImageList)typeof(ChartForm).GetField("m_ImagesSmall", Private).GetValue(form))[13];
+				for (int i = 0; i < 200 && perio.AppearancesSmall.Appearance.Image != present; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+				Assert.Same(present, perio.AppearancesSmall.Appearance.Image);
 			}
 		}
 
