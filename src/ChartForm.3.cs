@@ -761,6 +761,10 @@ namespace Rallato.Chart
 
 				case "CustomizeToolbarsMenuItem":
 					ToolbarsManager.Customize();
+					// The toolbars the dialog showed or hid check or uncheck their View > Toolbars buttons.
+					foreach (UltraToolbar toolbar in ToolbarsManager.Toolbars)
+						if (toolbar.Tag is StateButtonTool)
+							(toolbar.Tag as StateButtonTool).Checked = toolbar.Visible;
 					break;
 
 				// the next code blocks are related to zooming the chart views 

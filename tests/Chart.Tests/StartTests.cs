@@ -49,6 +49,21 @@ namespace Rallato.Chart.Tests
 					Assert.False(charting.Visible);
 					chartingItem.PerformClick();
 					Assert.True(charting.Visible);
+
+					// Customize hides it as well, and its View > Toolbars item follows.
+					using (ModalDriver driver = new ModalDriver())
+					{
+						driver.On<Form>(dialog =>
+						{
+							CheckedListBox list = dialog.Controls.OfType<CheckedListBox>().Single();
+							list.SetItemChecked(list.Items.Cast<UltraToolbar>().ToList().FindIndex(toolbar => toolbar.Text == "Charting"), false);
+							dialog.Close();
+						});
+						toolbars.DropDownItems.Cast<ToolStripItem>().Single(item => Key(item) == "CustomizeToolbarsMenuItem").PerformClick();
+						driver.AssertDone();
+					}
+					Assert.False(charting.Visible);
+					Assert.False(((ToolStripMenuItem)chartingItem).Checked);
 				}
 				finally
 				{
