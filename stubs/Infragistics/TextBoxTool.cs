@@ -126,7 +126,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				item.ToolTipText = SharedProps.ToolTipText ?? SharedProps.Caption;
 				item.Enabled = SharedProps.Enabled;
-				item.Available = SharedProps.Visible;
+				// Visible, not Available: only Visible shows or hides the hosted edit box under Mono.
+				item.Visible = SharedProps.Visible;
 				if (SharedProps.Width > 0)
 				{
 					item.Width = SharedProps.Width;

@@ -239,6 +239,13 @@ namespace Rallato.Chart.Tests
 				PressStatus(form, ChartForm.EXISTING_STATE_BUTTON_KEY);
 				driver.AssertDone();
 				Assert.Equal(2, Posted(form.m_selectedPatient, before).Count);
+
+				// Auto on again hides the box itself, not only its tool.
+				form.DoToolbarButton(ChartForm.AUTO_STATE_BUTTON_KEY, ChartForm.CalledContext.Click);
+				foreach (ToolStripItem item in Toolbars(form).Toolbars["Charting"].m_strip.Items)
+				{
+					Assert.False(item is ToolStripComboBox && ((ToolStripComboBox)item).Control.Visible);
+				}
 				form.Close(true);
 			}
 		}
@@ -403,21 +410,16 @@ namespace Rallato.Chart.Tests
 		public void UnknownAndRetiredCodesOnlyTellTheUser()
 		{
 			using (new TestData())
+			using (ModalDriver driver = new ModalDriver()
+				.OnMessageBox(DialogResult.OK)
+				.OnMessageBox(DialogResult.OK))
 			{
-				List<ProcedureCodeRecord> codes = Rallato.Persist.XmlTable.Load<ProcedureCodeRecord>("procedurecodes");
-				codes.Find(delegate(ProcedureCodeRecord code) { return code.ADACode == "xx01"; }).Category = 3;
-				Rallato.Persist.XmlTable.Save("procedurecodes", codes);
-				using (ModalDriver driver = new ModalDriver()
-					.OnMessageBox(DialogResult.OK)
-					.OnMessageBox(DialogResult.OK))
-				{
-					int before;
-					Patient patient = SelectPatient(out before);
-					Post(patient, "D9999", T(3));
-					Post(patient, "xx01", T(3));
-					driver.AssertDone();
-					Assert.Empty(Posted(patient, before));
-				}
+				int before;
+				Patient patient = SelectPatient(out before);
+				Post(patient, "D9999", T(3));
+				Post(patient, "xx01", T(3));
+				driver.AssertDone();
+				Assert.Empty(Posted(patient, before));
 			}
 		}
 
@@ -440,6 +442,9 @@ namespace Rallato.Chart.Tests
 				Assert.True(ESPProcSelect.DoesToothHaveSurfaceRestoration(patient, ERallatoToothNumber.Tooth3));
 				Assert.False(ESPProcSelect.DoesToothHaveSurfaceRestoration(patient, ERallatoToothNumber.Tooth4));
 				Assert.False(ESPProcSelect.DoesToothHaveSurfaceRestoration(patient, ERallatoToothNumber.Tooth30));
+				Patient sample = new Patient();
+				sample.Select(1);
+				Assert.True(ESPProcSelect.DoesToothHaveSurfaceRestoration(sample, ERallatoToothNumber.Tooth15));
 
 				ESPProcSelect.EditSurfaceRestoration(patient, ERallatoToothNumber.Tooth3);
 				driver.AssertDone();
