@@ -47,6 +47,7 @@ namespace Rallato.Chart.Tests
 					Assert.Equal(new[] { "Sensor X-ray" }, images.Items.Cast<ListViewItem>().Select(item => ((ImageRecord)item.Tag).Kind));
 					((StateButtonTool)tools.Tools["ImageViewBySelectTeethMenuItem"]).Checked = false;
 					Assert.Equal(3, images.Items.Count);
+					Assert.Equal(new short[] { 30 }, images.Items.Cast<ListViewItem>().Select(item => (ImageRecord)item.Tag).Single(image => image.Kind == "Intraoral").Positions);
 				}
 				finally
 				{
