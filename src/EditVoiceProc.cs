@@ -173,7 +173,6 @@ namespace Rallato.Chart
 			// 
 			// OKBtn
 			// 
-			this.OKBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.OKBtn.Location = new System.Drawing.Point(134, 108);
 			this.OKBtn.Name = "OKBtn";
 			this.OKBtn.Size = new System.Drawing.Size(75, 23);
@@ -205,6 +204,7 @@ namespace Rallato.Chart
 			this.AcceptButton = this.OKBtn;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.CancelBtn;
+			this.Text = "New Voice Command";
 			this.ClientSize = new System.Drawing.Size(304, 137);
 			this.ControlBox = false;
 			this.Controls.Add(this.ProcDescLabel);
@@ -220,7 +220,6 @@ namespace Rallato.Chart
 			this.Name = "EditVoiceProc";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "New Voice Command";
 			this.Load += new System.EventHandler(this.EditVoiceProc_Load);
 			((System.ComponentModel.ISupportInitialize)(this.ProcEditBox)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.VoiceCmdEditBox)).EndInit();
@@ -309,8 +308,8 @@ namespace Rallato.Chart
 			if (message.Length != 0)
 			{
 				MessageBox.Show(message, "Pelnero Dental Systems", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-				// OKBtn has DialogResult.OK, so the result has to be reset to None here or the
-				// form would close despite the error.
+				// OKBtn sets no result of its own (under Mono a result set on a modal form closes
+				// it at once), so the form stays open while the result is None.
 				this.DialogResult = DialogResult.None;
 				this.ProcEditBox.Focus();
 			}

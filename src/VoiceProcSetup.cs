@@ -167,6 +167,7 @@ namespace Rallato.Chart
 			// VoiceProcSetup
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.Text = "Setup Voice Procedures";
 			this.ClientSize = new System.Drawing.Size(340, 391);
 			this.ControlBox = false;
 			this.Controls.Add(this.WarningText);
@@ -180,7 +181,6 @@ namespace Rallato.Chart
 			this.Name = "VoiceProcSetup";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Setup Voice Procedures";
 			this.Load += new System.EventHandler(this.VoiceProcSetup_Load);
 			((System.ComponentModel.ISupportInitialize)(this.WarningText)).EndInit();
 			this.ResumeLayout(false);

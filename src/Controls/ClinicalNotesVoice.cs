@@ -10,22 +10,21 @@ namespace Rallato.Controls.ClinicalNotes
 	{
 		private ClinicalNotesControl m_pane;
 		private CommandList m_commands = new CommandList();
-		private int m_saveNote;
 
 		public ClinicalNotesVoice(ClinicalNotesControl pane)
 		{
 			m_pane = pane;
 			long retCode = 100;
 			m_commands.Add(new Command(new VocabItem(retCode++, "Add Template"), "Voice_AddTemplate"));
-			m_saveNote = m_commands.Add(new Command(new VocabItem(retCode++, "Save Note"), "Voice_SaveNote"));
+			m_commands.Add(new Command(new VocabItem(retCode++, "Save Note"), "Voice_SaveNote"));
 		}
 
 		/// <summary>
-		/// Offers Save Note only while a note is in progress.
+		/// The vocabulary is the same whatever the pane shows: Save Note saves nothing when no note
+		/// is in progress.
 		/// </summary>
 		public void ActivateCurVocab()
 		{
-			m_commands[m_saveNote].Show = m_pane.SelectedNote != null;
 		}
 
 		public CommandList GetSubVocab()

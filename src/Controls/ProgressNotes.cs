@@ -46,6 +46,16 @@ namespace Rallato.Controls.ProgressNotes
 				m_list.Columns.Add(Columns[i], ColumnWidths[i]);
 			}
 			Controls.Add(m_list);
+			// Under Mono a list refilled while hidden loses its column headers until it is laid
+			// out again once shown.
+			m_list.VisibleChanged += delegate
+			{
+				if (m_list.Visible)
+				{
+					m_list.BeginUpdate();
+					m_list.EndUpdate();
+				}
+			};
 			ChartAppearance.AppearanceChanged += Appearance_Changed;
 		}
 

@@ -5,7 +5,7 @@ namespace Rallato.Controls
 {
 	/// <summary>
 	/// The program's message box. Once a voice provider is injected, each text shown is also
-	/// spoken.
+	/// spoken while that provider's voice is open.
 	/// </summary>
 	public static class RallatoMessageBox
 	{
@@ -28,7 +28,7 @@ namespace Rallato.Controls
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
 		{
-			if (m_voiceProvider != null)
+			if (m_voiceProvider != null && m_voiceProvider.VoiceIsInitialized())
 			{
 				m_voiceProvider.Voice.Speak(text);
 			}

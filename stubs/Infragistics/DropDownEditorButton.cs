@@ -1,5 +1,6 @@
 // Stand-in for the commercial WinForms control suite (no package registry serves it): an editor
 // button that drops a control down under its text editor.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,7 +8,8 @@ namespace Infragistics.Win.UltraWinEditors
 {
 	/// <summary>
 	/// Shows Control in a drop-down under the editor. Assigning the control takes it off the form
-	/// it was on; it is seen only while dropped down.
+	/// it was on; it is seen only while dropped down. When the control's text changes while it is
+	/// dropped down, the editor takes that text and the drop-down closes.
 	/// </summary>
 	public class DropDownEditorButton : EditorButtonBase
 	{
@@ -25,6 +27,20 @@ namespace Infragistics.Win.UltraWinEditors
 			set
 			{
 				m_control = value;
+				if (value.Parent != null)
+				{
+					value.Parent.Controls.Remove(value);
+				}
+				value.TextChanged += delegate
+				{
+					if (m_dropDown.Visible)
+					{
+						m_owner.Text = value.Text;
+						// Closed as Escape (WM_KEYDOWN) closes it, which also gives the keyboard back to the form.
+						Message escape = Message.Create(m_dropDown.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+						m_dropDown.PreProcessMessage(ref escape);
+					}
+				};
 				ToolStripControlHost host = new ToolStripControlHost(value);
 				host.AutoSize = false;
 				host.Size = value.Size;

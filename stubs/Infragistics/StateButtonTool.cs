@@ -7,8 +7,8 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// A checked or unchecked button. A click toggles it before ToolClick is raised; a change of
 	/// Checked from code raises ToolClick as well. Buttons with the same OptionSetKey are exclusive:
-	/// checking one unchecks the others without raising their clicks, and clicking the checked one
-	/// leaves it checked.
+	/// checking one unchecks the others without raising their clicks, and clicking or unchecking the
+	/// checked one leaves it checked (ToolClick is still raised).
 	/// </summary>
 	public class StateButtonTool : ToolBase
 	{
@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					return;
 				}
-				root.m_checked = value;
+				root.m_checked = value || root.m_optionSetKey != null;
 				if (value && root.m_optionSetKey != null && Manager != null)
 				{
 					foreach (ToolBase tool in Manager.Tools)
@@ -63,14 +63,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal override void Click()
 		{
-			if (Checked && OptionSetKey != null)
-			{
-				Manager.RaiseToolClick(this);
-			}
-			else
-			{
-				Checked = !Checked;
-			}
+			Checked = !Checked;
 		}
 
 		internal override void Apply(ToolStripItem item)

@@ -85,12 +85,14 @@ namespace Infragistics.Win.UltraWinEditors
 			{
 				return;
 			}
+			// Windows' colour dialog keeps custom colours as COLORREF values, Mono's as ARGB values.
+			bool argb = Type.GetType("Mono.Runtime") != null;
 			using (ColorDialog dialog = new ColorDialog())
 			{
 				int[] custom = new int[m_customColors.Length];
 				for (int i = 0; i < custom.Length; i++)
 				{
-					custom[i] = ColorTranslator.ToWin32(m_customColors[i].Color);
+					custom[i] = argb ? m_customColors[i].Color.ToArgb() : ColorTranslator.ToWin32(m_customColors[i].Color);
 				}
 				dialog.Color = m_color;
 				dialog.FullOpen = true;
@@ -102,7 +104,7 @@ namespace Infragistics.Win.UltraWinEditors
 				custom = dialog.CustomColors;
 				for (int i = 0; i < custom.Length && i < m_customColors.Length; i++)
 				{
-					m_customColors[i].Color = ColorTranslator.FromWin32(custom[i]);
+					m_customColors[i].Color = argb ? Color.FromArgb(custom[i]) : ColorTranslator.FromWin32(custom[i]);
 				}
 			}
 			if (AfterCloseUp != null)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Rallato.POAssist.Progress;
+using Rallato.Shared.Nondb;
 using Rallato.Shared.Settings.Chart;
 using Xunit;
 
@@ -34,8 +35,13 @@ namespace Rallato.Chart.Tests
 			return (StateButtonTool)Toolbars(form).Tools[key];
 		}
 
+		/// <summary>
+		/// Opens the chart with layouts saved while imaging was installed, so the image pane stays
+		/// as the layout leaves it.
+		/// </summary>
 		private static ChartForm Open()
 		{
+			RegFuncs.WriteAppSettings("Image", "InstalledWhenSaved", 1u);
 			ChartForm form = new ChartForm();
 			form.Show();
 			Application.DoEvents();
