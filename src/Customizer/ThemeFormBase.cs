@@ -164,11 +164,11 @@ namespace Rallato.Customizer.ThemeManager
 		#endregion
 
 		/// <summary>
-		/// Lists the manager's themes, keeping the text shown.
+		/// Lists the manager's themes, keeping the theme shown (under its new name if renamed).
 		/// </summary>
 		private void FillThemeList()
 		{
-			string text = themeComboBox.Text;
+			string text = themeComboBox.SelectedItem != null ? themeComboBox.SelectedItem.ToString() : themeComboBox.Text;
 			themeComboBox.Items.Clear();
 			foreach (ITheme theme in _themeManager.Themes)
 			{

@@ -136,8 +136,8 @@ namespace Rallato.Chart.Tests
 		}
 
 		/// <summary>
-		/// Manage Themes renames a saved theme, refusing a built-in name; Save Theme's list
-		/// deletes one. Both are kept.
+		/// Manage Themes renames a saved theme, refusing a built-in name, and the dialog shows
+		/// the theme in force under its new name; Save Theme's list deletes one. Both are kept.
 		/// </summary>
 		[Fact]
 		public void SavedThemesAreRenamedAndDeleted()
@@ -152,6 +152,7 @@ namespace Rallato.Chart.Tests
 					ModalDriver.Click(dialog, "okButton");
 				});
 				manager.SaveTheme(manager.CurrentTheme);
+				manager.CurrentTheme = manager.Themes.Cast<DisplayTheme>().Last();
 
 				driver.On<SetupChartDisplayForm>(form => ModalDriver.Click(form, "manageThemeButton")).On<Form>(names =>
 				{
@@ -165,6 +166,7 @@ namespace Rallato.Chart.Tests
 				}).On<SetupChartDisplayForm>(form =>
 				{
 					Assert.Contains("Yours", ModalDriver.Find<ComboBox>(form, "themeComboBox").Items.Cast<object>().Select(theme => theme.ToString()));
+					Assert.Equal("Yours", ThemeText(form));
 					ModalDriver.Click(form, "saveThemeButton");
 				}).On<SaveThemeForm>(dialog =>
 				{
