@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BRIVINO.Interfaces.Voice;
 using Rallato.Chart.SelectForms;
 using Rallato.Controls;
 using Rallato.POAssist;
+using Rallato.POAssist.Progress.Items;
 using Rallato.PORep;
 using Rallato.Shared;
 using Rallato.Shared.Nondb;
@@ -186,6 +189,85 @@ namespace Rallato.Chart.Tests
 				Assert.True(Img.Image.RallatoImage.Service.ViewBySelectedTeeth);
 				Say(voice, "View All Images");
 			});
+		}
+
+		[Fact]
+		public void ProcedurePanesTakeChartingStates()
+		{
+			WithVoicedChart(EToothNumberingSystem.UniversalNumbering, (form, voice) =>
+			{
+				Say(voice, "View Procedure Buttons", "Completed");
+				Assert.Equal(EChartStatus.Completed, CheckedStatus(form));
+				Say(voice, "Treatment Plan");
+				Assert.Equal(EChartStatus.TreatmentPlanned, CheckedStatus(form));
+			});
+		}
+
+		private static EChartStatus CheckedStatus(ChartForm form)
+		{
+			return (EChartStatus)typeof(ChartForm).GetMethod("GetCurrentlySelectedState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+		}
+
+		[Fact]
+		public void SetupSavesAPhraseThatPostsItsCodeOnceVerified()
+		{
+			WithVoicedChart(EToothNumberingSystem.UniversalNumbering, (form, voice) =>
+			{
+				using (ModalDriver driver = new ModalDriver())
+				{
+					driver.On<VoiceProcSetup>(setup => ModalDriver.Click(setup, "AddButton"))
+						.On<EditVoiceProc>(edit => Enter(edit, "D0120", "Recall Exam"))
+						.On<VoiceProcSetup>(setup =>
+						{
+							ModalDriver.Find<CheckBox>(setup, "VerifyPostCheckBox").Checked = true;
+							ModalDriver.Click(setup, "OkBtn");
+						})
+						.OnMessageBox(DialogResult.No)
+						.OnMessageBox(DialogResult.Yes);
+					form.DoToolbarButton("VoiceProcSetup", ChartForm.CalledContext.Click);
+					Assert.True(form.VerifyBeforeVoicePost);
+					int before = form.m_selectedPatient.Progress.Items.Count;
+					Say(voice, "View Procedure Buttons", "recall exam");
+					Assert.Equal(before, form.m_selectedPatient.Progress.Items.Count);
+					Say(voice, "recall exam");
+					driver.AssertDone();
+					Assert.Equal("D0120", form.m_selectedPatient.Progress.Items.Cast<IProgressItemContainer>().Skip(before).OfType<ProcedureContainer>().Single().AdaCode);
+				}
+			});
+		}
+
+		private static void Enter(EditVoiceProc edit, string code, string command)
+		{
+			ModalDriver.Find<Control>(edit, "ProcEditBox").Text = code;
+			ModalDriver.Find<Control>(edit, "VoiceCmdEditBox").Text = command;
+			ModalDriver.Click(edit, "OKBtn");
+		}
+
+		[Fact]
+		public void VoiceCommandEditorRefusesTakenReservedAndSpecialPhrases()
+		{
+			using (new TestData())
+			using (ModalDriver driver = new ModalDriver())
+			{
+				VoiceCommandList commands = new VoiceCommandList();
+				commands.Add("d2750", "gold crown");
+				driver.On<EditVoiceProc>(edit => Enter(edit, "D2750", "Crown"))
+					.OnMessageBox(DialogResult.OK)
+					.On<EditVoiceProc>(edit => Enter(edit, "D0120", "GOLD Crown"))
+					.OnMessageBox(DialogResult.OK)
+					.On<EditVoiceProc>(edit =>
+					{
+						foreach (string refused in new string[] { "Treatment Plan", "Exam, periodic" })
+						{
+							Enter(edit, "D0120", refused);
+							Assert.Equal(DialogResult.None, edit.DialogResult);
+						}
+						Enter(edit, "D0120", "Periodic Exam");
+					});
+				ProcedureVoiceCmd cmd = EditVoiceProc.CreateVoiceCmd(commands);
+				driver.AssertDone();
+				Assert.Equal("Periodic Exam", cmd.Command);
+			}
 		}
 	}
 }
