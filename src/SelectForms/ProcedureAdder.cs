@@ -367,7 +367,7 @@ namespace Rallato.Chart.SelectForms
                         }
                     }
                 }
-                else if (adaCode.Length >= 2 && adaCode.Substring(0, 2) == "xx") // this is an invalid multi code
+                else if (adaCode.Length >= 2 && adaCode.Substring(0, 2).ToLower() == "xx") // this is an invalid multi code
                 {
                     string invalidMultiCodeString = StringMgr.RallatoGetString(StringMgr.Module.Chart, "InvalidMultiCode", "Invalid Multi-Code");
                     RallatoMessageBox.Show(invalidMultiCodeString);

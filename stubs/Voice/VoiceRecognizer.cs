@@ -17,11 +17,11 @@ namespace BRIVINO.Interfaces.Voice
 	/// (or given to Hear) is matched against the front context's shown commands; the receiver
 	/// is told it was recognized (request 7) and its method named by the command's CallBackFunc
 	/// is called with (command, context name, recognized text). A callback returning true leaves the answer to the recognizer, which
-	/// says the command's TtsText or the recognized text. Where the platform reports no active
-	/// window (X without a window manager), the recognizer follows the foreground itself: the
-	/// topmost modal dialog, else the application's main window, is activated and the one it
-	/// replaces deactivated, so vocabularies load and unload as forms come and go, and the
-	/// recognizer's window is raised above it.
+	/// says the command's TtsText or the recognized text. As the platform raises no activation
+	/// when a dialog opens or closes (X without a window manager), the recognizer follows the
+	/// foreground itself: the topmost modal dialog, else the application's main window, is
+	/// activated and the one it replaces deactivated, so vocabularies load and unload as forms
+	/// come and go, and the recognizer's window is raised above it.
 	/// </summary>
 	public class VoiceRecognizer : Form, IVoice
 	{
@@ -40,7 +40,6 @@ namespace BRIVINO.Interfaces.Voice
 		private List<Context> m_contexts = new List<Context>();
 		private Form m_mainForm;
 		private Form m_foreground;
-		private bool m_platformActivates;
 		private TreeView m_vocabulary = new TreeView();
 		private TextBox m_phrase = new TextBox();
 		private ListBox m_log = new ListBox();
@@ -212,8 +211,8 @@ namespace BRIVINO.Interfaces.Voice
 		}
 
 		/// <summary>
-		/// Keeps the window usable while a modal dialog is open and, where the platform does not
-		/// report activation, activates the foreground form in its place.
+		/// Keeps the window usable while a modal dialog is open and activates the foreground form
+		/// in the platform's place.
 		/// </summary>
 		private void ForegroundTimer_Tick(object sender, EventArgs e)
 		{
@@ -221,8 +220,7 @@ namespace BRIVINO.Interfaces.Voice
 			{
 				Enabled = true;
 			}
-			m_platformActivates |= Form.ActiveForm != null;
-			if (m_platformActivates || !m_mainForm.Visible)
+			if (!m_mainForm.Visible)
 			{
 				return;
 			}

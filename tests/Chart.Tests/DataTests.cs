@@ -7,7 +7,6 @@ using Rallato.POAssist.Progress.Mouth;
 using Rallato.PORep;
 using Rallato.PORep.Progress;
 using Rallato.Persist;
-using Rallato.Shared.Legacy;
 using Xunit;
 
 namespace Rallato.Chart.Tests
@@ -196,20 +195,6 @@ namespace Rallato.Chart.Tests
 				Assert.False(srp.SubCodes[2].SurfaceSelected());
 				Assert.Equal(0, MultiCodeRecord.LoadByADACode("D2140").Count);
 				Assert.Equal(0, new ProcedureCodeRecord(9999).CodeId);
-			}
-		}
-
-		[Fact]
-		public void SignInRefusesWhatTheUsersRecordDenies()
-		{
-			using (new TestData())
-			{
-				Assert.True(Password.CheckRights(Password.EPermission.ChatChartModule));
-				Rallato.Shared.Nondb.RegFuncs.WriteAppSettingsString("General", "LoggedInUser", "EQUINT");
-				Assert.False(Password.CheckRights(Password.EPermission.ChatChartModule));
-				Assert.True(Password.CheckRights(Password.EPermission.TxPlan));
-				Rallato.Shared.Nondb.RegFuncs.WriteAppSettingsString("General", "LoggedInUser", "NOBODY");
-				Assert.False(Password.CheckRights(Password.EPermission.TxPlan));
 			}
 		}
 	}

@@ -412,14 +412,23 @@ namespace Rallato.Chart.Tests
 			using (new TestData())
 			using (ModalDriver driver = new ModalDriver()
 				.OnMessageBox(DialogResult.OK)
+				.OnMessageBox(DialogResult.OK)
 				.OnMessageBox(DialogResult.OK))
 			{
 				int before;
 				Patient patient = SelectPatient(out before);
 				Post(patient, "D9999", T(3));
 				Post(patient, "xx01", T(3));
-				driver.AssertDone();
 				Assert.Empty(Posted(patient, before));
+
+				// Typed, the code comes in upper case, as the charting codes box gives it.
+				ChartForm form = OpenChart(6, false, null, 10);
+				before = form.m_selectedPatient.Progress.Items.Count;
+				TypeCodes(form, "XX01");
+				PressStatus(form, ChartForm.TREATMENT_PLAN_STATE_BUTTON_KEY);
+				driver.AssertDone();
+				Assert.Empty(Posted(form.m_selectedPatient, before));
+				form.Close(true);
 			}
 		}
 

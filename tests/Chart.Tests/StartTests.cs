@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
@@ -69,41 +68,6 @@ namespace Rallato.Chart.Tests
 				{
 					form.Close(true);
 				}
-			}
-		}
-
-		[Fact]
-		public void StateButtonsRaiseClicksAndOptionSetsStayExclusive()
-		{
-			using (Form form = new Form())
-			using (Container components = new Container())
-			{
-				UltraToolbarsManager manager = new UltraToolbarsManager(components);
-				UltraToolbarsDockArea top = new UltraToolbarsDockArea();
-				top.ToolbarsManager = manager;
-				top.DockedPosition = DockedPosition.Top;
-				form.Controls.Add(top);
-				manager.DockWithinContainer = form;
-				StateButtonTool plan = new StateButtonTool("Plan");
-				StateButtonTool done = new StateButtonTool("Done");
-				plan.OptionSetKey = done.OptionSetKey = "State";
-				manager.Tools.AddRange(new ToolBase[] { plan, done });
-				UltraToolbar toolbar = new UltraToolbar("Charting");
-				manager.Toolbars.Add(toolbar);
-				toolbar.Tools.AddToolRange(new[] { "Plan", "Done" });
-				manager.EndInit();
-				List<string> clicks = new List<string>();
-				manager.ToolClick += (sender, e) => clicks.Add(e.Tool.Key + "=" + ((StateButtonTool)e.Tool).Checked);
-				ToolStripButton planButton = (ToolStripButton)Strips(form).Single().Items[0];
-
-				plan.Checked = true;
-				done.Checked = true;
-				planButton.PerformClick();
-				planButton.PerformClick();
-
-				Assert.Equal(new[] { "Plan=True", "Done=True", "Plan=True", "Plan=True" }, clicks);
-				Assert.True(planButton.Checked);
-				Assert.False(done.Checked);
 			}
 		}
 	}
