@@ -93,7 +93,12 @@ namespace Rallato.Chart
 		private void CloseImage()
 		{
 			// Two gates: installed is checked here, and DisconnectImage also requires initialized.
-			if (ImageIsInstalled) DisconnectImage();
+			// The image count handler, attached per patient, comes off here too.
+			if (ImageIsInstalled)
+			{
+				DisconnectImage();
+				Img.Image.RallatoImage.Service.ImageCountChanged -= new Img.Image.RallatoImage.ImageCountChangedHandler(ImageCountChanged);
+			}
 		}
 
 		private void DoPatObjectChangedStuff ()
@@ -129,9 +134,8 @@ namespace Rallato.Chart
 					this.ImageCount = 0;
 					if (this.ImageIsInitialized)
 					{
-						// Pairs with the subscription in InitialAssignment. Each InitialAssignment
-						// adds the handler again, so a Cleared between assignments keeps it
-						// attached once.
+						// Pairs with the subscription in InitialAssignment, which keeps the handler
+						// attached once however many patients are selected in turn.
 						Img.Image.RallatoImage.Service.ImageCountChanged -= new Img.Image.RallatoImage.ImageCountChangedHandler(ImageCountChanged);
 					}
 					break;
@@ -146,6 +150,7 @@ namespace Rallato.Chart
 					DoPatObjectChangedStuff ();
 					if (this.ImageIsInitialized)
 					{
+						Img.Image.RallatoImage.Service.ImageCountChanged -= new Img.Image.RallatoImage.ImageCountChangedHandler(ImageCountChanged);
 						Img.Image.RallatoImage.Service.ImageCountChanged += new Img.Image.RallatoImage.ImageCountChangedHandler(ImageCountChanged);
 					}
 					// The alert pops up after the toolbar and name have been updated for the new

@@ -1164,8 +1164,10 @@ namespace Rallato.Chart
 					break;
 
 				case "SetupPrinterMenuItem":
-					PrinterSetup ps = new PrinterSetup();
-					ps.ShowDialog();
+					using (PrinterSetup ps = new PrinterSetup())
+					{
+						ps.ShowDialog();
+					}
 					break;
 
 				case "SetupProcBtnsMenuItem":

@@ -295,6 +295,8 @@ namespace Rallato.Chart
 				BitBlt(hdc2, 0, 0, chart.ClientRectangle.Width, chart.ClientRectangle.Height, hdc, 0, 0, 13369376);
 				g.ReleaseHdc(hdc);
 				temp2.ReleaseHdc(hdc2);
+				g.Dispose();
+				temp2.Dispose();
 
 				return temp;
 			}
@@ -319,7 +321,7 @@ namespace Rallato.Chart
 
 		private void ChartForm_ToolValueChanged(object sender, ToolEventArgs e)
 		{
-			this.ChartUseProvider = RallatoSysCache.Users.FindById((string)((ComboBoxTool)sender).Value);
+			this.ChartUseProvider = RallatoSysCache.Users.FindById((string)((ComboBoxTool)e.Tool).Value);
 		}
 
 		private void ChartingControl_SelectionChanged(short[] selection)

@@ -43,7 +43,7 @@ namespace Rallato.Chart
 		/// </summary>
 		internal static ProcedureVoiceCmd CreateVoiceCmd(VoiceCommandList currentCommands)
 		{
-			EditVoiceProc frm = new EditVoiceProc();
+			using EditVoiceProc frm = new EditVoiceProc();
 			frm.m_currentCommands = currentCommands;
 
 			if (frm.ShowDialog()==DialogResult.OK)
@@ -55,7 +55,7 @@ namespace Rallato.Chart
 		}
 		internal static bool EditVoiceCmd(ref ProcedureVoiceCmd VoiceCmd, VoiceCommandList currentCommands)
 		{
-			EditVoiceProc frm = new EditVoiceProc();
+			using EditVoiceProc frm = new EditVoiceProc();
 
 			frm.ProcEditBox.Text = VoiceCmd.ADACode;
 			frm.VoiceCmdEditBox.Text = VoiceCmd.Command;

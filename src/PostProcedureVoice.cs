@@ -110,7 +110,7 @@ namespace Rallato.Chart
 				ProcedureVoiceCmd pvc;
 				IFormatter binFmt = new BinaryFormatter();
 				binFmt.Binder = new ProcedureVoiceCmdBinder();
-				Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+				using Stream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 				CompleteCommandList.Clear();
 				// The file holds command objects written back to back, so they are read one at a
 				// time until the end of the stream.

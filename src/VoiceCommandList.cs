@@ -59,7 +59,7 @@ namespace Rallato.Chart
 			}
 			set
 			{
-				base[(key as string).ToUpper()]=value;
+				base[(key as string).ToUpper()]=(value as string).ToUpper();
 			}
 		}
 	}

@@ -39,7 +39,7 @@ namespace Rallato.Chart
 		public static System.Windows.Forms.DialogResult Show(ProcButtons pbCtrl, ref bool VerifyPost)
 		{
 			System.Windows.Forms.DialogResult Result;
-			VoiceProcSetup VoiceDlg = new VoiceProcSetup();
+			using VoiceProcSetup VoiceDlg = new VoiceProcSetup();
 			VoiceDlg.VerifyPostCheckBox.Checked = VerifyPost;
 			VoiceDlg.m_pbControl = pbCtrl;
 			Result = VoiceDlg.ShowDialog();
@@ -304,7 +304,7 @@ namespace Rallato.Chart
 			{
 				IFormatter formatter = new BinaryFormatter();
 				formatter.Binder = new VoiceCmdBinder();
-				Stream stream = new FileStream(VocabListFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+				using Stream stream = new FileStream(VocabListFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
 				// The file is a run of separately serialized commands with no count, so reading
 				// stops only at the end of the stream.
 				while(stream.Position < stream.Length)

@@ -52,7 +52,7 @@ namespace Rallato.Chart.DisplaySetup
         /// </summary>
         public static string Launch( DisplayThemeCollection currentItems, DisplayTheme newTheme)
         {
-            SaveThemeForm dlg = new SaveThemeForm();
+            using SaveThemeForm dlg = new SaveThemeForm();
             dlg.m_displayCollection = currentItems;
             dlg.m_newTheme = newTheme;
 
@@ -406,9 +406,10 @@ namespace Rallato.Chart.DisplaySetup
                     // reinserted.
                     if (FindThemeByName(out renamedTheme, themeNameEditor.Text))
                     {
+                        int collectionIndex = this.m_displayCollection.IndexOf(renamedTheme);
                         this.m_displayCollection.Remove(renamedTheme);
                         renamedTheme.Title = this.renameEditBox.Text;
-                        this.m_displayCollection.Insert(selectedIndex, renamedTheme);
+                        this.m_displayCollection.Insert(collectionIndex, renamedTheme);
                         PopulateListBox();
                         renameEditBox.Enabled = false;
                         renameEditBox.Visible = false;

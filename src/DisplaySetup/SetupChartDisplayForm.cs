@@ -167,7 +167,7 @@ namespace Rallato.Chart.DisplaySetup
 			XMLDisplayTheme theme = (XMLDisplayTheme)loadedThemeManager.CurrentTheme;
 			// Called on the same theme object whose ApplyRegistrySettings runs on Cancel below.
 			theme.LoadRegistrySettings();
-			SetupChartDisplayForm instance = new SetupChartDisplayForm(loadedThemeManager);
+			using SetupChartDisplayForm instance = new SetupChartDisplayForm(loadedThemeManager);
 			instance.m_previousTheme = theme;
 			loadedThemeManager.CurrentTheme = instance.m_previousTheme;
 			// Loads the theme with modify mode off. Setting each control fires its change handler,
@@ -702,7 +702,7 @@ namespace Rallato.Chart.DisplaySetup
 			}
 			catch(Exception ex)
 			{
-				Console.WriteLine("Error saving custom colors", ex.Message);
+				Console.WriteLine("Error saving custom colors: {0}", ex.Message);
 			}
 		}
 
@@ -739,7 +739,7 @@ namespace Rallato.Chart.DisplaySetup
 				}
 				catch(Exception ex)
 				{
-					Console.WriteLine("Error loading custom colors", ex.Message);
+					Console.WriteLine("Error loading custom colors: {0}", ex.Message);
 				}
 			}
 			else

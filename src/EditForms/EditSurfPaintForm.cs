@@ -74,7 +74,7 @@ namespace Rallato.Chart.EditForms
 			DateTime d;
 			d = pc.Date;
 			// edit surface restoration customization flags
-			EditSurfPaintForm dlg = new EditSurfPaintForm();
+			using EditSurfPaintForm dlg = new EditSurfPaintForm();
 			dlg.ToothNumTextBox.Text = pc.ToothString;
 			dlg.SurfaceStringTextBox.Text = pc.Surface;
 			// Shows only the date part, in the current culture's short format.

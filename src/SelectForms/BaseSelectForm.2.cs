@@ -20,7 +20,7 @@ namespace Rallato.Chart.SelectForms
 		/// </summary>
 		internal static ReturnValue Select(bool useRange, string adaCode, out Rallato.PORep.ERallatoToothNumber[] toothNums)
 		{
-			Rallato.Chart.SelectForms.ToothRangeSelectForm selectForm = new ToothRangeSelectForm();
+			using Rallato.Chart.SelectForms.ToothRangeSelectForm selectForm = new ToothRangeSelectForm();
 			Point mousePosition = System.Windows.Forms.Cursor.Position;
 			selectForm.RepositionForm(mousePosition);
 			selectForm.Text = selectForm.Text + "   [" + adaCode + "]";
@@ -313,7 +313,7 @@ namespace Rallato.Chart.SelectForms
 		/// </summary>
 		internal static Rallato.PORep.EProcedureQuadrant[] SelectQuadrants(string adaCode, Rallato.PORep.ERallatoToothNumber[] selectedToothNumbers)
 		{
-			Rallato.Chart.SelectForms.QuadSelectForm selectForm = new QuadSelectForm();
+			using Rallato.Chart.SelectForms.QuadSelectForm selectForm = new QuadSelectForm();
 			Point mousePosition = System.Windows.Forms.Cursor.Position;
 			selectForm.RepositionForm(mousePosition);
 			System.Collections.ArrayList quads = new System.Collections.ArrayList();

@@ -108,7 +108,7 @@ namespace Rallato.Chart.SelectForms {
 				return;
 			}
 			else {
-				ESPProcSelect espSelForm = new ESPProcSelect( patient, surfRestos.ToArray( typeof( ProcedureContainer ) ) as ProcedureContainer[] );
+				using ESPProcSelect espSelForm = new ESPProcSelect( patient, surfRestos.ToArray( typeof( ProcedureContainer ) ) as ProcedureContainer[] );
                 espSelForm.ToothNumberLabel.Text = Rallato.POAssist.Progress.Mouth.MouthFilter.GetToothString( toothNum );
 				espSelForm.ShowDialog();
 			}

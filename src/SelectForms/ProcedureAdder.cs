@@ -437,6 +437,7 @@ namespace Rallato.Chart.SelectForms
                                             procedureContainer.Facial = Info.Facial;
                                             procedureContainer.ClassFive = Info.ClassFive;
                                             procedureContainer.DbAdd(patient, chartProviderId);
+                                            progressItemContainers.Add(procedureContainer);
                                         }
                                         else
                                         {
@@ -483,6 +484,7 @@ namespace Rallato.Chart.SelectForms
                                                 procedureContainer.SetSurfaces(surfaceString);
                                                 procedureContainer.SurfaceRestorationCustomizationFlags = surfaceRestorationFlags;
                                                 procedureContainer.DbAdd(patient, chartProviderId);
+                                                progressItemContainers.Add(procedureContainer);
                                             }
                                         }
                                     }
@@ -491,6 +493,7 @@ namespace Rallato.Chart.SelectForms
                                         // in this case its not code that affects a tooth and we can go ahead and add it
                                         ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, tooth, tooth);
                                         procedureContainer.DbAdd(patient, chartProviderId);
+                                        progressItemContainers.Add(procedureContainer);
                                     }
                                     moreToothNumbers.RemoveAt(0);
                                 }
@@ -504,6 +507,7 @@ namespace Rallato.Chart.SelectForms
                                 ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, 0, 0);
                                 procedureContainer.SetSurfaces((Int16)Info.Quad, false, false, false, false, false);
                                 procedureContainer.DbAdd(patient, chartProviderId);
+                                progressItemContainers.Add(procedureContainer);
                             }
                             else
                             {
@@ -515,6 +519,7 @@ namespace Rallato.Chart.SelectForms
                                     ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, 0, 0);
                                     procedureContainer.SetSurfaces((Int16)quad, false, false, false, false, false);
                                     procedureContainer.DbAdd(patient, chartProviderId);
+                                    progressItemContainers.Add(procedureContainer);
                                 }
                             }
                             break;
@@ -525,6 +530,7 @@ namespace Rallato.Chart.SelectForms
                                 ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, 0, 0);
                                 procedureContainer.SetSurfaces((Int16)Info.Sextant, false, false, false, false, false);
                                 procedureContainer.DbAdd(patient, chartProviderId);
+                                progressItemContainers.Add(procedureContainer);
                             }
                             else
                             {
@@ -534,6 +540,7 @@ namespace Rallato.Chart.SelectForms
                                     ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, 0, 0);
                                     procedureContainer.SetSurfaces((Int16)sextant, false, false, false, false, false);
                                     procedureContainer.DbAdd(patient, chartProviderId);
+                                    progressItemContainers.Add(procedureContainer);
                                 }
                             }
                             break;
@@ -557,6 +564,7 @@ namespace Rallato.Chart.SelectForms
                                         ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, bottomTooth, topTooth);
                                         procedureContainer.AffectedTeeth = selectedToothNumbers;
                                         procedureContainer.DbAdd(patient, chartProviderId);
+                                        progressItemContainers.Add(procedureContainer);
                                     }
                                     else
                                     {
@@ -572,12 +580,14 @@ namespace Rallato.Chart.SelectForms
                                 // selected on the chart are ignored.
                                 ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, (ERallatoToothNumber)procedureCodeRecord.RangeStart, (ERallatoToothNumber)procedureCodeRecord.RangeEnd);
                                 procedureContainer.DbAdd(patient, chartProviderId);
+                                progressItemContainers.Add(procedureContainer);
                             }
                             else
                             {
                                 // Range codes with neither flag are posted with no teeth.
                                 ProcedureContainer procedureContainer = ProcedureContainer.SetupCreateContainer(patient, procedureCodeRecord.CodeId, esubmitStatus, 0, 0);
                                 procedureContainer.DbAdd(patient, chartProviderId);
+                                progressItemContainers.Add(procedureContainer);
                             }
                             // Treatment areas not listed in this switch post nothing.
                             break;

@@ -40,7 +40,7 @@ namespace Rallato.Chart.SelectForms
 		}
         internal static EProcedureSextant[] SelectSextants(string adaCode, ERallatoToothNumber[] selectedToothNumbers)
         {
-            SextantSelectForm frm = new SextantSelectForm();
+            using SextantSelectForm frm = new SextantSelectForm();
             Point cursor = Cursor.Position;
             // StartPosition is Manual, so this placement near the mouse pointer is kept when the
             // dialog is shown.

@@ -67,7 +67,7 @@ namespace Rallato.Chart.SelectForms
                                                 ERallatoToothNumber[] toothNums,
                                                 out string[] SurfacesStrings)
         {
-            SurfaceSelectForm dlg = new SurfaceSelectForm();
+            using SurfaceSelectForm dlg = new SurfaceSelectForm();
             string ToothNumString = ToothFormatting.GetToothNum((int) toothNums[0], ChartAppearance.NumberSystem);
             dlg.Text = dlg.Text + "  TH:" + ToothNumString + " [" + adaCode + "]";
 

@@ -301,13 +301,10 @@ namespace Rallato.Chart.SelectForms
 		
 		private void ActivateCurVocab()
 		{
-			// Voice_Comma appends to the single textbox text, so list separators are hidden in
-			// split mode. Nothing in this class shows them again.
-			if (_ViewForm.FromRangeSelectorBox.SplitTextBox)
-			{
-				_CmdLst[eAnd].Show = false;
-				_CmdLst[eComma].Show = false;
-			}
+			// Voice_Comma appends to the single textbox text, so list separators are shown only
+			// outside split mode.
+			_CmdLst[eAnd].Show = !_ViewForm.FromRangeSelectorBox.SplitTextBox;
+			_CmdLst[eComma].Show = !_ViewForm.FromRangeSelectorBox.SplitTextBox;
 
 			if (this.bDoInternational)
 			{

@@ -106,7 +106,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			Manager.RefreshTool(root, item);
 			if (root.ToolValueChanged != null)
 			{
-				root.ToolValueChanged(root, new ToolEventArgs());
+				root.ToolValueChanged(root, new ToolEventArgs(root));
 			}
 		}
 

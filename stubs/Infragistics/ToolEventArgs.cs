@@ -8,5 +8,16 @@ namespace Infragistics.Win.UltraWinToolbars
 
 	public class ToolEventArgs : EventArgs
 	{
+		private ToolBase m_tool;
+
+		public ToolEventArgs(ToolBase tool)
+		{
+			m_tool = tool;
+		}
+
+		public ToolBase Tool
+		{
+			get { return m_tool; }
+		}
 	}
 }

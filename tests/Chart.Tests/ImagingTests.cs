@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -53,6 +54,10 @@ namespace Rallato.Chart.Tests
 				{
 					form.Close(true);
 				}
+
+				// The closed chart is no longer held by the shared service's count event.
+				Delegate countHandlers = (Delegate)typeof(RallatoImageService).GetField("ImageCountChanged", Private).GetValue(RallatoImage.Service);
+				Assert.DoesNotContain(countHandlers?.GetInvocationList() ?? new Delegate[0], handler => handler.Target == form);
 			}
 		}
 	}

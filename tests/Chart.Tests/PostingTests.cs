@@ -378,10 +378,12 @@ namespace Rallato.Chart.Tests
 				Patient patient = SelectPatient(out before);
 				Post(patient, "NPEXAM", T(3));
 				Post(patient, "SRP4");
-				Post(patient, "BRIDGE", T(6, 3));
+				IProgressItemContainer[] bridge = Post(patient, "BRIDGE", T(6, 3));
 				driver.AssertDone();
 				Assert.Equal(new string[] { "D0150", "D0210", "D1110", "D4341 UR", "D4341 UL", "D4341 LL", "D4341 LR",
 					"D6750 3", "D6750 6", "D6240 4", "D6240 5" }, Posted(patient, before));
+				// The batch returns the procedures it posted.
+				Assert.Equal<IProgressItemContainer>(NewProcedures(patient, before).GetRange(7, 4), bridge);
 			}
 		}
 
