@@ -566,9 +566,9 @@ namespace Rallato.Chart
 
 		protected override void Dispose(bool disposing)
 		{
-			// 0x0002 is the WinHelp HELP_QUIT command. It is sent for this window before anything
-			// is disposed, on both the disposing and non-disposing paths.
-			WinHelp(this.Handle, "WINHELP.HLP", 0x0002, 0);
+			// HELP_QUIT is sent for this window before anything is disposed, on both the
+			// disposing and non-disposing paths.
+			WinHelp(this.Handle, "WINHELP.HLP", (uint)EWinHelpCommand.HELP_QUIT, 0);
 			
 			if (disposing)
 			{
@@ -590,11 +590,11 @@ namespace Rallato.Chart
 					RallatoImage.Service.RefreshImages(msg.WParam, msg.LParam);
 				}
 			}
-			else if (msg.Msg == 0x0112 /*WM_SYSCOMMAND*/)
+			else if (msg.Msg == WM_SYSCOMMAND)
 			{
-				if (msg.WParam.ToInt32() == 0xF020 /*SC_MINIMIZE*/)
+				if (msg.WParam.ToInt32() == SC_MINIMIZE)
 				{
-					ShowWindow(this.Handle, 2);
+					ShowWindow(this.Handle, ShowMinimized);
 				}
 			}
 
