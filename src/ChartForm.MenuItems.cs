@@ -60,9 +60,9 @@ namespace Rallato.Chart {
 
             // This keeps the id of the patient shown before the dialog. Its last visit date is
             // updated even if the same patient is kept or the dialog is cancelled.
-            int iVal = 0;
+            int previousPatientId = 0;
             if (m_selectedPatient != null) {
-                iVal = m_selectedPatient.PatientId;
+                previousPatientId = m_selectedPatient.PatientId;
             }
 
             bool bWasPatSelected = false;
@@ -74,8 +74,8 @@ namespace Rallato.Chart {
                 EPelneroModule.Chart);
             _doingPatientSelect = false;
 
-            if (iVal != 0) {
-                LegacyFuncs.UpdateLastVisitDate(iVal);
+            if (previousPatientId != 0) {
+                LegacyFuncs.UpdateLastVisitDate(previousPatientId);
             }
 
             // The status warnings are informational only and do not stop the selection.
@@ -425,10 +425,10 @@ namespace Rallato.Chart {
             mmf.AddObject("3dcharthandle", this.Handle);
 
             // A result of 0 means no patient was given on the command line.
-            int iVal = GetPatIdFromCommandLineArgs(System.Environment.GetCommandLineArgs());
+            int patientId = GetPatIdFromCommandLineArgs(System.Environment.GetCommandLineArgs());
 
-            if (iVal != 0) {
-                SetStartupPatient(iVal);
+            if (patientId != 0) {
+                SetStartupPatient(patientId);
             }
 
             this.Activate();

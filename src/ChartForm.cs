@@ -120,7 +120,7 @@ namespace Rallato.Chart
 
 
 		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		public static extern int GetWindowText(IntPtr hWnd, out STRINGBUFFER ClassName, int nMaxCount);
+		public static extern int GetWindowText(IntPtr hWnd, out STRINGBUFFER lpString, int nMaxCount);
 
 		[DllImport("user32.dll", EntryPoint = "ShowWindow")]
 		private static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
@@ -403,8 +403,8 @@ namespace Rallato.Chart
 			m_ImagesSmall.Load(rm_small, Color.Silver);
 			ResourceManager rm_large = new ResourceManager("Rallato.Chart.ToggleImagesLarge", Assembly.GetExecutingAssembly());
 			m_ImagesLarge.Load(rm_large, Color.Silver);
-			ResourceManager rm_lookup = new ResourceManager("Rallato.Chart.ImgIndicators", Assembly.GetExecutingAssembly());
-			m_ImgIndicators.Load(rm_lookup, Color.Silver);
+			ResourceManager rm_indicators = new ResourceManager("Rallato.Chart.ImgIndicators", Assembly.GetExecutingAssembly());
+			m_ImgIndicators.Load(rm_indicators, Color.Silver);
 			//----------- Tracing ---------------------------------------------
 			RallatoTracer.StopTimer("Loading Toolbar images");
 			//-----------------------------------------------------------------
@@ -517,7 +517,7 @@ namespace Rallato.Chart
 
 		int GetPatIdFromCommandLineArgs(string[] args)
 		{
-			int toothNum = 0;
+			int patientId = 0;
 			int i = args.Length;
 			// Scans from the last argument backwards, so the last /ID wins. The match ignores case
 			// and looks only at the first three characters. Example: {"/ID", "42"} gives 42, and
@@ -533,11 +533,11 @@ namespace Rallato.Chart
 					{
 						if (arg.Length == 3 && i + 1 <= args.Length)
 						{
-							toothNum = Convert.ToInt32(args[i + 1]);
+							patientId = Convert.ToInt32(args[i + 1]);
 						}
 						else
 						{
-							toothNum = Convert.ToInt32(arg.Substring(3));
+							patientId = Convert.ToInt32(arg.Substring(3));
 						}
 					}
 					catch
@@ -547,7 +547,7 @@ namespace Rallato.Chart
 					break;
 				}
 			}
-			return toothNum;
+			return patientId;
 		}
 
 
