@@ -400,7 +400,7 @@ namespace Rallato.Chart {
 
             this.ToolbarsManager.Tools["PatientNameToolbarItem"].SharedProps.Caption = "";
             this.ToolbarsManager.Tools["PatientNameToolbarItem"].SharedProps.ToolTipText = "Patient Name";
-            ((TextBoxTool)(this.ToolbarsManager.Tools["ProviderComboToolbarItem"] as ComboBoxTool)).Text
+            (this.ToolbarsManager.Tools["ProviderComboToolbarItem"] as ComboBoxTool).Text
                   = "";
 
             if (!DockManager.PaneFromKey(PRESENTERPANE_KEY).Closed) {
