@@ -88,7 +88,7 @@ namespace Rallato.Chart
 						iIndex = ToolbarsManager.Tools.IndexOf("ViewChartNotationsMenuItem");
 						StateButtonTool btnCn_View = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("AlwaysViewChartNotationsMenuItem");
-						StateButtonTool btnCn_About = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
+						StateButtonTool btnCn_Always = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("EditChartNotationsMenuItem");
 						StateButtonTool btnCn_Edit = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 
@@ -106,7 +106,7 @@ namespace Rallato.Chart
 						// refresh patient info
 						m_selectedPatient.Refresh();
 						// re-open notations if user is allowed to
-						OpenNotations(btnCn_Edit, btnCn_View, btnCn_About);
+						OpenNotations(btnCn_Edit, btnCn_View, btnCn_Always);
 					}
 					break;
 
@@ -432,7 +432,7 @@ namespace Rallato.Chart
 						iIndex = ToolbarsManager.Tools.IndexOf("ViewChartNotationsMenuItem");
 						StateButtonTool btnCn_View = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("AlwaysViewChartNotationsMenuItem");
-						StateButtonTool btnCn_About = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
+						StateButtonTool btnCn_Always = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("EditChartNotationsMenuItem");
 						StateButtonTool btnCn_Edit = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 
@@ -448,7 +448,7 @@ namespace Rallato.Chart
 							{
 								btnCn_Edit.Checked = false;
 							}
-							OpenNotations(btnCn_Edit, btnCn_View, btnCn_About);
+							OpenNotations(btnCn_Edit, btnCn_View, btnCn_Always);
 						}
 						else
 						{
@@ -478,13 +478,13 @@ namespace Rallato.Chart
 							iIndex = ToolbarsManager.Tools.IndexOf("ViewChartNotationsMenuItem");
 							StateButtonTool btnViewTool = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 							iIndex = ToolbarsManager.Tools.IndexOf("AlwaysViewChartNotationsMenuItem");
-							StateButtonTool btnAbout_Tool = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
+							StateButtonTool btnAlways_Tool = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 							iIndex = ToolbarsManager.Tools.IndexOf("EditChartNotationsMenuItem");
 							StateButtonTool btnEditTool = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 
 							// While "always view" is checked, the plain view button is disabled so
 							// it cannot be switched against it.
-							if (btnAbout_Tool.Checked)
+							if (btnAlways_Tool.Checked)
 							{
 								btnViewTool.SharedProps.Enabled = false;
 								m_SettingStateButtonProgramatically = true;
@@ -495,7 +495,7 @@ namespace Rallato.Chart
 							{
 								btnViewTool.SharedProps.Enabled = true;
 							}
-							OpenNotations(btnEditTool, btnViewTool, btnAbout_Tool);
+							OpenNotations(btnEditTool, btnViewTool, btnAlways_Tool);
 						}
 						else
 						{
@@ -517,7 +517,7 @@ namespace Rallato.Chart
 						iIndex = ToolbarsManager.Tools.IndexOf("ViewChartNotationsMenuItem");
 						StateButtonTool btnCn_View = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("AlwaysViewChartNotationsMenuItem");
-						StateButtonTool btnCn_About = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
+						StateButtonTool btnCn_Always = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("EditChartNotationsMenuItem");
 						StateButtonTool btnCn_Edit = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 
@@ -564,7 +564,7 @@ namespace Rallato.Chart
 									m_chartNotation.SaveStrokes(m_selectedPatient.PatientId);
 								}
 							}
-							OpenNotations(btnCn_Edit, btnCn_View, btnCn_About);
+							OpenNotations(btnCn_Edit, btnCn_View, btnCn_Always);
 						}
 					}
 					break;
@@ -960,12 +960,12 @@ namespace Rallato.Chart
 						// get toggle buttons
 						int iIndex;
 						StateButtonTool btnCn_View;
-						StateButtonTool btnCn_About;
+						StateButtonTool btnCn_Always;
 						StateButtonTool btnCn_Edit;
 						iIndex = ToolbarsManager.Tools.IndexOf("ViewChartNotationsMenuItem");
 						btnCn_View = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("AlwaysViewChartNotationsMenuItem");
-						btnCn_About = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
+						btnCn_Always = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("EditChartNotationsMenuItem");
 						btnCn_Edit = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 
@@ -973,7 +973,7 @@ namespace Rallato.Chart
 						ToolbarsManager.Tools["ChartNotationsSubMenu"].SharedProps.Enabled =
 							m_selectedPatient.IsValid;
 
-						OpenNotations(btnCn_Edit, btnCn_View, btnCn_About);
+						OpenNotations(btnCn_Edit, btnCn_View, btnCn_Always);
 					}
 					break;
 
@@ -1047,7 +1047,7 @@ namespace Rallato.Chart
 						iIndex = ToolbarsManager.Tools.IndexOf("ViewChartNotationsMenuItem");
 						StateButtonTool btnCn_View = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("AlwaysViewChartNotationsMenuItem");
-						StateButtonTool btnCn_About = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
+						StateButtonTool btnCn_Always = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 						iIndex = ToolbarsManager.Tools.IndexOf("EditChartNotationsMenuItem");
 						StateButtonTool btnCn_Edit = (StateButtonTool)(ToolbarsManager.Tools.GetItem(iIndex));
 
@@ -1057,7 +1057,7 @@ namespace Rallato.Chart
 						// The engine is set before notations are reopened, so they open over the
 						// 2D chart.
 						SetChartingEngine(EEngineFlavor._2DTeeth);
-						OpenNotations(btnCn_Edit, btnCn_View, btnCn_About);
+						OpenNotations(btnCn_Edit, btnCn_View, btnCn_Always);
 
 						// set active buttons
 						if (m_selectedPatient.IsValid)
