@@ -573,8 +573,8 @@ namespace Rallato.Chart
 					// notation repainted either way, since tooth outlines may have changed.
 					if (!m_selectedPatient.Progress.Dentition.SetDentitionForAllTeeth(Rallato.POAssist.Progress.EDentitionChangeRequest.ToggleDentition))
 					{
-						string s1 = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
-						RallatoMessageBox.Show(s1);
+						string message = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
+						RallatoMessageBox.Show(message);
 					}
 					m_chartingControl.SelectedToothPositions = null;
 
@@ -586,8 +586,8 @@ namespace Rallato.Chart
 				case "PrimPermChangeAllPrimMenuItem":
 					if (!m_selectedPatient.Progress.Dentition.SetDentitionForAllTeeth(Rallato.POAssist.Progress.EDentitionChangeRequest.PrimaryDentition))
 					{
-						string s1 = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
-						RallatoMessageBox.Show(s1);
+						string message = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
+						RallatoMessageBox.Show(message);
 					}
 					m_chartingControl.SelectedToothPositions = null;
 					if (m_chartNotation != null)
@@ -598,8 +598,8 @@ namespace Rallato.Chart
 				case "PrimPermChangeAllPermMenuItem":
 					if (!m_selectedPatient.Progress.Dentition.SetDentitionForAllTeeth(Rallato.POAssist.Progress.EDentitionChangeRequest.AdultDentition))
 					{
-						string s1 = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
-						RallatoMessageBox.Show(s1);
+						string message = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
+						RallatoMessageBox.Show(message);
 					}
 					m_chartingControl.SelectedToothPositions = null;
 					if (m_chartNotation != null)
@@ -615,12 +615,12 @@ namespace Rallato.Chart
 					// changes nothing but still clears the selection.
 					for (int i = 0; i < sSelectedTeeth.Length; i++)
 					{
-						short sIndex = sSelectedTeeth[i];
-						if (!m_selectedPatient.Progress.Dentition.SetDentition(sIndex,
+						short sToothPosition = sSelectedTeeth[i];
+						if (!m_selectedPatient.Progress.Dentition.SetDentition(sToothPosition,
 							Rallato.POAssist.Progress.EDentitionChangeRequest.ToggleDentition))
 						{
-							string s1 = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
-							RallatoMessageBox.Show(s1);
+							string message = StringMgr.RallatoGetString(StringMgr.Module.Chart, "UnableToChangeDentition", "Unable to change dentition state on one or more teeth.");
+							RallatoMessageBox.Show(message);
 						}
 					}
 					m_chartingControl.SelectedToothPositions = null;
