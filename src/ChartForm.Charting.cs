@@ -96,13 +96,13 @@ namespace Rallato.Chart
         /// </summary>
         private void PopulateChartingProviderCombo()
         {
-            ComboBoxTool procCodesCB = (ComboBoxTool)this.ToolbarsManager.Tools["ProviderComboToolbarItem"];
-            procCodesCB.ValueList.ValueListItems.Clear();
-            procCodesCB.ValueList.SortStyle = Infragistics.Win.ValueListSortStyle.Ascending;
+            ComboBoxTool providerCB = (ComboBoxTool)this.ToolbarsManager.Tools["ProviderComboToolbarItem"];
+            providerCB.ValueList.ValueListItems.Clear();
+            providerCB.ValueList.SortStyle = Infragistics.Win.ValueListSortStyle.Ascending;
 
             foreach (Provider provider in RallatoSysCache.Users.LoadByFilter(EUserFilter.ActiveChartUsers))
             {
-                procCodesCB.ValueList.ValueListItems.Add(provider.ProviderId);
+                providerCB.ValueList.ValueListItems.Add(provider.ProviderId);
             }
         }
 
@@ -529,12 +529,12 @@ namespace Rallato.Chart
         {
             if (m_teeth3dControl == null)
             {
-                String appExtension = RegFuncs.GetAppSettingsString("General", "EXEPATH", "");
+                String enginePath = RegFuncs.GetAppSettingsString("General", "EXEPATH", "");
                 // EXEPATH is joined by plain concatenation, so it must end with a path separator.
-                appExtension += "Rallato.Chart.Engine3D.dll";
+                enginePath += "Rallato.Chart.Engine3D.dll";
                 object[] parameters = new object[] { this, eFlavor };
 
-                m_teeth3dControl = (IChartEngine)InstanceCreator.CreateObjectInstance(typeof(IChartEngine).ToString(), appExtension, parameters);
+                m_teeth3dControl = (IChartEngine)InstanceCreator.CreateObjectInstance(typeof(IChartEngine).ToString(), enginePath, parameters);
             }
             return m_teeth3dControl;
         }
