@@ -392,8 +392,7 @@ namespace Rallato.Chart
                         // numbers passed on already reflect the toggle.
                         foreach (Int16 i16Tooth in this.m_chartingControl.SelectedToothPositions)
                         {
-                            bool bDentitionsResult = this.m_selectedPatient.Progress.Dentition.SetDentition(i16Tooth, Rallato.POAssist.Progress.EDentitionChangeRequest.Toggle);
-                            if (!bDentitionsResult)
+                            if (!this.m_selectedPatient.Progress.Dentition.SetDentition(i16Tooth, Rallato.POAssist.Progress.EDentitionChangeRequest.Toggle))
                             {
                                 // This message is shown once for each tooth that fails, not once
                                 // for the whole batch.
