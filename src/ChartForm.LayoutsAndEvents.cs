@@ -284,21 +284,21 @@ namespace Rallato.Chart
 
 				Graphics g = chart.CreateGraphics();
 
-				Image temp = new Bitmap(chart.ClientRectangle.Width, chart.ClientRectangle.Height, g);
-				Graphics temp2 = Graphics.FromImage(temp);
+				Image chartImage = new Bitmap(chart.ClientRectangle.Width, chart.ClientRectangle.Height, g);
+				Graphics imageGraphics = Graphics.FromImage(chartImage);
 
 				IntPtr hdc=g.GetHdc();
-				IntPtr hdc2=temp2.GetHdc();
+				IntPtr hdc2=imageGraphics.GetHdc();
 				// The copy covers the chart's client area only, starting at its top-left corner.
 				// The bitmap belongs to the caller; null is returned when there is no charting
 				// control.
 				BitBlt(hdc2, 0, 0, chart.ClientRectangle.Width, chart.ClientRectangle.Height, hdc, 0, 0, 13369376);
 				g.ReleaseHdc(hdc);
-				temp2.ReleaseHdc(hdc2);
+				imageGraphics.ReleaseHdc(hdc2);
 				g.Dispose();
-				temp2.Dispose();
+				imageGraphics.Dispose();
 
-				return temp;
+				return chartImage;
 			}
 			else
 			{
