@@ -88,7 +88,7 @@ namespace Rallato.Chart
 			
 			try
 			{
-				PopupMenuTool saveMenu =(PopupMenuTool)ToolbarsManager.Tools["ViewChartViewsSubMenu"];
+				PopupMenuTool viewsMenu =(PopupMenuTool)ToolbarsManager.Tools["ViewChartViewsSubMenu"];
 				foreach (string layout in layoutNames)
 				{
 					// A duplicate name makes Add throw; the catch below logs it, and the menu is
@@ -99,7 +99,7 @@ namespace Rallato.Chart
 				// Names still present are removed from the hash so that only new layouts get
 				// buttons. Removals are collected first because removing tools while enumerating
 				// the menu's collection would throw.
-				foreach (ToolBase tool in saveMenu.Tools)
+				foreach (ToolBase tool in viewsMenu.Tools)
 				{
 					if (tool.SharedProps.Tag == CUST_LAYOUT_TAGIDENTIFIER)
 					{
@@ -116,10 +116,10 @@ namespace Rallato.Chart
 
 				foreach (string oldLayout in oldLayouts)
 				{
-					ToolbarsManager.Tools.Remove(saveMenu.Tools[oldLayout]);
+					ToolbarsManager.Tools.Remove(viewsMenu.Tools[oldLayout]);
 				}
 
-				int newindex = saveMenu.Tools["SaveCurrentLayoutMenuItem"].Index;
+				int newindex = viewsMenu.Tools["SaveCurrentLayoutMenuItem"].Index;
 
 				foreach (string layout in newLayoutHash.Values)
 				{
@@ -134,7 +134,7 @@ namespace Rallato.Chart
 					ToolbarsManager.Tools.Add(newbutton);
 					// Each button goes in at the save item's index, so new layouts sit above it,
 					// and each one lands ahead of those inserted before it.
-					saveMenu.Tools.InsertTool(newindex, layout);
+					viewsMenu.Tools.InsertTool(newindex, layout);
 
 				}
 			}
