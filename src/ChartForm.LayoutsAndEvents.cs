@@ -420,7 +420,7 @@ namespace Rallato.Chart
 					espWorkMenuItem.Enabled = false;
 				}
 				
-				newMenu.Show((Control)(UserControl)this.m_chartingControl, e.Point);
+				newMenu.Show((UserControl)this.m_chartingControl, e.Point);
 			}
 		}
 		#endregion context menu methods
