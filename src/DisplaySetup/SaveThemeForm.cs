@@ -61,8 +61,8 @@ namespace Rallato.Chart.DisplaySetup
             // the default text.
             if (dlg.IsSystemTheme(newTheme.Title))
             {
-                string saveTheDisplayTheme = StringMgr.RallatoGetString(StringMgr.Module.Chart, "ThemeTitleModified", " [Modified]");
-                dlg.themeNameEditor.Text = newTheme.Title + saveTheDisplayTheme;
+                string modifiedSuffix = StringMgr.RallatoGetString(StringMgr.Module.Chart, "ThemeTitleModified", " [Modified]");
+                dlg.themeNameEditor.Text = newTheme.Title + modifiedSuffix;
             }
             else
             {
@@ -230,13 +230,13 @@ namespace Rallato.Chart.DisplaySetup
                 selectedTheme = (string)themesListBox.SelectedItem;
             }
 
-            string deleteLabelSpec = StringMgr.RallatoGetString(StringMgr.Module.Chart, "DeleteTheme", "&Delete {0}");
-            string deleteLabel = string.Format(deleteLabelSpec, selectedTheme);
-            contextMenu1.MenuItems[0].Text = deleteLabel;
+            string labelSpec = StringMgr.RallatoGetString(StringMgr.Module.Chart, "DeleteTheme", "&Delete {0}");
+            string labelText = string.Format(labelSpec, selectedTheme);
+            contextMenu1.MenuItems[0].Text = labelText;
 
-            deleteLabelSpec = StringMgr.RallatoGetString(StringMgr.Module.Chart, "RenameTheme", "&Rename {0}");
-            deleteLabel = string.Format(deleteLabelSpec, selectedTheme);
-            contextMenu1.MenuItems[1].Text = deleteLabel;
+            labelSpec = StringMgr.RallatoGetString(StringMgr.Module.Chart, "RenameTheme", "&Rename {0}");
+            labelText = string.Format(labelSpec, selectedTheme);
+            contextMenu1.MenuItems[1].Text = labelText;
 
             contextMenu1.MenuItems[0].Enabled = selectedTheme != "";
             contextMenu1.MenuItems[1].Enabled = selectedTheme != "";
@@ -244,8 +244,8 @@ namespace Rallato.Chart.DisplaySetup
 
         private void okButton_Click(object sender, System.EventArgs e)
         {
-            string s = themeNameEditor.Text.Trim();
-            if (s.Length == 0)
+            string themeName = themeNameEditor.Text.Trim();
+            if (themeName.Length == 0)
             {
                 string title = StringMgr.RallatoGetString("PelneroDentalSystems", "Pelnero Dental Systems");
                 string mustEnterTheTheme = StringMgr.RallatoGetString(StringMgr.Module.Chart, "MustEnterTheme", "A Theme name must be entered");
@@ -255,7 +255,7 @@ namespace Rallato.Chart.DisplaySetup
             DisplayTheme foundTheme;
             // An existing built-in name is refused outright. An existing saved name may be
             // replaced after confirmation.
-            if (FindThemeByName(out foundTheme, s))
+            if (FindThemeByName(out foundTheme, themeName))
             {
                 bool found = false;
                 for (int i = 0; i < systemThemes.Length; i++)
@@ -264,7 +264,7 @@ namespace Rallato.Chart.DisplaySetup
                     {
                         string title = StringMgr.RallatoGetString("PelneroDentalSystems", "Pelnero Dental Systems");
                         string themeAlreadyExists = StringMgr.RallatoGetString(StringMgr.Module.Chart, "ThemeAlreadyExists", "{0} already exists.");
-                        string realText = string.Format(themeAlreadyExists, s);
+                        string realText = string.Format(themeAlreadyExists, themeName);
                         MessageBox.Show(realText, title, MessageBoxButtons.OK);
                         found = true;
                         themeNameEditor.Focus();
@@ -279,13 +279,13 @@ namespace Rallato.Chart.DisplaySetup
                 {
                     string title = StringMgr.RallatoGetString("PelneroDentalSystems", "Pelnero Dental Systems");
                     string replaceThemeAlreadyExists = StringMgr.RallatoGetString(StringMgr.Module.Chart, "ReplaceThemeAlreadyExists", "{0} already exists. Do you want to replace it?");
-                    string realText = string.Format(replaceThemeAlreadyExists, s);
+                    string realText = string.Format(replaceThemeAlreadyExists, themeName);
                     if (MessageBox.Show(realText, title, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                     {
                         // Remove first, so only one theme with this title remains. The new theme
                         // is added at the end of the collection.
                         m_displayCollection.Remove(foundTheme);
-                        m_newTheme.Title = s;
+                        m_newTheme.Title = themeName;
                         m_displayCollection.Add(m_newTheme);
                         Close();
                     }
@@ -299,7 +299,7 @@ namespace Rallato.Chart.DisplaySetup
             }
             else
             {
-                m_newTheme.Title = s;
+                m_newTheme.Title = themeName;
                 m_displayCollection.Add(m_newTheme);
                 Close();
             }
@@ -523,20 +523,20 @@ namespace Rallato.Chart.DisplaySetup
         /// </summary>
         private void PopulateListBox()
         {
-            bool t;
+            bool isSystemTheme;
             themesListBox.Items.Clear();
             foreach (DisplayTheme d in m_displayCollection)
             {
-                t = false;
+                isSystemTheme = false;
                 foreach (string m in systemThemes)
                 {
                     if (d.Title.Equals(m))
                     {
-                        t = true;
+                        isSystemTheme = true;
                         break;
                     }
                 }
-                if (!t)
+                if (!isSystemTheme)
                 {
                     themesListBox.Items.Add(d.Title);
                 }
