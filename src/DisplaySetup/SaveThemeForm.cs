@@ -572,13 +572,11 @@ namespace Rallato.Chart.DisplaySetup
         }
 
         /// <summary>
-        /// 13 is the Enter key. Moving focus away raises Leave on the edit box, which commits the
-        /// rename.
+        /// Enter moves focus away, which raises Leave on the edit box and so commits the rename.
         /// </summary>
         private void renameEditBox_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            int enterKeyChar = 13;
-            if (e.KeyValue == enterKeyChar)
+            if (e.KeyValue == (int)Keys.Enter)
                 themeNameEditor.Focus();
         }
     }
