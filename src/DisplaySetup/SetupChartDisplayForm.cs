@@ -432,7 +432,7 @@ namespace Rallato.Chart.DisplaySetup
 		}
 		#endregion
 
-		#region ICustomizer Members...
+		#region ICustomizable Members...
 
 		/// <summary>
 		/// Returning false means the customization settings are always saved.
