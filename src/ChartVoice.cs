@@ -500,10 +500,10 @@ namespace Rallato.Chart
 			// continues.
 			if (this._ViewForm.clinicalNotesControl1.bDoingClinicalNoteTemplate)
 			{
-				Form dPat = Form.ActiveForm;
-				if (dPat != null)
+				Form activeForm = Form.ActiveForm;
+				if (activeForm != null)
 				{
-					dPat.Refresh();
+					activeForm.Refresh();
 					return;
 				}
 			}
@@ -747,7 +747,7 @@ namespace Rallato.Chart
 				szLastVoice  = szVoices[5] + szVoices[6];
 			}
 
-			bool bSpoken = true;
+			bool bPrimaryToothSpoken = true;
 			Int16 nFirstTooth = (Int16)(InternationalTooth.IndexOf(szFirstVoice) + 1);
 			if (nFirstTooth == 0)
 				throw new System.Exception("Invalid First Tooth Number String of \"" + szFirstVoice + "\"");
@@ -757,7 +757,7 @@ namespace Rallato.Chart
 			if (nFirstTooth < 3 * 32)
 			{// 3 is the Encoding size, 32 is the max tooth number in 11~48
 			 // This quick test determines if it was spoken in Primary
-				bSpoken = false;
+				bPrimaryToothSpoken = false;
 			}
 			nFirstTooth = (Int16)((nFirstTooth / 3) % 32 + 1);
 
@@ -765,7 +765,7 @@ namespace Rallato.Chart
 			if (nLastTooth == 0)
 				throw new System.Exception("Invalid Last Tooth Number String of \"" + szLastVoice + "\"");
 			nLastTooth = (Int16)((nLastTooth / 3) % 32 + 1);
-			SelectMultiTeeth(bSpoken, nFirstTooth, nLastTooth);
+			SelectMultiTeeth(bPrimaryToothSpoken, nFirstTooth, nLastTooth);
 			
 			_voiceSender.Voice.Speak(RecogText.ToLower());
 			return false;
