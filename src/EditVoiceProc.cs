@@ -48,8 +48,7 @@ namespace Rallato.Chart
 
 			if (frm.ShowDialog()==DialogResult.OK)
 			{
-				ProcedureVoiceCmd ProcVoiceCmd = new ProcedureVoiceCmd(frm.ProcEditBox.Text, frm.VoiceCmdEditBox.Text);
-				return ProcVoiceCmd;
+				return new ProcedureVoiceCmd(frm.ProcEditBox.Text, frm.VoiceCmdEditBox.Text);
 			}
 			return null;
 		}
@@ -252,12 +251,12 @@ namespace Rallato.Chart
 			}
 		}
 
-		private void FillProcDescLabel(string Desc)
+		private void FillProcDescLabel(string ADACode)
 		{
 			// Empty text leaves the current description label unchanged.
-			if (Desc.Length > 0)
+			if (ADACode.Length > 0)
 			{
-				ProcedureCodeRecord rec = RallatoSysCache.ProcedureCodes.LookUpByADACode(Desc);
+				ProcedureCodeRecord rec = RallatoSysCache.ProcedureCodes.LookUpByADACode(ADACode);
 				if (rec != null)
 					this.ProcDescLabel.Text = rec.Description;
 				else
@@ -282,10 +281,10 @@ namespace Rallato.Chart
 			// check this ADA code is correct in our DB
 			if (ProcEditBox.Text.Length > 0)
 			{
-				ProcedureCodeRecord procCode;
-				procCode = RallatoSysCache.ProcedureCodes.LookUpByADACode(ProcEditBox.Text);
+				ProcedureCodeRecord procCodeRec;
+				procCodeRec = RallatoSysCache.ProcedureCodes.LookUpByADACode(ProcEditBox.Text);
 
-				if (procCode != null)
+				if (procCodeRec != null)
 				{
 					// The comparison ignores case. When editing, keeping the code the entry
 					// already had is not reported as a duplicate of itself.
