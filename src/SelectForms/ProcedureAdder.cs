@@ -270,24 +270,23 @@ namespace Rallato.Chart.SelectForms
 
                                 if (midTeethCount != 0)
                                 {
-                                    // The local names do not match their use. SubCodes[1]'s code
-                                    // goes on the two end teeth and SubCodes[0]'s code goes on
-                                    // every tooth strictly between them, so the record needs at
-                                    // least two sub codes. For range 3–6, SubCodes[1] is posted on
-                                    // 3 and 6 and SubCodes[0] on 4 and 5.
-                                    ProcedureCodeRecord end = RallatoSysCache.ProcedureCodes.LookUpById(multiCodeRecord.SubCodes[0].CodeId);
-                                    ProcedureCodeRecord middle = RallatoSysCache.ProcedureCodes.LookUpById(multiCodeRecord.SubCodes[1].CodeId);
+                                    // SubCodes[1]'s code goes on the two end teeth and SubCodes[0]'s
+                                    // code goes on every tooth strictly between them, so the record
+                                    // needs at least two sub codes. For range 3–6, SubCodes[1] is
+                                    // posted on 3 and 6 and SubCodes[0] on 4 and 5.
+                                    ProcedureCodeRecord middleCode = RallatoSysCache.ProcedureCodes.LookUpById(multiCodeRecord.SubCodes[0].CodeId);
+                                    ProcedureCodeRecord endCode = RallatoSysCache.ProcedureCodes.LookUpById(multiCodeRecord.SubCodes[1].CodeId);
 
-                                    if (end != null && middle != null)
+                                    if (middleCode != null && endCode != null)
                                     {
                                         ERallatoToothNumber[] teeth = new ERallatoToothNumber[1];
                                         teeth[0] = bottomTooth;
                                         // Each end tooth goes through its own recursive call with
                                         // no Info, so a tooth-surface code can still open the
                                         // surface dialog for each end.
-                                        progressItemContainers.AddRange(CreateNewProcedures(patient, chartProviderId, teeth, middle.ADACode, esubmitStatus));
+                                        progressItemContainers.AddRange(CreateNewProcedures(patient, chartProviderId, teeth, endCode.ADACode, esubmitStatus));
                                         teeth[0] = topTooth;
-                                        progressItemContainers.AddRange(CreateNewProcedures(patient, chartProviderId, teeth, middle.ADACode, esubmitStatus));
+                                        progressItemContainers.AddRange(CreateNewProcedures(patient, chartProviderId, teeth, endCode.ADACode, esubmitStatus));
 
                                         // Middle teeth are numbered consecutively upward from the
                                         // bottom tooth, so for 3–6 they are 4 and 5.
@@ -296,7 +295,7 @@ namespace Rallato.Chart.SelectForms
                                         {
                                             midTeeth[x] = (ERallatoToothNumber)(bottomTooth + x + 1);
                                         }
-                                        progressItemContainers.AddRange(CreateNewProcedures(patient, chartProviderId, midTeeth, end.ADACode, esubmitStatus));
+                                        progressItemContainers.AddRange(CreateNewProcedures(patient, chartProviderId, midTeeth, middleCode.ADACode, esubmitStatus));
                                     }
                                 }
                             }
