@@ -20,9 +20,9 @@ namespace Rallato.Chart.SelectForms
         private int eS1, eUpperRightSextant, eMaxillaryRightSextant;
         private int eS2, eUpperAnteriorSextant, eMaxillaryAnteriorSextant;
         private int eS3, eUpperLeftSextant, eMaxillaryLeftSextant;
-        private int eS4, eLowerRightSextant, eMandibularRightSextant;
+        private int eS4, eLowerLeftSextant, eMandibularLeftSextant;
         private int eS5, eLowerAnteriorSextant, eMandibularAnteriorSextant;
-        private int eS6, eLowerLeftSextant, eMandibularLeftSextant;
+        private int eS6, eLowerRightSextant, eMandibularRightSextant;
 
         IVoiceProvider _vp;
         SextantSelectForm _ViewForm;
@@ -68,9 +68,9 @@ namespace Rallato.Chart.SelectForms
             eUpperRightSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Upper Right Sextant"), "Voice_S1")); eMaxillaryRightSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Maxillary Right Sextant"), "Voice_S1"));
             eUpperAnteriorSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Upper Anterior Sextant"), "Voice_S2")); eMaxillaryAnteriorSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Maxillary Anterior Sextant"), "Voice_S2"));
             eUpperLeftSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Upper Left Sextant"), "Voice_S3")); eMaxillaryLeftSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Maxillary Left Sextant"), "Voice_S3"));
-            eLowerRightSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Lower Left Sextant"), "Voice_S4")); eMandibularRightSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Mandibular Left Sextant"), "Voice_S4"));
+            eLowerLeftSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Lower Left Sextant"), "Voice_S4")); eMandibularLeftSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Mandibular Left Sextant"), "Voice_S4"));
             eLowerAnteriorSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Lower Anterior Sextant"), "Voice_S5")); eMandibularAnteriorSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Mandibular Anterior Sextant"), "Voice_S5"));
-            eLowerLeftSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Lower Right Sextant"), "Voice_S6")); eMandibularLeftSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Mandibular Right Sextant"), "Voice_S6"));
+            eLowerRightSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Lower Right Sextant"), "Voice_S6")); eMandibularRightSextant = _CmdLst.Add(new Command(new VocabItem(RetCode++, "Mandibular Right Sextant"), "Voice_S6"));
         }
 
         internal void InjectVoiceSend(IVoiceProvider vp) {
