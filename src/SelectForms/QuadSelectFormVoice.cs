@@ -59,17 +59,17 @@ namespace Rallato.Chart.SelectForms
 		#region IReceiveFromVoice Members
 
 		/// <summary>
-		/// Only return codes 3 and 7 act: 3 resends the vocabulary, 7 activates the form window,
-		/// and any other code is ignored.
+		/// Only a session load and an incoming message act: a session load resends the vocabulary,
+		/// an incoming message activates the form window, and any other code is ignored.
 		/// </summary>
 		public void ReceiveCommand(string Context, long RetCode, string RecognizedText)
 		{
 			switch(RetCode)
 			{
-				case 3:
+				case Command.SESSION_LOAD:
 				SendVocab(_ViewForm,null);
 					return;
-				case 7:
+				case Command.INCOMING_MESSAGE:
 					break;
 					default:
 					return;
@@ -88,15 +88,14 @@ namespace Rallato.Chart.SelectForms
 		public void SendVocab(object sender, EventArgs e)
 		{
 			ActivateCurVocab();
-			// Same context and command list as UnloadVocab; only the code differs, 3 here and 8
-			// there.
-			_vp.Voice.SendCommand( "Select Quadrant", (IReceiveFromVoice) this,"SelectQuadrant",3, _CmdLst) ;
+			// Same context and command list as UnloadVocab; only the request code differs.
+			_vp.Voice.SendCommand( "Select Quadrant", this,"SelectQuadrant",Command.SESSION_LOAD, _CmdLst) ;
 		}
 
 		public void UnloadVocab(object sender, EventArgs e)
 		{
 			ActivateCurVocab();
-			_vp.Voice.SendCommand( "Select Quadrant", (IReceiveFromVoice) this,"SelectQuadrant",8, _CmdLst) ;
+			_vp.Voice.SendCommand( "Select Quadrant", this,"SelectQuadrant",Command.SESSION_UNLOAD, _CmdLst) ;
 		}
 		//handlers for the buttons
 		public bool Voice_OK(Command vri, string Context,string RecogTxt)
