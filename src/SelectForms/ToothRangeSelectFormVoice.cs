@@ -278,19 +278,19 @@ namespace Rallato.Chart.SelectForms
 		#region IReceiveFromVoice Handling
 
 		/// <summary>
-		/// RetCode 3 re-sends the vocabulary and 7 brings the dialog to the front. Other codes are
-		/// ignored.
+		/// A session load re-sends the vocabulary and an incoming message brings the dialog to the
+		/// front. Other codes are ignored.
 		/// </summary>
 		public void ReceiveCommand(string Context, long RetCode, string RecognizedText)
 		{
 			switch(RetCode)
 			{
-				case 3:
+				case Command.SESSION_LOAD:
 					SendVocab(_ViewForm, null);
 					break;
-				case 7:
+				case Command.INCOMING_MESSAGE:
 					// Bring the application to the front
-					((IVoiceProvider) _vp).ActivateWindow(_ViewForm.Handle);
+					_vp.ActivateWindow(_ViewForm.Handle);
 					break;
 				default:
 					break;
@@ -337,17 +337,13 @@ namespace Rallato.Chart.SelectForms
 		public void SendVocab(object sender, System.EventArgs e)
 		{
 			ActivateCurVocab();
-			var tmpObj = (IVoiceProvider) _vp;
-			var tmpVoiceObj = (IReceiveFromVoice) this;
-			tmpObj.Voice.SendCommand("Tooth Range", tmpVoiceObj, "ToothRange", 3L, _CmdLst);
+			_vp.Voice.SendCommand("Tooth Range", this, "ToothRange", Command.SESSION_LOAD, _CmdLst);
 		}
 
 		public void UnloadVocab(object sender, System.EventArgs e)
 		{
 			ActivateCurVocab();
-			var tmpObj = (IVoiceProvider) _vp;
-			var tmpVoiceObj = (IReceiveFromVoice) this;
-			tmpObj.Voice.SendCommand("Tooth Range", tmpVoiceObj, "ToothRange", 8L, _CmdLst);
+			_vp.Voice.SendCommand("Tooth Range", this, "ToothRange", Command.SESSION_UNLOAD, _CmdLst);
 		}
 		#endregion
 
@@ -460,7 +456,7 @@ namespace Rallato.Chart.SelectForms
 			else
 				_ViewForm.FromRangeSelectorBox.ToothSelectionTextboxText += sTooth;
 
-			((IVoiceProvider) _vp).Voice.Speak(RecogTxt);
+			_vp.Voice.Speak(RecogTxt);
 			return false;	// Don't accept... just process it like you want
 		}
 
@@ -492,7 +488,7 @@ namespace Rallato.Chart.SelectForms
 			else
 				_ViewForm.FromRangeSelectorBox.ToothSelectionTextboxText += Splits[2] + "-" + Splits[4];
 
-			((IVoiceProvider) _vp).Voice.Speak(RecogTxt);
+			_vp.Voice.Speak(RecogTxt);
 
 			return false;
 		}
@@ -513,7 +509,7 @@ namespace Rallato.Chart.SelectForms
 			else
 				_ViewForm.FromRangeSelectorBox.ToothSelectionTextboxText += sTooth;
 
-			((IVoiceProvider) _vp).Voice.Speak(RecogText.ToLower());
+			_vp.Voice.Speak(RecogText.ToLower());
 			return false;	// Don't accept... just process it like you want
 		}
 
@@ -554,7 +550,7 @@ namespace Rallato.Chart.SelectForms
 			else
 				_ViewForm.FromRangeSelectorBox.ToothSelectionTextboxText += Splits[2] + "-" + Splits[4];
 
-			((IVoiceProvider) _vp).Voice.Speak(RecogText.ToLower());
+			_vp.Voice.Speak(RecogText.ToLower());
 
 			return false;
 		}
