@@ -28,9 +28,8 @@ namespace Rallato.Chart.SelectForms
 			// Closing then accepts a single tooth.
 			if (!useRange)
 			{
-				string s =
+				selectForm.label1.Text =
 					Rallato.Strings.StringMgr.RallatoGetString(Rallato.Strings.StringMgr.Module.ChartResources, "EnterToothRange", "Enter Tooth Range:");
-				selectForm.label1.Text = s;
 				selectForm.label1.Location = new Point(50,16);
 				selectForm.FromRangeSelectorBox.SplitTextBox = false;
 			}
@@ -285,8 +284,7 @@ namespace Rallato.Chart.SelectForms
 		public void InitializeVoice()
 		{
 			BRIVINO.Interfaces.Voice.IVoiceProvider01 vp = Rallato.Shared.Nondb.VoiceDynLoad.vp;
-			// VoiceIsInitialized is reached through the IVoiceProvider interface, hence the cast.
-			if(((BRIVINO.Interfaces.Voice.IVoiceProvider)vp).VoiceIsInitialized())
+			if(vp.VoiceIsInitialized())
 			{
 				Rallato.Chart.SelectForms.ToothRangeSelectFormVoice fv = new Rallato.Chart.SelectForms.ToothRangeSelectFormVoice(vp);
 				fv.InjectVoiceSend(vp);
