@@ -53,9 +53,9 @@ namespace Rallato.Chart.SelectForms
 
             // find the sextants that the tooth numbers map to and populate the list of selected sextants
             // with it in case it has not been populated 
-            foreach (ERallatoToothNumber num in selectedToothNumbers)
+            foreach (ERallatoToothNumber toothNum in selectedToothNumbers)
             {
-                short tp = MouthFilter.GetToothPosition(num);
+                short tp = MouthFilter.GetToothPosition(toothNum);
                 EProcedureSextant sex = MouthFilter.Sextant(tp);
 
                 // Several teeth can fall in one sextant. This keeps each sextant listed once.
