@@ -71,14 +71,12 @@ namespace Rallato.Chart.EditForms
 				return DialogResult.Cancel;
 			}
 
-			DateTime d;
-			d = pc.Date;
 			// edit surface restoration customization flags
 			using EditSurfPaintForm dlg = new EditSurfPaintForm();
 			dlg.ToothNumTextBox.Text = pc.ToothString;
 			dlg.SurfaceStringTextBox.Text = pc.Surface;
 			// Shows only the date part, in the current culture's short format.
-			dlg.DateLabel.Text = d.Date.ToShortDateString();
+			dlg.DateLabel.Text = pc.Date.Date.ToShortDateString();
 			dlg.SurfPaintSelectionCtrl.SurfacePaintFlags = pc.SurfaceRestorationCustomizationFlags;
 
 			// Pits follow only the first affected tooth, and an empty list throws.
