@@ -86,20 +86,20 @@ namespace Rallato.Chart.SelectForms
 
 			// Configure the _Command for this object
 
-			long nLen = 100;
+			long nVocabId = 100;
 
-			// Each VocabItem takes the next id from nLen. OK is 100, Cancel 101, and so on up to
+			// Each VocabItem takes the next id from nVocabId. OK is 100, Cancel 101, and so on up to
 			// Through at 107. The first selection command gets 108.
-			eOK = _CmdLst.Add(new Command(new VocabItem(nLen++, "OK"), "Voice_OK"));
-			eCancel = _CmdLst.Add(new Command(new VocabItem(nLen++, "Cancel"), "Voice_Cancel"));
-			eUseForAll = _CmdLst.Add(new Command(new VocabItem(nLen++, "Use For All"), "Voice_UseForAll"));
-			eClear = _CmdLst.Add(new Command(new VocabItem(nLen++, "Clear"), "Voice_Clear"));
+			eOK = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "OK"), "Voice_OK"));
+			eCancel = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Cancel"), "Voice_Cancel"));
+			eUseForAll = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Use For All"), "Voice_UseForAll"));
+			eClear = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Clear"), "Voice_Clear"));
 			// And and Comma share Voice_Comma, and Dash and Through share Voice_Dash, so either
 			// word of a pair gives the same result.
-			eAnd = _CmdLst.Add(new Command(new VocabItem(nLen++, "And (,)", "And"), "Voice_Comma", "And"));
-			eComma = _CmdLst.Add(new Command(new VocabItem(nLen++, "Comma (,)", "Comma"), "Voice_Comma", "Comma"));
-			eDash = _CmdLst.Add(new Command(new VocabItem(nLen++, "Dash (-)", "Dash"), "Voice_Dash", "Dash"));
-			eThrough = _CmdLst.Add(new Command(new VocabItem(nLen++, "Through (-)", "Through"), "Voice_Dash", "Through"));
+			eAnd = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "And (,)", "And"), "Voice_Comma", "And"));
+			eComma = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Comma (,)", "Comma"), "Voice_Comma", "Comma"));
+			eDash = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Dash (-)", "Dash"), "Voice_Dash", "Dash"));
+			eThrough = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Through (-)", "Through"), "Voice_Dash", "Through"));
 
 			// Alternates within a list differ only in letter case. The handlers drop a
 			// fixed-length "Select " prefix and speak the text lowercased, so the case never
@@ -109,7 +109,7 @@ namespace Rallato.Chart.SelectForms
 				// ************ International ************************
 
 				eSelectTooth_International = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select \\<11~48>", 
 							new string[]{
 										"Select <11-18>",
@@ -120,7 +120,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectToothInternational"));
 					
 				eSelectTooth_InternationalPrimary = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select \\<51~85>", 
 							new string[]{
 										"select <51-55>",
@@ -131,7 +131,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectToothInternational"));
 
 				eSelectTooth_InternationalDigit = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select \\<1 1 ~ 4 8>", 
 							new string[]{
 										"SelecT <1 1 - 1 8>",
@@ -142,7 +142,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectToothInternational"));
 
 				eSelectTooth_InternationalPrimaryDigit = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select \\<5 1 ~ 8 5>", 
 							new string[]{
 										"selecT <5 1 - 5 5>",
@@ -153,7 +153,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectToothInternational"));
 
 				this.eSelectTeethRange_International = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select Teeth <11~48> Through <11~48>", 
 							new string[]{
 										"Select teeth <11-18> through <11-18>",
@@ -176,7 +176,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectTeethRangeInternational"));
 
 				this.eSelectTeethRange_InternationalPrimary = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select Teeth <51~85> Through <51~85>", 
 							new string[]{
 										"select teeth <51-55> through <51-55>",
@@ -199,7 +199,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectTeethRangeInternational"));
 
 				this.eSelectTeethRange_InternationalDigit = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select Teeth <1 1 ~ 4 8> Through <1 1 ~ 4 8>", 
 							new string[]{
 										"SelecT teeth <1 1-1 8> through <1 1 - 1 8>",
@@ -222,7 +222,7 @@ namespace Rallato.Chart.SelectForms
 						"Voice_SelectTeethRangeInternational"));
 
 				this.eSelectTeethRange_InternationalPrimaryDigit = _CmdLst.Add(
-					new Command(new VocabItem(nLen++, 
+					new Command(new VocabItem(nVocabId++, 
 							"Select Teeth <5 1 ~ 8 5> Through <5 1 ~ 8 5>", 
 							new string[]{
 										"selecT teeth <5 1-5 5> through <5 1 - 5 5>",
@@ -248,10 +248,10 @@ namespace Rallato.Chart.SelectForms
 			{
 				// ************ ADA ************************
 
-				eSelectToothNum = _CmdLst.Add(new Command(new VocabItem(nLen++, "Select <1-32>", "select <1-32>"), "Voice_SelectTooth"));
-				eSelectToothAlpha = _CmdLst.Add(new Command(new VocabItem(nLen++, "Select <A-T>", "SELECT <A-T>"), "Voice_SelectTooth"));
-				eSelectRangeNum = _CmdLst.Add(new Command(new VocabItem(nLen++, "Select Teeth <1-32> Through <1-32>", "select teeth <1-32> through <1-32>"), "Voice_SelectRange"));
-				eSelectRangeAlpha = _CmdLst.Add(new Command(new VocabItem(nLen++, "Select Teeth <A-T> Through <A-T>", "SELECT TEETH <A-T> THROUGH <A-T>"), "Voice_SelectRange"));
+				eSelectToothNum = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Select <1-32>", "select <1-32>"), "Voice_SelectTooth"));
+				eSelectToothAlpha = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Select <A-T>", "SELECT <A-T>"), "Voice_SelectTooth"));
+				eSelectRangeNum = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Select Teeth <1-32> Through <1-32>", "select teeth <1-32> through <1-32>"), "Voice_SelectRange"));
+				eSelectRangeAlpha = _CmdLst.Add(new Command(new VocabItem(nVocabId++, "Select Teeth <A-T> Through <A-T>", "SELECT TEETH <A-T> THROUGH <A-T>"), "Voice_SelectRange"));
 			}
 
 		}
