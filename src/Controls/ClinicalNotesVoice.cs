@@ -52,9 +52,9 @@ namespace Rallato.Controls.ClinicalNotes
 		}
 		#endregion
 
-		private void Click(string button)
+		private void Click(string buttonName)
 		{
-			((Button)m_pane.Controls.Find(button, true)[0]).PerformClick();
+			((Button)m_pane.Controls.Find(buttonName, true)[0]).PerformClick();
 		}
 	}
 }
