@@ -86,7 +86,7 @@ namespace Rallato.Chart.Tests
 		}
 		#endregion
 
-		#region Jobs through the chart form
+		#region Tools of the chart form
 		[Fact]
 		public void ZoomItemsShowTheirTeethLarger()
 		{
