@@ -292,7 +292,7 @@ namespace Rallato.Chart
 				// The copy covers the chart's client area only, starting at its top-left corner.
 				// The bitmap belongs to the caller; null is returned when there is no charting
 				// control.
-				BitBlt(hdc2, 0, 0, chart.ClientRectangle.Width, chart.ClientRectangle.Height, hdc, 0, 0, 13369376);
+				BitBlt(hdc2, 0, 0, chart.ClientRectangle.Width, chart.ClientRectangle.Height, hdc, 0, 0, (int)CopyPixelOperation.SourceCopy);
 				g.ReleaseHdc(hdc);
 				imageGraphics.ReleaseHdc(hdc2);
 				g.Dispose();

@@ -168,8 +168,8 @@ namespace Rallato.Chart.SelectForms
             string[] useForAllSurfaces = new string[0];
             SurfaceRestorationFlags useForAllSurfaceFlags = 0;
             ArrayList progressItemContainers = new ArrayList();
-            ERallatoToothNumber bottomTooth = (ERallatoToothNumber)0;
-            ERallatoToothNumber topTooth = (ERallatoToothNumber)0;
+            ERallatoToothNumber bottomTooth = ERallatoToothNumber.None;
+            ERallatoToothNumber topTooth = ERallatoToothNumber.None;
             ProcedureCodeRecord procedureCodeRecord = RallatoSysCache.ProcedureCodes.LookUpByADACode(adaCode);
 
             // Suspend events
