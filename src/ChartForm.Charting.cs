@@ -834,13 +834,13 @@ namespace Rallato.Chart
                 {
                     EViewInvalidCondition eViewInvalidCon = (EViewInvalidCondition)chartVal;
                     this.m_progressFilter.ViewInvalidCondition = eViewInvalidCon;
-                    // Any stored value other than AppliedCondition or UnverifiedEntry checks the
+                    // Any stored value other than ViewWithConditions or ViewWithExisting checks the
                     // do-not-view item.
-                    if (eViewInvalidCon == EViewInvalidCondition.AppliedCondition)
+                    if (eViewInvalidCon == EViewInvalidCondition.ViewWithConditions)
                     {
                         CheckMenuItem("SetupViewWithConditionsMenuItem", true);
                     }
-                    else if (eViewInvalidCon == EViewInvalidCondition.UnverifiedEntry)
+                    else if (eViewInvalidCon == EViewInvalidCondition.ViewWithExisting)
                     {
                         CheckMenuItem("SetupViewWithExistingMenuItem", true);
                     }

@@ -301,7 +301,7 @@ namespace Rallato.Chart {
             if (m_chartingControl.ChartView != EChartViewFlavor.Whole)
                 return;
 
-            if (m_chartingEngineMode == EEngineFlavor.Flavor2D) {
+            if (m_chartingEngineMode == EEngineFlavor.EngineFlavor2D) {
                 Size szGraphicChart = ((Rallato2DTeethControl)m_chartingControl).ClientSize;
 
                 if (szGraphicChart.Height > 100) {
@@ -482,7 +482,7 @@ namespace Rallato.Chart {
         /// </summary>
         private void OpenNotations(StateButtonTool sbEdit, StateButtonTool sbView, StateButtonTool sbAlways) {
             CloseNotations();
-            if (m_chartingEngineMode == EEngineFlavor.Flavor2D) {
+            if (m_chartingEngineMode == EEngineFlavor.EngineFlavor2D) {
                 if (sbEdit != null && sbEdit.Checked == true) {
                     m_chartingControl.SelectionEnabled = false;
                     m_chartingControl.RightClickEnabled = false;

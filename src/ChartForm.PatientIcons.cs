@@ -69,7 +69,7 @@ namespace Rallato.Chart
 
 			// Chart notations exist only in the 2D engine. In any other mode they stay disabled
 			// even when a patient is selected.
-			if (m_chartingEngineMode == EEngineFlavor._2D)
+			if (m_chartingEngineMode == EEngineFlavor.EngineFlavor2D)
 			{
 				ToolbarsManager.Tools["ChartNotationsSubMenu"].SharedProps.Enabled = patientSelected;
 			}

@@ -673,7 +673,7 @@ namespace Rallato.Chart
 					{
 						m_elastState = EAutoStateButtons.Existing;
 					}
-					SubmitCachedProcCodeRequest(EChartStatus.Existing);
+					SubmitCachedProcCodeRequest(EChartStatus.ExistingCurrent);
 					// update the notation to reflect new code.
 					if (m_chartNotation != null)
 					{
@@ -1028,7 +1028,7 @@ namespace Rallato.Chart
 					m_layoutManager.ApplyDefaultLayout(RESERVED_RESTORE);
 					// A system restore also returns the engine to 2D teeth and checks its menu
 					// item, so the menu matches the engine.
-					SetChartingEngine(EEngineFlavor._2DTeeth);
+					SetChartingEngine(EEngineFlavor.EngineFlavor2D);
 					CheckMenuItem("View2DTeethMenuItem", true);
 					break;
 
@@ -1056,7 +1056,7 @@ namespace Rallato.Chart
 
 						// The engine is set before notations are reopened, so they open over the
 						// 2D chart.
-						SetChartingEngine(EEngineFlavor._2DTeeth);
+						SetChartingEngine(EEngineFlavor.EngineFlavor2D);
 						OpenNotations(btnCn_Edit, btnCn_View, btnCn_Always);
 
 						// set active buttons
@@ -1202,15 +1202,15 @@ namespace Rallato.Chart
 					break;
 
 				case "SetupViewWithExistingMenuItem":
-					SetInvalidCondViewOption(EViewInvalidCondition.ExistingWork);
+					SetInvalidCondViewOption(EViewInvalidCondition.ViewWithExisting);
 					break;
 
 				case "SetupViewWithConditionsMenuItem":
-					SetInvalidCondViewOption(EViewInvalidCondition.ViewConditions);
+					SetInvalidCondViewOption(EViewInvalidCondition.ViewWithConditions);
 					break;
 
 				case "SetupDoNotViewCondDiagMenuItem":
-					SetInvalidCondViewOption(EViewInvalidCondition.DoNotViewCondDiag);
+					SetInvalidCondViewOption(EViewInvalidCondition.DoNotView);
 					break;
 
 				case "VoiceProcSetup":

@@ -385,7 +385,7 @@ namespace Rallato.Chart
 			}
 
 			// 2D is the startup engine; the menu check is set to match it.
-			SetChartingEngine(Rallato.Shared.EEngineFlavor.TwoD);
+			SetChartingEngine(Rallato.Shared.EEngineFlavor.EngineFlavor2D);
 			CheckMenuItem("View2DTeethMenuItem", true);
 
 			//------------------------------------------------------------------

@@ -115,7 +115,7 @@ namespace Rallato.Chart
 			// International numbering is decided once, here. It needs a provider that supports the
 			// 01 interface and the practice setting, and a later change to either is not seen by
 			// this instance.
-			if (vp != null && vp.SupportVoiceProInterface01() && RallatoSysCache.Practice.ToothNumberingSystem == EToothNumberingSystem.International)
+			if (vp != null && vp.SupportVoiceProInterface01() && RallatoSysCache.Practice.ToothNumberingSystem == EToothNumberingSystem.FDI)
 			{
 				// Ok to use Voice International Tooth Number System
 				bDoInternational = true;

@@ -195,7 +195,7 @@ namespace Rallato.Controls.ToothSelectTextBox
 		private ERallatoToothNumber ParseTooth(string text)
 		{
 			EToothNumberingSystem numbering = m_toothNationality.Equals("INTERNATIONAL", StringComparison.OrdinalIgnoreCase)
-				? EToothNumberingSystem.International : EToothNumberingSystem.UniversalNumbering;
+				? EToothNumberingSystem.FDI : EToothNumberingSystem.UniversalNumbering;
 			for (ERallatoToothNumber tooth = ERallatoToothNumber.Tooth1; tooth <= ERallatoToothNumber.ToothT; tooth++)
 			{
 				if (string.Equals(MouthFilter.GetToothString(tooth, numbering), text.Trim(), StringComparison.OrdinalIgnoreCase))

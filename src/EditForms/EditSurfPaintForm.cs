@@ -46,12 +46,12 @@ namespace Rallato.Chart.EditForms
 			switch (pc.ChartStatus)
 			{
 				case EChartStatus.Estimate:
-				case EChartStatus.Treatment:
+				case EChartStatus.TreatmentPlanned:
 					SR = Password.EPermission.CreateEditTreatment;
 					break;
 
 				case EChartStatus.ExistingCurrent: 
-				case EChartStatus.ExistingPrevious:
+				case EChartStatus.ExistingOther:
 				case EChartStatus.Referred:
 					SR = Password.EPermission.DeleteClinical; 
 					break;

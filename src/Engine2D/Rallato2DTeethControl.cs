@@ -52,7 +52,7 @@ namespace Rallato.Chart.Engine2D
 		private MouthState m_mouth;
 		private List<short> m_selection = new List<short>();
 		private EChartViewFlavor m_chartView = EChartViewFlavor.Whole;
-		private EEngineFlavor m_engineMode = EEngineFlavor.TwoD;
+		private EEngineFlavor m_engineMode = EEngineFlavor.EngineFlavor2D;
 
 		public event SelectionChangedHandler SelectionChanged;
 		public event ToothRightClickHandler ToothRightClicked;

@@ -21,6 +21,9 @@ namespace Rallato.POAssist.Progress
 		Toggle = 3
 	}
 
+	/// <summary>
+	/// The second names stay because saved layouts may hold them.
+	/// </summary>
 	public enum EViewInvalidCondition
 	{
 		DoNotView = 0,

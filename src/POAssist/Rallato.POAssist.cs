@@ -9,8 +9,7 @@ namespace Rallato.POAssist
 	public enum EToothNumberingSystem
 	{
 		UniversalNumbering = 0,
-		FDI = 1,
-		International = FDI
+		FDI = 1
 	}
 
 	public enum EUserFilter

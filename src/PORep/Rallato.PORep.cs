@@ -81,12 +81,9 @@ namespace Rallato.PORep
 	{
 		Undefined = 0,
 		TreatmentPlanned = 1,
-		Treatment = TreatmentPlanned,
 		Completed = 2,
 		ExistingCurrent = 3,
-		Existing = ExistingCurrent,
 		ExistingOther = 4,
-		ExistingPrevious = ExistingOther,
 		Condition = 5,
 		TreatmentPlannedByDefault = 6,
 		TreatmentProposedByDefault = 7,

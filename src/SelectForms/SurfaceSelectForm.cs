@@ -116,7 +116,7 @@ namespace Rallato.Chart.SelectForms
                 {
                     // With this posting option, painting is dropped even when flags were set
                     // before the option changed.
-                    if (dlg.SurfSelectionControl.ProcedurePostingOption == ProcPostingOption.RemainingTimeAfterWileyCutoff)
+                    if (dlg.SurfSelectionControl.ProcedurePostingOption == ProcPostingOption.ForSeparateProcs)
                     {
                         SurfRestCustFlags = SurfaceRestorationFlags.None;
                     }
@@ -124,7 +124,7 @@ namespace Rallato.Chart.SelectForms
                 }
                 else
                 {
-                    if (dlg.SurfSelectionControl.ProcedurePostingOption == ProcPostingOption.RemainingTimeAfterWileyCutoff)
+                    if (dlg.SurfSelectionControl.ProcedurePostingOption == ProcPostingOption.ForSeparateProcs)
                     {
                         SurfRestCustFlags = SurfaceRestorationFlags.None;
                     }
@@ -215,7 +215,7 @@ namespace Rallato.Chart.SelectForms
             // 
             this.SurfSelectionControl.Location = new System.Drawing.Point(8, 8);
             this.SurfSelectionControl.Name = "SurfSelectionControl";
-            this.SurfSelectionControl.ProcedurePostingOption = Rallato.Controls.ProcPostingOption.FullTime;
+            this.SurfSelectionControl.ProcedurePostingOption = Rallato.Controls.ProcPostingOption.ForOneProc;
             this.SurfSelectionControl.ShowProcPostingOptions = true;
             this.SurfSelectionControl.Size = new System.Drawing.Size(208, 198);
             this.SurfSelectionControl.TabIndex = 0;
@@ -416,12 +416,12 @@ namespace Rallato.Chart.SelectForms
         }
 
         /// <summary>
-        /// Painting is only offered with FullTime. Any other option collapses the panel, which
+        /// Painting is only offered with ForOneProc. Any other option collapses the panel, which
         /// clears its flags.
         /// </summary>
         private void SurfSelectionControl_ProcPostOptionChanged(object sender, Rallato.Controls.ProcPostingOptionChangedEventArgs e)
         {
-            if (e.ProcOption == ProcPostingOption.FullTime)
+            if (e.ProcOption == ProcPostingOption.ForOneProc)
             {
                 ShowSRButton.Enabled = true;
             }

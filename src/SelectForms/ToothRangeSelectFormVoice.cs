@@ -74,7 +74,7 @@ namespace Rallato.Chart.SelectForms
 			// interface and the practice is set to International. Otherwise the letter/number
 			// commands are registered.
 			if (vp != null && vp.SupportVoiceProInterface01())
-				if (RallatoSysCache.Practice.ToothNumberingSystem == EToothNumberingSystem.International)
+				if (RallatoSysCache.Practice.ToothNumberingSystem == EToothNumberingSystem.FDI)
 					bDoInternational = true;
 
 			// Digit-by-digit recognition is considered only in international mode.

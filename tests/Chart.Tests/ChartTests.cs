@@ -115,7 +115,7 @@ namespace Rallato.Chart.Tests
 			{
 				HashSet<Point> places = new HashSet<Point>();
 				string[] keys = { "ArchGraphicView", "MouthGraphicView", "View2DTeethMenuItem" };
-				EEngineFlavor[] modes = { EEngineFlavor.ArchGraphic, EEngineFlavor.MouthGraphic, EEngineFlavor.TwoD };
+				EEngineFlavor[] modes = { EEngineFlavor.ArchGraphic, EEngineFlavor.MouthGraphic, EEngineFlavor.EngineFlavor2D };
 				for (int i = 0; i < keys.Length; i++)
 				{
 					form.DoToolbarButton(keys[i], ChartForm.CalledContext.Click);

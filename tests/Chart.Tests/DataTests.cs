@@ -35,7 +35,7 @@ namespace Rallato.Chart.Tests
 					Assert.Equal(universal[i], MouthFilter.GetToothString(teeth[i]));
 					Assert.Equal(fdi[i], MouthFilter.GetToothString(teeth[i], EToothNumberingSystem.FDI));
 				}
-				Assert.Equal("11", MouthFilter.GetToothString(ERallatoToothNumber.Tooth8, EToothNumberingSystem.International));
+				Assert.Equal("11", MouthFilter.GetToothString(ERallatoToothNumber.Tooth8, EToothNumberingSystem.FDI));
 				Assert.Equal("", MouthFilter.GetToothString(ERallatoToothNumber.None));
 			}
 		}
