@@ -272,95 +272,95 @@ namespace Rallato.Chart.DisplaySetup
 		/// </summary>
 		private void txColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.TreatmentPlanColor;
+			Color previous = ChartAppearance.TreatmentPlanColor;
 			ChartAppearance.TreatmentPlanColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.TreatmentPlanColor) AppendMod();
+			if(previous != ChartAppearance.TreatmentPlanColor) AppendMod();
 		}
 
 		private void completedColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.CompletedWorkColor;
+			Color previous = ChartAppearance.CompletedWorkColor;
 			ChartAppearance.CompletedWorkColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.CompletedWorkColor) AppendMod();
+			if(previous != ChartAppearance.CompletedWorkColor) AppendMod();
 		}
 
 		private void existingColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.ExistingWorkColor;
+			Color previous = ChartAppearance.ExistingWorkColor;
 			ChartAppearance.ExistingWorkColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.ExistingWorkColor) AppendMod();
+			if(previous != ChartAppearance.ExistingWorkColor) AppendMod();
 		}
 
 		private void existingOtherColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.ExistingOtherWorkColor;
+			Color previous = ChartAppearance.ExistingOtherWorkColor;
 			ChartAppearance.ExistingOtherWorkColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.ExistingOtherWorkColor) AppendMod();
+			if(previous != ChartAppearance.ExistingOtherWorkColor) AppendMod();
 		}
 
 		private void conditionColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.ConditionColor;
+			Color previous = ChartAppearance.ConditionColor;
 			ChartAppearance.ConditionColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.ConditionColor) AppendMod();
+			if(previous != ChartAppearance.ConditionColor) AppendMod();
 		}
 
 		private void backgroundColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.InnerColor;
+			Color previous = ChartAppearance.InnerColor;
 			ChartAppearance.InnerColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.InnerColor) AppendMod();
+			if(previous != ChartAppearance.InnerColor) AppendMod();
 		}
 
 		private void gingivaColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.GingivaColor;
+			Color previous = ChartAppearance.GingivaColor;
 			ChartAppearance.GingivaColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.GingivaColor) AppendMod();
+			if(previous != ChartAppearance.GingivaColor) AppendMod();
 		}
 
 		private void selectedColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.SelectionColor;
+			Color previous = ChartAppearance.SelectionColor;
 			ChartAppearance.SelectionColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.SelectionColor) AppendMod();
+			if(previous != ChartAppearance.SelectionColor) AppendMod();
 		}
 
 		private void ToothNumberColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.NumberColor;
+			Color previous = ChartAppearance.NumberColor;
 			ChartAppearance.NumberColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.NumberColor) AppendMod();
+			if(previous != ChartAppearance.NumberColor) AppendMod();
 		}
 
 		private void clinicalColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.ClinicalNotesColor;
+			Color previous = ChartAppearance.ClinicalNotesColor;
 			ChartAppearance.ClinicalNotesColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.ClinicalNotesColor) AppendMod();
+			if(previous != ChartAppearance.ClinicalNotesColor) AppendMod();
 		}
 
 		private void examColorPicker_ColorChanged(object sender, System.EventArgs e)
 		{
-			Color change = ChartAppearance.ExamsColor;
+			Color previous = ChartAppearance.ExamsColor;
 			ChartAppearance.ExamsColor = (sender as UltraColorPicker).Color;
-			if(change != ChartAppearance.ExamsColor) AppendMod();
+			if(previous != ChartAppearance.ExamsColor) AppendMod();
 		}
 		#endregion
 		
 		#region Private event handlers for other features...
 		private void usePNColorCheck_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool change = ChartAppearance.UseColorsInProgressNotes;
+			bool previous = ChartAppearance.UseColorsInProgressNotes;
 			ChartAppearance.UseColorsInProgressNotes = (sender as UltraCheckEditor).Checked;
-			if(change != ChartAppearance.UseColorsInProgressNotes) AppendMod();
+			if(previous != ChartAppearance.UseColorsInProgressNotes) AppendMod();
 		}
 
 		private void ginigivaCheck_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool change = ChartAppearance.ShowGingivaLines;
+			bool previous = ChartAppearance.ShowGingivaLines;
 			ChartAppearance.ShowGingivaLines = ginigivaCheck.Checked;
-			if(change != ChartAppearance.ShowGingivaLines) AppendMod();
+			if(previous != ChartAppearance.ShowGingivaLines) AppendMod();
 		}
 
 		/// <summary>
@@ -384,9 +384,9 @@ namespace Rallato.Chart.DisplaySetup
 		{
 			// The live setting is LandRLegends, while the theme field it mirrors is
 			// ShowLandRLegend.
-			bool change = ChartAppearance.LandRLegends;
+			bool previous = ChartAppearance.LandRLegends;
 			ChartAppearance.LandRLegends = legendCheck.Checked;
-			if(change != ChartAppearance.LandRLegends) AppendMod();
+			if(previous != ChartAppearance.LandRLegends) AppendMod();
 		}
 
 		private void TeethStyleComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
